@@ -1,0 +1,495 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using EmuPSS;
+using A;
+
+namespace EmuPSS
+{
+	public class TgControl : UserControl
+	{
+		private readonly System.Windows.Forms.ContextMenu _contextMenu = new System.Windows.Forms.ContextMenu();
+
+		private TankGauge _tankGauge;
+
+		private DomsServer _domsServer;
+
+		private long _counter;
+
+		private double _deliveryStep;
+
+		private double _deliveredTotal;
+
+		private decimal _deliveredVolume;
+
+		private IContainer components;
+
+		private Label lblTankId;
+
+		private PpPriceControl ppPriceControl;
+
+		private PictureBox picTank;
+
+		private Label lblGrade;
+
+		private Label lblProduct;
+
+		private Label lblWater;
+
+		private Label lblMainStatus;
+
+		private Label lblProductCaption;
+
+		private Label lblWaterCaption;
+
+		private Label lblProductUnits;
+
+		private Label lblWaterUnits;
+
+		private Button btnDelivery;
+
+		private Label lblDelivered;
+
+		private Timer _deliveryTimer = new Timer
+		{
+			Interval = 1000,
+			Enabled = false
+		};
+
+		private byte _defaultDeliveryRate = 5;
+
+		public TankGauge Tg => _tankGauge;
+
+		public TgControl()
+		{
+			InitializeComponent();
+		}
+
+		public TgControl(byte id, TankGauge tg, DomsServer doms, string gradeName)
+		{
+			InitializeComponent();
+			_deliveryTimer.Tick += OnDeliveryTimerTick;
+			tg.SetControl(this);
+			lblTankId.BackColor = Color.Transparent;
+			lblProduct.BackColor = Color.Transparent;
+			lblWaterCaption.BackColor = Color.Transparent;
+			lblProductCaption.BackColor = Color.Transparent;
+			lblWater.BackColor = Color.Transparent;
+			lblWaterCaption.Parent = picTank;
+			lblProductCaption.Parent = picTank;
+			lblProduct.Parent = picTank;
+			lblWater.Parent = picTank;
+			lblMainStatus.Parent = picTank;
+			lblGrade.Parent = picTank;
+			lblTankId.Parent = picTank;
+			lblProductUnits.Parent = picTank;
+			lblWaterUnits.Parent = picTank;
+			_tankGauge = tg;
+			_domsServer = doms;
+			lblTankId.Text = id.ToString(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(58127));
+			lblGrade.Text = gradeName;
+			System.Windows.Forms.MenuItem mainStateMenu = new System.Windows.Forms.MenuItem(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(72415));
+			TgMainState[] mainStates = (TgMainState[])Enum.GetValues(typeof(TgMainState));
+			System.Windows.Forms.MenuItem subStateMenu;
+			System.Windows.Forms.MenuItem alarmStateMenu;
+			for (int i = 0; i < TankGauge.MainStateStrings.Length; i++)
+			{
+				int index = mainStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.MainStateStrings[i], OnMainStateClick));
+				mainStateMenu.MenuItems[index].RadioCheck = true;
+				mainStateMenu.MenuItems[index].Checked = i == (int)Tg.MainStatus;
+				mainStateMenu.MenuItems[index].Tag = (int)mainStates[i];
+			}
+			int index2 = _contextMenu.MenuItems.Add(mainStateMenu);
+			subStateMenu = new System.Windows.Forms.MenuItem(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75110));
+			for (int j = 0; j < TankGauge.SubStateStrings.Length; j++)
+			{
+				int index3 = subStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.SubStateStrings[j], OnSubStateClick));
+				subStateMenu.MenuItems[index3].Checked = j == (int)_tankGauge.SubStatus;
+				subStateMenu.MenuItems[index3].Tag = j;
+			}
+			int index4 = _contextMenu.MenuItems.Add(subStateMenu);
+			alarmStateMenu = new System.Windows.Forms.MenuItem(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75129));
+			for (int k = 0; k < TankGauge.AlarmStateStrings.Length; k++)
+			{
+				int index5 = alarmStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.AlarmStateStrings[k], OnAlarmStateClick));
+				alarmStateMenu.MenuItems[index5].Checked = k == (int)_tankGauge.AlarmStatus;
+				alarmStateMenu.MenuItems[index5].Tag = k;
+			}
+			int index6 = _contextMenu.MenuItems.Add(alarmStateMenu);
+			int index7 = _contextMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(66081), OnEditTank));
+			ContextMenu = _contextMenu;
+			ContextMenu.Popup += OnContextMenuPopup;
+			new Random();
+			RefreshPrices();
+			UpdateStatus();
+		}
+
+		private void OnEditTank(object sender, EventArgs e)
+		{
+			using (DlgTank dlgTank = new DlgTank(_tankGauge, _domsServer.cfg))
+			{
+				if (dlgTank.ShowDialog() == DialogResult.OK)
+				{
+					_tankGauge.GradeId = dlgTank.GradeId;
+					_tankGauge.TankId = dlgTank.TankId;
+					_tankGauge.AlarmStatus = dlgTank.AlarmStatus;
+					_tankGauge.MainStatus = dlgTank.MainStatus;
+					_tankGauge.SubStatus = dlgTank.SubState;
+					_tankGauge.WaterLevelMM = dlgTank.WaterLevel;
+					_tankGauge.DensityProbeTempC = dlgTank.DensityProbeTemp;
+					_tankGauge.GrossStdVolL = dlgTank.GrossStdVol;
+					_tankGauge.ShellCapacityL = dlgTank.ShellCapacity;
+					_tankGauge.TankHeightMM = dlgTank.TankHeight;
+					_tankGauge.TankId = dlgTank.TankId;
+					_tankGauge.cb737f7ff19ab137e98dca76e59d54b63();
+				}
+				RefreshPrices();
+				UpdateStatus();
+			}
+		}
+
+		private void OnAlarmStateClick(object sender, EventArgs e)
+		{
+			System.Windows.Forms.MenuItem menuItem = sender as System.Windows.Forms.MenuItem;
+			TgAlarmStatus tgAlarmStatus = _tankGauge.AlarmStatus;
+			switch ((int)((Menu)menuItem).Tag)
+			{
+			case 0:
+				tgAlarmStatus ^= TgAlarmStatus.HighLevelAlarm;
+				break;
+			case 1:
+				tgAlarmStatus ^= TgAlarmStatus.HighHighLevelAlarm;
+				break;
+			case 2:
+				tgAlarmStatus ^= TgAlarmStatus.LowLevelAlarm;
+				break;
+			case 3:
+				tgAlarmStatus ^= TgAlarmStatus.LowLowLevelAlarm;
+				break;
+			case 4:
+				tgAlarmStatus ^= TgAlarmStatus.HighWaterAlarm;
+				break;
+			case 5:
+				tgAlarmStatus ^= TgAlarmStatus.TankLeakAlarm;
+				break;
+			case 6:
+				tgAlarmStatus ^= TgAlarmStatus.TankDataMissingAlarm;
+				break;
+			case 7:
+				tgAlarmStatus ^= TgAlarmStatus.TicketedDeliveryDataLost;
+				break;
+			case 8:
+				tgAlarmStatus ^= TgAlarmStatus.DeliveryDataLost;
+				break;
+			case 9:
+				tgAlarmStatus ^= TgAlarmStatus.OtherAlarm;
+				break;
+			}
+			_tankGauge.c7f96644a49d67afb3702283a9dc04a6b(_tankGauge.MainStatus, _tankGauge.SubStatus, tgAlarmStatus);
+		}
+
+		private void OnContextMenuPopup(object sender, EventArgs e)
+		{
+			foreach (System.Windows.Forms.MenuItem item in _contextMenu.MenuItems[0].MenuItems)
+			{
+				item.Checked = (int)((Menu)item).Tag == (int)_tankGauge.MainStatus;
+			}
+			for (int i = 0; i < 8; i++)
+			{
+				((Menu)_contextMenu.MenuItems[1]).MenuItems[i].Checked = _tankGauge.SubStatus.HasFlag((TgSubState)(1 << i));
+			}
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[0].Checked = ((int)_tankGauge.AlarmStatus & 1) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[1].Checked = ((int)_tankGauge.AlarmStatus & 2) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[2].Checked = ((int)_tankGauge.AlarmStatus & 4) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[3].Checked = ((int)_tankGauge.AlarmStatus & 8) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[4].Checked = ((int)_tankGauge.AlarmStatus & 0x10) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[5].Checked = ((int)_tankGauge.AlarmStatus & 0x20) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[6].Checked = ((int)_tankGauge.AlarmStatus & 0x40) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[7].Checked = ((int)_tankGauge.AlarmStatus & 0x2000) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[8].Checked = ((int)_tankGauge.AlarmStatus & 0x4000) > 0;
+			((Menu)_contextMenu.MenuItems[2]).MenuItems[9].Checked = ((int)_tankGauge.AlarmStatus & 0x8000) > 0;
+		}
+
+		private void OnMainStateClick(object sender, EventArgs e)
+		{
+			System.Windows.Forms.MenuItem menuItem = sender as System.Windows.Forms.MenuItem;
+			bool flag = _tankGauge.c7f96644a49d67afb3702283a9dc04a6b((TgMainState)(int)((Menu)menuItem).Tag, _tankGauge.SubStatus, _tankGauge.AlarmStatus);
+		}
+
+		private void OnSubStateClick(object sender, EventArgs e)
+		{
+			System.Windows.Forms.MenuItem menuItem = sender as System.Windows.Forms.MenuItem;
+			TgSubState tgSubState = _tankGauge.SubStatus;
+			TgSubState toggledState = (TgSubState)(1 << (int)((Menu)menuItem).Tag);
+			tgSubState ^= toggledState;
+			bool flag = _tankGauge.c7f96644a49d67afb3702283a9dc04a6b(_tankGauge.MainStatus, tgSubState, _tankGauge.AlarmStatus);
+		}
+
+		public void UpdateStatus()
+		{
+			lblProduct.Text = string.Format(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74569), (object)_tankGauge.ProductLevelMM, (object)_tankGauge.GrossStdVolL, (object)_tankGauge.ProductMassKG);
+			lblWater.Text = string.Format(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74614), (object)_tankGauge.WaterLevelMM, (object)_tankGauge.WaterVolL);
+			lblMainStatus.Text = _tankGauge.MainStatus.ToString() ?? "";
+			picTank.Refresh();
+		}
+
+		public void UpdatePrices(Dictionary<byte, Dictionary<byte, short>> priceGroups)
+		{
+		}
+
+		internal void RefreshPrices()
+		{
+		}
+
+		private void OnPaintTank(object sender, PaintEventArgs e)
+		{
+			int top = 41;
+			int bottom = 152;
+			int height = bottom - top;
+			int productTop = 41 + height * (int)(new decimal(100) * (_tankGauge.TankHeightMM - _tankGauge.ProductLevelMM) / _tankGauge.TankHeightMM) / 100;
+			int waterTop = 41 + height * (int)(new decimal(100) * (_tankGauge.TankHeightMM - _tankGauge.WaterLevelMM) / _tankGauge.TankHeightMM) / 100;
+			e.Graphics.FillRectangle(Brushes.Black, new Rectangle(20, top, 100, productTop - top));
+			e.Graphics.FillRectangle(Brushes.DarkSeaGreen, new Rectangle(20, productTop, 100, waterTop - productTop));
+			e.Graphics.FillRectangle(Brushes.WhiteSmoke, new Rectangle(57, productTop - 6, 12, 6));
+			e.Graphics.FillRectangle(Brushes.LightBlue, new Rectangle(20, waterTop, 100, bottom - waterTop));
+			e.Graphics.FillRectangle(Brushes.WhiteSmoke, new Rectangle(57, waterTop - 6, 12, 6));
+		}
+
+		private void OnDeliveryClick(object sender, EventArgs e)
+		{
+			if (_tankGauge.SubStatus.HasFlag(TgSubState.DeliveryInProgress))
+			{
+				if (System.Windows.Forms.MessageBox.Show(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74643), string.Format(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74672), (object)_tankGauge.Id), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+				{
+					return;
+				}
+				btnDelivery.BackColor = Color.Gray;
+				TankGauge tankGauge = _tankGauge;
+				TgMainState mainStatus = _tankGauge.MainStatus;
+				TankGauge tankGauge2 = _tankGauge;
+				TgSubState subStatus = (tankGauge2.SubStatus = (TgSubState)((int)tankGauge2.SubStatus & -33));
+				TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
+				bool flag = tankGauge.c7f96644a49d67afb3702283a9dc04a6b(mainStatus, subStatus, alarmStatus);
+				_domsServer.SendSiteDeliveryStatus();
+				_tankGauge.DeliveryData.Stop(_tankGauge, _deliveredVolume);
+				if (_domsServer.cfg.DeliveryMarked)
+				{
+					btnDelivery.Enabled = false;
+				}
+				_deliveryTimer.Stop();
+				TankGauge tankGauge3 = _tankGauge;
+				TgMainState mainStatus2 = _tankGauge.MainStatus;
+				TankGauge tankGauge4 = _tankGauge;
+				subStatus = (tankGauge4.SubStatus = (TgSubState)((int)tankGauge4.SubStatus | 0x40));
+				alarmStatus = _tankGauge.AlarmStatus;
+				flag = tankGauge3.c7f96644a49d67afb3702283a9dc04a6b(mainStatus2, subStatus, alarmStatus);
+				btnDelivery.BackColor = Color.White;
+				_domsServer.cfg.cb737f7ff19ab137e98dca76e59d54b63(_tankGauge);
+			}
+			else
+			{
+				DlgSelectByte dlgSelectByte = new DlgSelectByte(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74713), new byte[2] { 0, 1 }, _defaultDeliveryRate, 10);
+				if (dlgSelectByte.ShowDialog() == DialogResult.OK)
+				{
+					_deliveredVolume = 0m;
+					btnDelivery.BackColor = Color.Green;
+					_deliveryStep = (double)dlgSelectByte.Result * 1000.0 / 60.0;
+					_deliveryTimer.Start();
+					TankGauge tankGauge5 = _tankGauge;
+					TgMainState mainStatus3 = _tankGauge.MainStatus;
+					TankGauge tankGauge6 = _tankGauge;
+					TgSubState subStatus = (tankGauge6.SubStatus = (TgSubState)((int)tankGauge6.SubStatus | 0x20));
+					TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
+					bool flag = tankGauge5.c7f96644a49d67afb3702283a9dc04a6b(mainStatus3, subStatus, alarmStatus);
+					if (!_domsServer.cfg.DeliveryMarked)
+					{
+						_domsServer.cfg.SetDeliveryReportSeqNo(0);
+					}
+					_domsServer.cfg.DeliveryMarkedIds.Add(_tankGauge.Id);
+					if (!_domsServer.cfg.SiteDeliveryStatus.HasFlag(SiteDeliveryStatus.SiteDeliveryInProgress))
+					{
+						_domsServer.cfg.SiteDeliveryStatus |= SiteDeliveryStatus.SiteDeliveryInProgress;
+						_domsServer.SendSiteDeliveryStatus();
+					}
+					if (_tankGauge.DeliveryData == null)
+					{
+						_tankGauge.DeliveryData = new TankDeliveryData();
+					}
+					_tankGauge.DeliveryData.Start(_tankGauge, _domsServer.cfg.DeliveryReportSeqNo);
+					_domsServer.cfg.cb737f7ff19ab137e98dca76e59d54b63(_tankGauge);
+				}
+			}
+		}
+
+		private void OnDeliveryTimerTick(object sender, EventArgs e)
+		{
+			if (_tankGauge.cb97208568dc854859cf401c71c806531((decimal)_deliveryStep))
+			{
+				_deliveredTotal += _deliveryStep;
+				_deliveredVolume += (decimal)_deliveryStep;
+				lblDelivered.Text = string.Format(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74772), _deliveredTotal / 1000.0);
+				UpdateStatus();
+				Invalidate();
+			}
+		}
+
+		public void EnableDelivery()
+		{
+			btnDelivery.Enabled = true;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.lblGrade = new System.Windows.Forms.Label();
+			this.lblProduct = new System.Windows.Forms.Label();
+			this.lblWater = new System.Windows.Forms.Label();
+			this.lblMainStatus = new System.Windows.Forms.Label();
+			this.lblProductCaption = new System.Windows.Forms.Label();
+			this.lblWaterCaption = new System.Windows.Forms.Label();
+			this.lblProductUnits = new System.Windows.Forms.Label();
+			this.lblWaterUnits = new System.Windows.Forms.Label();
+			this.btnDelivery = new System.Windows.Forms.Button();
+			this.lblTankId = new System.Windows.Forms.Label();
+			this.picTank = new System.Windows.Forms.PictureBox();
+			this.lblDelivered = new System.Windows.Forms.Label();
+			((System.ComponentModel.ISupportInitialize)picTank).BeginInit();
+			((Control)this).SuspendLayout();
+			((Control)lblGrade).BackColor = Color.Transparent;
+			((Control)lblGrade).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 11f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			this.lblGrade.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblGrade).Location = new System.Drawing.Point(120, 144);
+			((Control)lblGrade).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74787);
+			((Control)lblGrade).Size = new System.Drawing.Size(131, 17);
+			((Control)lblGrade).TabIndex = 0;
+			((Control)lblGrade).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74802);
+			this.lblGrade.TextAlign = ContentAlignment.MiddleCenter;
+			((Control)lblProduct).BackColor = Color.Transparent;
+			((Control)lblProduct).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
+			this.lblProduct.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblProduct).Location = new System.Drawing.Point(142, 42);
+			((Control)lblProduct).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74807);
+			((Control)lblProduct).Size = new System.Drawing.Size(80, 45);
+			((Control)lblProduct).TabIndex = 0;
+			((Control)lblProduct).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74826);
+			this.lblProduct.TextAlign = ContentAlignment.TopRight;
+			((Control)lblWater).BackColor = Color.Transparent;
+			((Control)lblWater).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
+			this.lblWater.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblWater).Location = new System.Drawing.Point(141, 89);
+			((Control)lblWater).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74893);
+			((Control)lblWater).Size = new System.Drawing.Size(80, 28);
+			((Control)lblWater).TabIndex = 0;
+			((Control)lblWater).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74908);
+			this.lblWater.TextAlign = ContentAlignment.TopRight;
+			((Control)lblMainStatus).BackColor = Color.Transparent;
+			((Control)lblMainStatus).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			((Control)lblMainStatus).ForeColor = Color.DimGray;
+			this.lblMainStatus.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblMainStatus).Location = new System.Drawing.Point(71, 5);
+			((Control)lblMainStatus).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74939);
+			((Control)lblMainStatus).Size = new System.Drawing.Size(106, 15);
+			((Control)lblMainStatus).TabIndex = 0;
+			((Control)lblMainStatus).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74802);
+			this.lblMainStatus.TextAlign = ContentAlignment.MiddleLeft;
+			((Control)lblProductCaption).BackColor = Color.Transparent;
+			((Control)lblProductCaption).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
+			this.lblProductCaption.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblProductCaption).Location = new System.Drawing.Point(120, 38);
+			((Control)lblProductCaption).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74956);
+			((Control)lblProductCaption).Size = new System.Drawing.Size(57, 15);
+			((Control)lblProductCaption).TabIndex = 0;
+			((Control)lblProductCaption).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74969);
+			((Control)lblWaterCaption).BackColor = Color.Transparent;
+			((Control)lblWaterCaption).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
+			this.lblWaterCaption.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblWaterCaption).Location = new System.Drawing.Point(120, 83);
+			((Control)lblWaterCaption).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74984);
+			((Control)lblWaterCaption).Size = new System.Drawing.Size(44, 15);
+			((Control)lblWaterCaption).TabIndex = 0;
+			((Control)lblWaterCaption).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74995);
+			((Control)lblProductUnits).BackColor = Color.Transparent;
+			((Control)lblProductUnits).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
+			this.lblProductUnits.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblProductUnits).Location = new System.Drawing.Point(223, 42);
+			((Control)lblProductUnits).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(46169);
+			((Control)lblProductUnits).Size = new System.Drawing.Size(23, 45);
+			((Control)lblProductUnits).TabIndex = 0;
+			((Control)lblProductUnits).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75006);
+			((Control)lblWaterUnits).BackColor = Color.Transparent;
+			((Control)lblWaterUnits).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
+			this.lblWaterUnits.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblWaterUnits).Location = new System.Drawing.Point(223, 89);
+			((Control)lblWaterUnits).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(46430);
+			((Control)lblWaterUnits).Size = new System.Drawing.Size(23, 28);
+			((Control)lblWaterUnits).TabIndex = 0;
+			((Control)lblWaterUnits).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75025);
+			((Control)btnDelivery).BackColor = Color.White;
+			((ButtonBase)btnDelivery).FlatStyle = FlatStyle.Flat;
+			((ButtonBase)btnDelivery).Image = (Image)(object)c4baf09e0adf18238a306dd170cb62488.tanker;
+			((Control)btnDelivery).Location = new System.Drawing.Point(237, 3);
+			((Control)btnDelivery).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75036);
+			((Control)btnDelivery).Size = new System.Drawing.Size(31, 23);
+			((Control)btnDelivery).TabIndex = 2;
+			((ButtonBase)btnDelivery).UseVisualStyleBackColor = false;
+			((Control)btnDelivery).Click += new System.EventHandler(OnDeliveryClick);
+			((Control)lblTankId).BackColor = Color.Transparent;
+			((Control)lblTankId).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 12f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			this.lblTankId.Image = (Image)(object)c4baf09e0adf18238a306dd170cb62488.water_tank;
+			this.lblTankId.ImageAlign = ContentAlignment.MiddleLeft;
+			((Control)lblTankId).Location = new System.Drawing.Point(5, 4);
+			((Control)lblTankId).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75059);
+			((Control)lblTankId).Size = new System.Drawing.Size(41, 15);
+			((Control)lblTankId).TabIndex = 0;
+			((Control)lblTankId).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74802);
+			this.lblTankId.TextAlign = ContentAlignment.MiddleRight;
+			((Control)picTank).BackColor = Color.Transparent;
+			((Control)picTank).Dock = DockStyle.Fill;
+			this.picTank.Image = (Image)(object)c4baf09e0adf18238a306dd170cb62488.tank_background;
+			((Control)picTank).Location = new System.Drawing.Point(0, 0);
+			((Control)picTank).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47157);
+			((Control)picTank).Size = new System.Drawing.Size(271, 161);
+			this.picTank.SizeMode = PictureBoxSizeMode.StretchImage;
+			this.picTank.TabIndex = 1;
+			this.picTank.TabStop = false;
+			((Control)lblDelivered).Location = new System.Drawing.Point(183, 3);
+			((Control)lblDelivered).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75068);
+			((Control)lblDelivered).Size = new System.Drawing.Size(48, 23);
+			((Control)lblDelivered).TabIndex = 3;
+			((Control)lblDelivered).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(43560);
+			this.lblDelivered.TextAlign = ContentAlignment.TopRight;
+			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			base.AutoScaleMode = AutoScaleMode.Font;
+			this.BackgroundImageLayout = ImageLayout.Stretch;
+			((Control)this).Controls.Add((Control)(object)lblDelivered);
+			((Control)this).Controls.Add((Control)(object)btnDelivery);
+			((Control)this).Controls.Add((Control)(object)lblWater);
+			((Control)this).Controls.Add((Control)(object)lblWaterUnits);
+			((Control)this).Controls.Add((Control)(object)lblProductUnits);
+			((Control)this).Controls.Add((Control)(object)lblProduct);
+			((Control)this).Controls.Add((Control)(object)lblProductCaption);
+			((Control)this).Controls.Add((Control)(object)lblWaterCaption);
+			((Control)this).Controls.Add((Control)(object)lblGrade);
+			((Control)this).Controls.Add((Control)(object)lblTankId);
+			((Control)this).Controls.Add((Control)(object)lblMainStatus);
+			((Control)this).Controls.Add((Control)(object)picTank);
+			base.MinimumSize = new System.Drawing.Size(120, 0);
+			((Control)this).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75091);
+			((Control)this).Size = new System.Drawing.Size(271, 161);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(OnPaintTank);
+			((System.ComponentModel.ISupportInitialize)picTank).EndInit();
+			((Control)this).ResumeLayout(false);
+			((Control)this).PerformLayout();
+		}
+	}
+}

@@ -1,0 +1,282 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Media;
+using System.Windows.Forms;
+
+namespace EmuPSS
+{
+    public class DlgFuellingPoints : Form
+    {
+        private Config config;
+
+        private bool controlsChanged;
+
+        private readonly Control.ControlCollection fpControls;
+
+        private readonly DomsServer domsServer;
+
+        private IContainer components;
+
+        private Button btnClose;
+
+        private Button btnEdit;
+
+        private Button btnDelete;
+
+        private ListBox lstFps;
+
+        private Button btnAdd;
+
+        private PictureBox picDispenser;
+
+        private Button btnCopy;
+
+        public bool ControlsChanged
+        {
+            get
+            {
+                return controlsChanged;
+            }
+            private set
+            {
+                controlsChanged = value;
+            }
+        }
+
+        public DlgFuellingPoints(Config cfg, Control.ControlCollection fpcontrols, DomsServer doms)
+        {
+            InitializeComponent();
+            config = cfg;
+            fpControls = fpcontrols;
+            domsServer = doms;
+            lstFps.DataSource = new BindingSource(cfg.Fps, null);
+        }
+
+        private void btnEdit_Click(object sender, EventArgs e)
+        {
+            if (lstFps.SelectedItem != null)
+            {
+                FuellingPoint fuellingPoint = (FuellingPoint)lstFps.SelectedItem;
+                if (fuellingPoint != null)
+                {
+                    FpControl fpControl = null;
+                    foreach (object item in fpControls)
+                    {
+                        FpControl fpControl2 = item as FpControl;
+                        if (fpControl2 != null && fpControl2.Fp == fuellingPoint)
+                        {
+                            fpControl = fpControl2;
+                        }
+                    }
+                    using (DlgFuellingPoint dlgFuellingPoint = new DlgFuellingPoint(fuellingPoint, config, fpControl))
+                    {
+                        if (dlgFuellingPoint.ShowDialog() == DialogResult.OK)
+                        {
+                            fuellingPoint.SetState((FpMainState)dlgFuellingPoint.MainState, (FpSubState)dlgFuellingPoint.SubState);
+                            config.Save(fuellingPoint);
+                            lstFps.DataSource = new BindingSource(config.Fps, null);
+                            if (fpControl != null)
+                            {
+                                fpControl.UpdateStatus();
+                            }
+                            return;
+                        }
+                        fuellingPoint.c08bfec9d7e03070baa1c0d55fea88173();
+                    }
+                }
+            }
+        }
+
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            FuellingPoint fuellingPoint = lstFps.SelectedItem as FuellingPoint;
+            if (fuellingPoint != null)
+            {
+                if (MessageBox.Show((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(60922) + fuellingPoint.ToString() + (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(46875), (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(46984), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+                {
+                    config.Delete(fuellingPoint);
+                    ControlsChanged = true;
+                    lstFps.DataSource = new BindingSource(config.Fps, null);
+                }
+            }
+            else
+            {
+                SystemSounds.Hand.Play();
+            }
+        }
+
+        private void lstFps_MeasureItem(object sender, MeasureItemEventArgs e)
+        {
+            e.ItemHeight = (config.Fps[e.Index].NozzleCount + 1) * 16;
+        }
+
+        private void lstFps_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            e.DrawFocusRectangle();
+            FuellingPoint fuellingPoint = config.Fps[e.Index];
+            if (fuellingPoint == null)
+            {
+                return;
+            }
+            Graphics graphics = e.Graphics;
+            int id = fuellingPoint.Id;
+            graphics.DrawString(string.Format((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(60955), id), new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold), new SolidBrush(Color.Black), e.Bounds);
+            e.Graphics.DrawString((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(57490), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 50, e.Bounds.Location.Y);
+            e.Graphics.DrawString((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(60968), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 70, e.Bounds.Location.Y);
+            e.Graphics.DrawString((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(60977), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 100, e.Bounds.Location.Y);
+            int num = 0;
+            while (num < fuellingPoint.NozzleCount)
+            {
+                if (fuellingPoint.Options[num] != null)
+                {
+                    e.Graphics.DrawString(string.Format((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(57505), fuellingPoint.Options[num].Id), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 50, e.Bounds.Location.Y + (num + 1) * 16);
+                    e.Graphics.DrawString(string.Format((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(57512), fuellingPoint.Options[num].TankId), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 70, e.Bounds.Location.Y + (num + 1) * 16);
+                    e.Graphics.DrawString(string.Format((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(57525), fuellingPoint.Options[num].GradeId, config.Grades[fuellingPoint.Options[num].GradeId].Name), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 100, e.Bounds.Location.Y + (num + 1) * 16);
+                }
+                num++;
+            }
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            DlgSelectByte dlgSelectByte = new DlgSelectByte((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(60988), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255);
+            if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
+            {
+                FuellingPoint fuellingPoint = new FuellingPoint(config, dlgSelectByte.Result);
+                config.Save(fuellingPoint);
+                config.c276b62939d6efd362df7e9bde97c1b8f(fuellingPoint);
+                lstFps.DataSource = new BindingSource(config.Fps, null);
+                lstFps.SelectedItem = fuellingPoint;
+                ControlsChanged = true;
+            }
+        }
+
+        private void btnCopy_Click(object sender, EventArgs e)
+        {
+            if (lstFps.SelectedItem != null)
+            {
+                FuellingPoint fuellingPoint = (FuellingPoint)lstFps.SelectedItem;
+                if (fuellingPoint != null)
+                {
+                    DlgSelectByte dlgSelectByte = new DlgSelectByte(string.Format((string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(61025), fuellingPoint.Id), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255);
+                    if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
+                    {
+                        FuellingPoint fuellingPoint2 = new FuellingPoint(dlgSelectByte.Result, config, fuellingPoint);
+                        config.Save(fuellingPoint2);
+                        config.c276b62939d6efd362df7e9bde97c1b8f(fuellingPoint2);
+                        lstFps.DataSource = new BindingSource(config.Fps, null);
+                        lstFps.SelectedItem = fuellingPoint2;
+                        ControlsChanged = true;
+                    }
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            btnClose = new Button();
+            btnEdit = new Button();
+            btnDelete = new Button();
+            lstFps = new ListBox();
+            btnAdd = new Button();
+            picDispenser = new PictureBox();
+            btnCopy = new Button();
+            ((ISupportInitialize)picDispenser).BeginInit();
+            SuspendLayout();
+            btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnClose.DialogResult = DialogResult.Cancel;
+            btnClose.Location = new Point(333, 258);
+            btnClose.Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47032);
+            btnClose.Size = new Size(75, 23);
+            btnClose.TabIndex = 1;
+            btnClose.Text = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47049);
+            btnClose.UseVisualStyleBackColor = true;
+            btnEdit.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnEdit.Location = new Point(333, 78);
+            btnEdit.Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47060);
+            btnEdit.Size = new Size(75, 23);
+            btnEdit.TabIndex = 14;
+            btnEdit.Text = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47079);
+            btnEdit.UseVisualStyleBackColor = true;
+            btnEdit.Click += btnEdit_Click;
+            btnDelete.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnDelete.Location = new Point(333, 107);
+            btnDelete.Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47092);
+            btnDelete.Size = new Size(75, 23);
+            btnDelete.TabIndex = 13;
+            btnDelete.Text = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47111);
+            btnDelete.UseVisualStyleBackColor = true;
+            btnDelete.Click += btnDelete_Click;
+            lstFps.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            lstFps.DrawMode = DrawMode.OwnerDrawVariable;
+            lstFps.FormattingEnabled = true;
+            lstFps.Location = new Point(12, 12);
+            lstFps.Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(61084);
+            lstFps.Size = new Size(304, 272);
+            lstFps.TabIndex = 11;
+            lstFps.DrawItem += lstFps_DrawItem;
+            lstFps.MeasureItem += lstFps_MeasureItem;
+            btnAdd.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnAdd.Location = new Point(333, 19);
+            btnAdd.Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47137);
+            btnAdd.Size = new Size(75, 23);
+            btnAdd.TabIndex = 15;
+            btnAdd.Text = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47150);
+            btnAdd.UseVisualStyleBackColor = true;
+            btnAdd.Click += btnAdd_Click;
+            picDispenser.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            picDispenser.ErrorImage = null;
+            picDispenser.Image = A.c4baf09e0adf18238a306dd170cb62488.dispenser;
+            picDispenser.Location = new Point(338, 146);
+            picDispenser.Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47157);
+            picDispenser.Size = new Size(64, 64);
+            picDispenser.SizeMode = PictureBoxSizeMode.AutoSize;
+            picDispenser.TabIndex = 17;
+            picDispenser.TabStop = false;
+            btnCopy.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnCopy.Location = new Point(333, 48);
+            btnCopy.Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(61095);
+            btnCopy.Size = new Size(75, 23);
+            btnCopy.TabIndex = 18;
+            btnCopy.Text = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(61112);
+            btnCopy.UseVisualStyleBackColor = true;
+            btnCopy.Click += btnCopy_Click;
+            AcceptButton = btnClose;
+            AutoScaleDimensions = new SizeF(6f, 13f);
+            AutoScaleMode = AutoScaleMode.Font;
+            CancelButton = btnClose;
+            ClientSize = new Size(420, 293);
+            Controls.Add(btnCopy);
+            Controls.Add(picDispenser);
+            Controls.Add(btnAdd);
+            Controls.Add(btnEdit);
+            Controls.Add(btnDelete);
+            Controls.Add(lstFps);
+            Controls.Add(btnClose);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(61123);
+            ShowIcon = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(61158);
+            ((ISupportInitialize)picDispenser).EndInit();
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+}
