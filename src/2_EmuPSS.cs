@@ -80,6 +80,8 @@ namespace EmuPSS
         IsInErrorState = 32,
         HasActiveGrades = 64,
         IsPreset = 128,
+        PumpSwitch = Estopped,
+        SpeedSwitch = IsInErrorState,
     }
 
     public delegate double FunctionOfOneVariable(double x);
@@ -137,6 +139,12 @@ namespace EmuPSS
         SiteDeliveryDataReady = 8,
         SiteTicketedDeliveryDataReady = 16,
         SiteTicketedDeliveryDataInProgress = 32,
+    }
+
+    public enum SiteState
+    {
+        SiteIdle = 0,
+        SiteDeliveryInProgress = 1,
     }
 
     [Flags]

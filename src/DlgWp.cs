@@ -294,7 +294,7 @@ namespace EmuPSS
                 if (MessageBox.Show(string.Format(Constants.Text_49073, program.Id), Constants.Text_49122,
                        MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    wp.DeleteById(program);
+                    wp.RemoveWashProgram(program);
                     lboxPrograms.DataSource = wp.WashPrograms;
                 }
             }

@@ -51,7 +51,7 @@ case 17:
         hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = HandleCommand17(sender, dest, seq, payload, client, legacyMode);
 break;
 case 18:
-        hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = HandleCommand18(sender, dest, seq, payload, client);
+        hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = SendDomsConnect(sender, dest, seq, payload, client);
 break;
 case 21:if(payload.Length < 2){if(legacyMode){SendWarningResponse(client, sender, (byte)0, dest, seq);} else {SendWarningResponse(client, sender, dest, seq);}} else if ((byte)((payload[0]-'0')*10 + (payload[1]-'0')) > 0) { hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = HandleCommand21Single(sender, dest, seq, payload, client, legacyMode); } else { hdr = legacyMode ? new byte[] { sender, 0x00, 126, 0x80, 0x01 } : new byte[] {sender, (byte)(128+dest), seq};respBodyBytes = HandleCommand21All(sender, dest, seq, payload, client, legacyMode);}
 break;
@@ -177,7 +177,7 @@ case 125:
         hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = new byte[0];
 break;
 case 55:
-        hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = new byte[]{Dca((byte)((payload[0]-'0')*10 + (payload[1]-'0')))};
+        hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = HandleCommand55(sender, dest, seq, payload, client, legacyMode);
 break;
 case 64:
         hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = new byte[]{Dca((byte)((payload[0]-'0')*10 + (payload[1]-'0')))};
@@ -187,9 +187,10 @@ case 80:
 break;
 default:
         LogWriter.LogWrite($"[BIG BUG]> [fatal] unknown command from site {sender} to {dest}, seq: {seq}, payload: {payload.Length}");
+if(legacyMode){SendNak(client, sender, (byte)0, dest, seq);} else {SendNak(client, sender, dest, seq);}respBodyBytes = null;
 break;
 }if (respBodyBytes == null) return;
 if (cfg.Logging) {LogWriter.LogWrite(CommandName.Instance.Get(dest, seq, sender)+$" sending back payload: {BitConverter.ToString(respBodyBytes)}" );}
-client.SendData(WrapFrame(ConcatArrays<byte>(new[] { hdr, respBodyBytes})));
+client.SendData(MakeFrame(ConcatArrays<byte>(new[] { hdr, respBodyBytes})));
 } catch (Exception ex)
 {LogWriter.LogWrite("handlePacket exception: " + ex.Message);}}}}

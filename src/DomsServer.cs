@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using System.Linq;
 using System.IO.Ports;
 using System.Data.SQLite;
-using static EmuPSS.Strings;
 using System.Media;
 using System.Runtime.Remoting.Messaging;
-using static EmuPSS.MainForm;
 using Application = System.Windows.Forms.Application;
 using tcpServer;
 
@@ -76,7 +74,7 @@ namespace EmuPSS
                 if(action == 0)
                 {
                     //если пришло подтверждение получения
-                    AnalizeCommand(sender, rcv_r, to_r, data, client, true);
+                    cdpHandlePacketCore(sender, rcv_r, to_r, data, client, true);
 					return;
                 }
 
@@ -147,7 +145,7 @@ namespace EmuPSS
 						else if(fuel_point>0)
 						{
 							s = new byte[] { sender, 0x00, 0x10, 0x81, to_r};
-							cmd = CheckAllDbdu((byte)fuel_point);
+							cmd = CreateWpDataComplete((byte)fuel_point);
 							if (cmd != null) break;
                             else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
 						}
@@ -159,7 +157,7 @@ namespace EmuPSS
 						break;
 					case 0x0111:
 						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = CheckDBDU(data);
+						cmd = GetPayload(data);
 						break;
 					case 0x0112:
 						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
@@ -210,23 +208,23 @@ namespace EmuPSS
 							list.Add(code);
 							if (code == 1)
 							{
-								list.AddRange(ShortToBytes(2));
+								list.AddRange(EncodeShort(2));
 								list.AddRange(new byte[2]);
 							}
 							else if (code == 2)
 							{
-								list.AddRange(ShortToBytes(1));
+								list.AddRange(EncodeShort(1));
 								list.AddRange(new byte[1]);
 							}
 							else if (code == 3)
 							{
-								list.AddRange(ShortToBytes(5));
+								list.AddRange(EncodeShort(5));
 								list.AddRange(new byte[] { 0, 0, 1, 1, 0 });
 							}
 							else if (code == 4)
 							{
 								FuellingPoint fpoint = cfg.GetFp(fp_id);
-								list.AddRange(ShortToBytes((short)(fpoint.NozzleCount * 5 + 1)));
+								list.AddRange(EncodeShort((short)(fpoint.NozzleCount * 5 + 1)));
 								list.Add(fpoint.NozzleCount);
 								for (byte nozzle = 1; nozzle <= fpoint.NozzleCount; nozzle++)
 								{
@@ -360,7 +358,7 @@ namespace EmuPSS
 						break;
 					default:
 						wp.MainState = MainState.Closed;
-						wp.UpdateState();
+						wp.StateChange();
 						break;
 				}
 				return new byte[] { Dca(wp.Id) };
@@ -380,7 +378,7 @@ namespace EmuPSS
 				if (wp.MainState == MainState.Closed)
 				{
 					wp.MainState = MainState.Idle;
-					wp.UpdateState();
+					wp.StateChange();
 				}
 				return new byte[] { Dca(wp.Id) };
 			}
@@ -403,7 +401,7 @@ namespace EmuPSS
 					wp.MainState = MainState.Washing;
 					wp.SubStates &= ~SubStates.EmergencyStopped;
 					wp.SubStates &= ~SubStates.IsStopped;
-					wp.UpdateState();
+					wp.StateChange();
 				}
 				return new byte[] { Dca(wp.Id) };
 			}
@@ -426,7 +424,7 @@ namespace EmuPSS
 					wp.MainState = MainState.WashingStopped;
 					wp.SubStates |= SubStates.EmergencyStopped;
 					wp.SubStates |= SubStates.IsStopped;
-					wp.UpdateState();
+					wp.StateChange();
 				}
 				return new byte[] { Dca(wp.Id) };
 			}
@@ -449,10 +447,41 @@ namespace EmuPSS
 					wp.MainState = MainState.Idle;
 					wp.SubStates &= ~(SubStates)1;
 				}
-				wp.UpdateState();
+				wp.StateChange();
 				return new byte[] { Dca(wp.Id) };
 			}
 			return null;
+		}
+
+		//полное состояние точки мойки
+		byte[] CreateWpDataComplete(byte id)
+		{
+			WashPoint wp = cfg.GetWp(id);
+			if (wp == null) return null;
+			return new byte[] { Dca(wp.Id), Dca(wp.SmId), (byte)wp.MainState, (byte)wp.SubStates, Dca(wp.LockId), (byte)wp.SubStates2, wp.WashId, wp.GuidanceIndicator };
+		}
+
+		//состояние всех точек мойки одним сообщением
+		byte[] SendUnreadyDbduWithBacklog(byte sender, byte code, byte reply, byte subcode, byte[] data, tcpServer.TcpServerConnection client)
+		{
+			List<byte> buf = new List<byte> { 0x00, code, reply, subcode, (byte)cfg.Wps.Length };
+			foreach (WashPoint wp in cfg.Wps)
+			{
+				byte[] rec = CreateWpDataComplete(wp.Id);
+				buf.Add((byte)rec.Length);
+				buf.AddRange(rec);
+			}
+			return buf.ToArray();
+		}
+
+		//код и дата ошибки точки мойки
+		byte[] CheckLIU(byte id)
+		{
+			WashPoint wp = cfg.GetWp(id);
+			if (wp == null) return null;
+			List<byte> buf = new List<byte> { Dca(wp.Id), wp.ErrorCode };
+			buf.AddRange(GetPassDateTime(wp.ErrorDate));
+			return buf.ToArray();
 		}
     }
 }

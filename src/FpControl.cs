@@ -116,7 +116,7 @@ namespace EmuPSS
                 }
                 else
                 {
-                    mFp.RestoreLastConfig();
+                    mFp.InitOptions();
                 }
             }
         }
@@ -634,7 +634,7 @@ namespace EmuPSS
             // 
             // picHoseMount7
             // 
-            this.picHoseMount7.Image = global::EmuPSS.Res.pics.hose;
+            this.picHoseMount7.Image = global::EmuPSS.Properties.Resources.hose;
             this.picHoseMount7.InitialImage = null;
             this.picHoseMount7.Location = new System.Drawing.Point(206, 81);
             this.picHoseMount7.Name = "picHoseMount3";
@@ -645,7 +645,7 @@ namespace EmuPSS
             // 
             // picHoseMount6
             // 
-            this.picHoseMount6.Image = global::EmuPSS.Res.pics.hose;
+            this.picHoseMount6.Image = global::EmuPSS.Properties.Resources.hose;
             this.picHoseMount6.InitialImage = null;
             this.picHoseMount6.Location = new System.Drawing.Point(177, 81);
             this.picHoseMount6.Name = "picHoseMount1";
@@ -656,7 +656,7 @@ namespace EmuPSS
             // 
             // picHoseMount5
             // 
-            this.picHoseMount5.Image = global::EmuPSS.Res.pics.hose;
+            this.picHoseMount5.Image = global::EmuPSS.Properties.Resources.hose;
             this.picHoseMount5.InitialImage = null;
             this.picHoseMount5.Location = new System.Drawing.Point(148, 81);
             this.picHoseMount5.Name = "picHoseMount7";
@@ -668,7 +668,7 @@ namespace EmuPSS
             // lblFpId
             // 
             this.lblFpId.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
-            this.lblFpId.Image = global::EmuPSS.Res.pics.fuelling_point;
+            this.lblFpId.Image = global::EmuPSS.Properties.Resources.fuelling_point;
             this.lblFpId.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.lblFpId.Location = new System.Drawing.Point(3, 3);
             this.lblFpId.Margin = new System.Windows.Forms.Padding(0);
@@ -755,7 +755,7 @@ namespace EmuPSS
             // 
             // picHoseMount4
             // 
-            this.picHoseMount4.Image = global::EmuPSS.Res.pics.hose;
+            this.picHoseMount4.Image = global::EmuPSS.Properties.Resources.hose;
             this.picHoseMount4.InitialImage = null;
             this.picHoseMount4.Location = new System.Drawing.Point(119, 81);
             this.picHoseMount4.Name = "picBelly4";
@@ -767,7 +767,7 @@ namespace EmuPSS
             // 
             // picHoseMount3
             // 
-            this.picHoseMount3.Image = global::EmuPSS.Res.pics.hose;
+            this.picHoseMount3.Image = global::EmuPSS.Properties.Resources.hose;
             this.picHoseMount3.InitialImage = null;
             this.picHoseMount3.Location = new System.Drawing.Point(90, 81);
             this.picHoseMount3.Name = "picBelly1";
@@ -779,7 +779,7 @@ namespace EmuPSS
             // 
             // picHoseMount2
             // 
-            this.picHoseMount2.Image = global::EmuPSS.Res.pics.hose;
+            this.picHoseMount2.Image = global::EmuPSS.Properties.Resources.hose;
             this.picHoseMount2.InitialImage = null;
             this.picHoseMount2.Location = new System.Drawing.Point(61, 81);
             this.picHoseMount2.Name = "picBelly3";
@@ -791,7 +791,7 @@ namespace EmuPSS
             // 
             // picHoseMount1
             // 
-            this.picHoseMount1.Image = global::EmuPSS.Res.pics.hose;
+            this.picHoseMount1.Image = global::EmuPSS.Properties.Resources.hose;
             this.picHoseMount1.InitialImage = null;
             this.picHoseMount1.Location = new System.Drawing.Point(32, 81);
             this.picHoseMount1.Name = "picBelly2";
@@ -803,7 +803,7 @@ namespace EmuPSS
             // 
             // picHoseMount0
             // 
-            this.picHoseMount0.Image = global::EmuPSS.Res.pics.hose;
+            this.picHoseMount0.Image = global::EmuPSS.Properties.Resources.hose;
             this.picHoseMount0.InitialImage = null;
             this.picHoseMount0.Location = new System.Drawing.Point(3, 81);
             this.picHoseMount0.Name = "picBelly5";

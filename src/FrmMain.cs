@@ -8,7 +8,6 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Appwrite;
-using Appwrite.Enums;
 using Appwrite.Services;
 
 namespace EmuPSS
@@ -42,7 +41,7 @@ namespace EmuPSS
             {
                 file_to_load = args[1];
             }
-            else if (!String.IsNullOrEmpty(Properties.Settings.Default.LastFileName))
+            else if (!String.IsNullOrEmpty(Properties.Settings.Default.LastFileName) && File.Exists(Properties.Settings.Default.LastFileName))
             {
                 file_to_load = Properties.Settings.Default.LastFileName;
             }
@@ -186,7 +185,7 @@ namespace EmuPSS
                 fpc.Name = "NAME";
                 cpnlControls.Controls.Add(fpc);
             }
-            cpnlControls.SetFlowBreak(cpnlControls.Controls[cpnlControls.Controls.Count - 1], true);
+            FlowBreak();
             foreach (TankGauge tg in cfg.Tgs)
             {
                 Grade g = cfg.GetGrade(tg.GradeId);
@@ -194,21 +193,21 @@ namespace EmuPSS
                 tgc.Name = "NAME";
                 cpnlControls.Controls.Add(tgc);
             }
-            cpnlControls.SetFlowBreak(cpnlControls.Controls[cpnlControls.Controls.Count - 1], true);
+            FlowBreak();
             foreach (EPT epts in cfg.Epts)
             {
                 EptControl eptc = new EptControl(epts.Id, epts, doms, cfg.DpPrice);
                 eptc.Name = "NAME";
                 cpnlControls.Controls.Add(eptc);
             }
-            cpnlControls.SetFlowBreak(cpnlControls.Controls[cpnlControls.Controls.Count - 1], true);
+            FlowBreak();
             foreach (WashPoint wash in cfg.Wps)
             {
                 WpControl wpc = new WpControl(wash.Id, wash, doms);
                 wpc.Name = "NAME";
                 cpnlControls.Controls.Add(wpc);
             }
-            cpnlControls.SetFlowBreak(cpnlControls.Controls[cpnlControls.Controls.Count - 1], true);
+            FlowBreak();
             foreach (PricePole pp in cfg.Pps)
             {
                 PpControl ppc = new PpControl(pp.Id, pp, doms, cfg.DpPrice, cfg.Grades);
@@ -217,16 +216,29 @@ namespace EmuPSS
                 ppc.UpdatePrices(cfg.PriceGroups);
             }
             cpnlControls.Visible = true;
+            // Mono sizes the auto-sized panel as one unwrapped row: keep it as high as its wrapped rows
+            cpnlControls.MinimumSize = new Size(0, cpnlControls.GetPreferredSize(cpnlControls.MaximumSize).Height);
+        }
+
+        // Starts a new row of panels after the last added one
+        void FlowBreak()
+        {
+            if (cpnlControls.Controls.Count > 0)
+            {
+                cpnlControls.SetFlowBreak(cpnlControls.Controls[cpnlControls.Controls.Count - 1], true);
+            }
         }
 
         private async void FrmFuelAct_Load(object sender, EventArgs e)
         {
             if (Properties.Settings.Default.LastX < Screen.PrimaryScreen.WorkingArea.Width)
             {
+                StartPosition = FormStartPosition.Manual;
                 Left = Properties.Settings.Default.LastX;
             }
             if (Properties.Settings.Default.LastY < Screen.PrimaryScreen.WorkingArea.Height)
             {
+                StartPosition = FormStartPosition.Manual;
                 Top = Properties.Settings.Default.LastY;
             }
             timer1.Enabled = true;
@@ -286,8 +298,15 @@ namespace EmuPSS
             {
                 if (ofd.FileName != cfg.FileName)
                 {
+                    string old_file = cfg.FileName;
+                    cfg.CloseDb();
                     bool result = cfg.LoadFromFile(ofd.FileName);
-                    UpdateCaption(ofd.FileName);
+                    if (!result)
+                    {
+                        cfg.CloseDb();
+                        cfg.LoadFromFile(old_file);
+                    }
+                    UpdateCaption(cfg.FileName);
                     CreateControls();
                     cfg.SetDomsToFuelllingPoints(doms);
                     SystemSounds.Exclamation.Play();

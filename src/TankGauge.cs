@@ -25,6 +25,8 @@ namespace EmuPSS
 		private TankDeliveryData _isDelivering;
 		private decimal _waterLevelMM = 10M;
 		private decimal _densityProbeTempC = 18.7M;
+		// Delivery state of the tank for the site delivery commands
+		internal SiteState? status = SiteState.SiteIdle;
 
 		public TankGauge(Config config, byte id, TgMainState tgMainState, TgSubState tgSubState, TgAlarmStatus tgAlarmStatus, byte gradeId, byte tankId, int productVol, int waterLev, int shellCap, int productTemp, int tankHeight, DateTime lastUpdate, string deliveryDataJson)
 		{
@@ -43,7 +45,7 @@ namespace EmuPSS
 			GrossStdVolL = (decimal)(productVol * 0.01);
 
 			grade = _config.GetGrade(GradeId);
-			DeliveryData = JsonConvert.DeserializeObject<TankDeliveryData>(deliveryDataJson);
+			DeliveryData = JsonConvert.DeserializeObject<TankDeliveryData>(deliveryDataJson) ?? new TankDeliveryData();
 		}
 
 		public TankGauge(Config cfg, byte result)
@@ -56,6 +58,7 @@ namespace EmuPSS
 			TankHeightMM = 2000.0M; // 2000mm or 200cm
 			WaterLevelMM = 5.0M;
 			ShellCapacityL = 20000M;
+			DeliveryData = new TankDeliveryData();
 		}
 
 		private static readonly decimal HighHighLevelOfSafeVolume = 0.98M;
@@ -191,7 +194,7 @@ namespace EmuPSS
 			AlarmStatus = newA;
 			_doms?.StateChange(this); // Sends the STATERSP
 			_config.UpdateTankGauge(this); // Saves in the database
-			if (_control?.Invoke(new MethodInvoker(() => _control.UpdateStatus())) == null) ;
+			_control?.Invoke(new MethodInvoker(() => _control.UpdateStatus()));
 			return true;
 		}
 
@@ -205,6 +208,12 @@ namespace EmuPSS
 		internal void UpdateInDatabase()
 		{
 			_config.UpdateTankGauge(this);
+		}
+
+		// The tank's cloud copy; the cloud is out of reach, the tank is stored in the configuration file
+		internal void UpdateAppwriteJson()
+		{
+			_config.UpdateAppwriteJson(this);
 		}
 
 		/// <summary>
@@ -282,7 +291,7 @@ namespace EmuPSS
 		/// </summary>
 		public void DeliverMarkedFinished()
 		{
-			if (_control?.Invoke(new MethodInvoker(() => _control.EnableDelivery())) == null) ;
+			_control?.Invoke(new MethodInvoker(() => _control.EnableDelivery()));
 		}
 
 		/// <summary>
@@ -573,7 +582,7 @@ namespace EmuPSS
 		public byte GradeId
 		{
 			get { return _gradeId; }
-			internal set { _gradeId = value; }
+			internal set { _gradeId = value; grade = _config.GetGrade(value); }
 		}
 
 		/// <summary>

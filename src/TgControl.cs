@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EmuPSS;
-using A;
 
 namespace EmuPSS
 {
@@ -143,7 +142,7 @@ namespace EmuPSS
 					_tankGauge.ShellCapacityL = dlgTank.ShellCapacity;
 					_tankGauge.TankHeightMM = dlgTank.TankHeight;
 					_tankGauge.TankId = dlgTank.TankId;
-					_tankGauge.cb737f7ff19ab137e98dca76e59d54b63();
+					_tankGauge.UpdateInDatabase();
 				}
 				RefreshPrices();
 				UpdateStatus();
@@ -187,7 +186,7 @@ namespace EmuPSS
 				tgAlarmStatus ^= TgAlarmStatus.OtherAlarm;
 				break;
 			}
-			_tankGauge.c7f96644a49d67afb3702283a9dc04a6b(_tankGauge.MainStatus, _tankGauge.SubStatus, tgAlarmStatus);
+			_tankGauge.SetStatusData(_tankGauge.MainStatus, _tankGauge.SubStatus, tgAlarmStatus);
 		}
 
 		private void OnContextMenuPopup(object sender, EventArgs e)
@@ -215,7 +214,7 @@ namespace EmuPSS
 		private void OnMainStateClick(object sender, EventArgs e)
 		{
 			System.Windows.Forms.MenuItem menuItem = sender as System.Windows.Forms.MenuItem;
-			bool flag = _tankGauge.c7f96644a49d67afb3702283a9dc04a6b((TgMainState)(int)((Menu)menuItem).Tag, _tankGauge.SubStatus, _tankGauge.AlarmStatus);
+			bool flag = _tankGauge.SetStatusData((TgMainState)(int)((Menu)menuItem).Tag, _tankGauge.SubStatus, _tankGauge.AlarmStatus);
 		}
 
 		private void OnSubStateClick(object sender, EventArgs e)
@@ -224,7 +223,7 @@ namespace EmuPSS
 			TgSubState tgSubState = _tankGauge.SubStatus;
 			TgSubState toggledState = (TgSubState)(1 << (int)((Menu)menuItem).Tag);
 			tgSubState ^= toggledState;
-			bool flag = _tankGauge.c7f96644a49d67afb3702283a9dc04a6b(_tankGauge.MainStatus, tgSubState, _tankGauge.AlarmStatus);
+			bool flag = _tankGauge.SetStatusData(_tankGauge.MainStatus, tgSubState, _tankGauge.AlarmStatus);
 		}
 
 		public void UpdateStatus()
@@ -271,7 +270,7 @@ namespace EmuPSS
 				TankGauge tankGauge2 = _tankGauge;
 				TgSubState subStatus = (tankGauge2.SubStatus = (TgSubState)((int)tankGauge2.SubStatus & -33));
 				TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
-				bool flag = tankGauge.c7f96644a49d67afb3702283a9dc04a6b(mainStatus, subStatus, alarmStatus);
+				bool flag = tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
 				_domsServer.SendSiteDeliveryStatus();
 				_tankGauge.DeliveryData.Stop(_tankGauge, _deliveredVolume);
 				if (_domsServer.cfg.DeliveryMarked)
@@ -284,9 +283,9 @@ namespace EmuPSS
 				TankGauge tankGauge4 = _tankGauge;
 				subStatus = (tankGauge4.SubStatus = (TgSubState)((int)tankGauge4.SubStatus | 0x40));
 				alarmStatus = _tankGauge.AlarmStatus;
-				flag = tankGauge3.c7f96644a49d67afb3702283a9dc04a6b(mainStatus2, subStatus, alarmStatus);
+				flag = tankGauge3.SetStatusData(mainStatus2, subStatus, alarmStatus);
 				btnDelivery.BackColor = Color.White;
-				_domsServer.cfg.cb737f7ff19ab137e98dca76e59d54b63(_tankGauge);
+				_domsServer.cfg.Save(_tankGauge);
 			}
 			else
 			{
@@ -302,7 +301,7 @@ namespace EmuPSS
 					TankGauge tankGauge6 = _tankGauge;
 					TgSubState subStatus = (tankGauge6.SubStatus = (TgSubState)((int)tankGauge6.SubStatus | 0x20));
 					TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
-					bool flag = tankGauge5.c7f96644a49d67afb3702283a9dc04a6b(mainStatus3, subStatus, alarmStatus);
+					bool flag = tankGauge5.SetStatusData(mainStatus3, subStatus, alarmStatus);
 					if (!_domsServer.cfg.DeliveryMarked)
 					{
 						_domsServer.cfg.SetDeliveryReportSeqNo(0);
@@ -318,14 +317,14 @@ namespace EmuPSS
 						_tankGauge.DeliveryData = new TankDeliveryData();
 					}
 					_tankGauge.DeliveryData.Start(_tankGauge, _domsServer.cfg.DeliveryReportSeqNo);
-					_domsServer.cfg.cb737f7ff19ab137e98dca76e59d54b63(_tankGauge);
+					_domsServer.cfg.Save(_tankGauge);
 				}
 			}
 		}
 
 		private void OnDeliveryTimerTick(object sender, EventArgs e)
 		{
-			if (_tankGauge.cb97208568dc854859cf401c71c806531((decimal)_deliveryStep))
+			if (_tankGauge.AddProductVolume((decimal)_deliveryStep))
 			{
 				_deliveredTotal += _deliveryStep;
 				_deliveredVolume += (decimal)_deliveryStep;
@@ -337,6 +336,20 @@ namespace EmuPSS
 
 		public void EnableDelivery()
 		{
+			btnDelivery.Enabled = true;
+		}
+
+		public void ToInitialState()
+		{
+			lblGrade.Text = _domsServer.cfg.GetGrade(_tankGauge.GradeId)?.Name;
+			if (_tankGauge.SubStatus.HasFlag(TgSubState.DeliveryInProgress))
+			{
+				return;
+			}
+			_deliveredTotal = 0.0;
+			_deliveredVolume = 0m;
+			lblDelivered.Text = string.Empty;
+			btnDelivery.BackColor = Color.White;
 			btnDelivery.Enabled = true;
 		}
 
@@ -436,7 +449,7 @@ namespace EmuPSS
 			((Control)lblWaterUnits).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75025);
 			((Control)btnDelivery).BackColor = Color.White;
 			((ButtonBase)btnDelivery).FlatStyle = FlatStyle.Flat;
-			((ButtonBase)btnDelivery).Image = (Image)(object)c4baf09e0adf18238a306dd170cb62488.tanker;
+			((ButtonBase)btnDelivery).Image = (Image)(object)Properties.Resources.tanker;
 			((Control)btnDelivery).Location = new System.Drawing.Point(237, 3);
 			((Control)btnDelivery).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75036);
 			((Control)btnDelivery).Size = new System.Drawing.Size(31, 23);
@@ -445,7 +458,7 @@ namespace EmuPSS
 			((Control)btnDelivery).Click += new System.EventHandler(OnDeliveryClick);
 			((Control)lblTankId).BackColor = Color.Transparent;
 			((Control)lblTankId).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 12f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
-			this.lblTankId.Image = (Image)(object)c4baf09e0adf18238a306dd170cb62488.water_tank;
+			this.lblTankId.Image = (Image)(object)Properties.Resources.water_tank;
 			this.lblTankId.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblTankId).Location = new System.Drawing.Point(5, 4);
 			((Control)lblTankId).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75059);
@@ -455,7 +468,7 @@ namespace EmuPSS
 			this.lblTankId.TextAlign = ContentAlignment.MiddleRight;
 			((Control)picTank).BackColor = Color.Transparent;
 			((Control)picTank).Dock = DockStyle.Fill;
-			this.picTank.Image = (Image)(object)c4baf09e0adf18238a306dd170cb62488.tank_background;
+			this.picTank.Image = (Image)(object)Properties.Resources.tank_background;
 			((Control)picTank).Location = new System.Drawing.Point(0, 0);
 			((Control)picTank).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47157);
 			((Control)picTank).Size = new System.Drawing.Size(271, 161);

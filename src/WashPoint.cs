@@ -142,7 +142,7 @@ namespace EmuPSS {
             GuidanceIndicator = guidind;
 
             mDomsServer?.StateChange(this);
-            mConfig.UpdateWp(this);
+            mConfig.Save(this);
 
             mControl?.Invoke(new MethodInvoker(updateStatus));
             return true;
@@ -150,11 +150,11 @@ namespace EmuPSS {
 
         public override string ToString() => $"Wp {Id:D3}";
 
-        internal void UpdWashpoint() => mConfig.UpdateWp(this);
+        internal void UpdWashpoint() => mConfig.Save(this);
 
         internal void StateChange() {
             mDomsServer?.StateChange(this);
-            mConfig.UpdateWp(this);
+            mConfig.Save(this);
             mControl?.Invoke(new MethodInvoker(updateStatus));
         }
 
@@ -180,6 +180,9 @@ namespace EmuPSS {
         public void AddWashProgram(WashProgram program) => mWpConfig.WashPrograms.Add(program);
 
         internal void RemoveWashProgram(WashProgram mSelProg) => mWpConfig.WashPrograms.Remove(mSelProg);
+
+        // Authorization level sent with the authorize command: the POS that authorized the wash holds the wash point
+        internal void SetLevel(byte level) => SetLockId(level);
 
         internal void SetLockId(byte lockid) {
             mLockId = lockid;

@@ -24,7 +24,7 @@ namespace EmuPSS
 
             return (result.ToArray());
         }
-        private byte[] EptStatusSet(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand87All(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte recordLength = 5;
             byte headerLength = (byte)(extended ? 5 : 3);
@@ -39,7 +39,7 @@ namespace EmuPSS
             }
             else
             {
-                reply[0] = 149;
+                reply[0] = (byte)(0x80 + exCode);
                 reply[1] = subCode;
                 reply[2] = (byte)cfg.Epts.Length;
             }
@@ -61,11 +61,11 @@ namespace EmuPSS
 
             return (reply);
         }
-        private byte[] EptStatus(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand87Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             EPT ept = null;
             byte eptId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-            ept = cfg.GetEpt(eptId);
+            ept = cfg.GetEPT(eptId);
             if (ept != null)
             {
                 switch (subCode)
@@ -116,7 +116,7 @@ namespace EmuPSS
                 return (null);
             }
         }
-        private byte[] TankGaugeData(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand65(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             var dataLengths = new Dictionary<byte, byte>()
             {
@@ -207,7 +207,7 @@ namespace EmuPSS
                         value = ToBcd(gauge.AverageTemp, 2);
                         break;
                     case 0x09: 
-                        value = DateTimeToBcd(gauge.DataLastUpdateDateAndTime);
+                        value = GetPassDateTime(gauge.DataLastUpdateDateAndTime);
                         break;
                     case 0x0A: 
                         value = ToBcd(gauge.MaxSafeFillCapacity, 6);
@@ -256,7 +256,7 @@ namespace EmuPSS
 
             return (reply.ToArray());
         }
-        private byte[] TankDeliveryData(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand73(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             var dataLengths = new Dictionary<byte, byte>()
             {
@@ -313,7 +313,7 @@ namespace EmuPSS
             reply.Add(gauge.Id);
             reply.Add(requestParam1);
             reply.Add(requestParam2);
-            if (gauge.DeliveryData.StartDateAndTime.HasValue)
+            if (gauge.DeliveryData?.StartDateAndTime.HasValue == true)
             {
                 reply.Add(count);
                 foreach (byte dataId in dataIds)
@@ -330,7 +330,7 @@ namespace EmuPSS
                             value = new byte[] {gauge.DeliveryData.SeqNo};
                             break;
                         case 0x03: 
-                            value = DateTimeToBcd(gauge.DeliveryData.StartDateAndTime.Value);
+                            value = GetPassDateTime(gauge.DeliveryData.StartDateAndTime.Value);
                             break;
                         case 0x04: 
                             value = ToBcd(gauge.DeliveryData.StartProdVol, 6);
@@ -343,7 +343,7 @@ namespace EmuPSS
                             value = ToBcd(gauge.DeliveryData.StartTemp, 2);
                             break;
                         case 0x07: 
-                            value = DateTimeToBcd(gauge.DeliveryData.StopDateAndTime.Value);
+                            value = GetPassDateTime(gauge.DeliveryData.StopDateAndTime.Value);
                             break;
                         case 0x08: 
                             value = ToBcd(gauge.DeliveryData.StopProdVol, 6);
@@ -380,7 +380,7 @@ namespace EmuPSS
 
             return (reply.ToArray());
         }
-        private byte[] TankGaugeStatus(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand66Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             TankGauge gauge = null;
             byte gaugeId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
@@ -437,7 +437,45 @@ namespace EmuPSS
                 return (null);
             }
         }
-        private byte[] PricePoleClose(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand66All(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        {
+            byte recordLength = 6;
+            byte headerLength = (byte)(extended ? 5 : 3);
+            var reply = new byte[cfg.Tgs.Length * recordLength + headerLength];
+            if (extended)
+            {
+                reply[0] = 0;
+                reply[1] = exCode;
+                reply[2] = 128;
+                reply[3] = subCode;
+                reply[4] = (byte)cfg.Tgs.Length;
+            }
+            else
+            {
+                reply[0] = (byte)(0x80 + exCode);
+                reply[1] = subCode;
+                reply[2] = (byte)cfg.Tgs.Length;
+            }
+
+            int index = 0;
+            foreach (TankGauge gauge in cfg.Tgs)
+            {
+                byte offset = (byte)((index * recordLength) + headerLength);
+                if (gauge != null)
+                {
+                    reply[offset] = (byte)(recordLength - 1);
+                    reply[offset + 1] = Dca(gauge.Id);
+                    reply[offset + 2] = (byte)gauge.MainStatus;
+                    reply[offset + 3] = (byte)gauge.SubStatus;
+                    reply[offset + 4] = (byte)gauge.AlarmStatus;
+                    reply[offset + 5] = (byte)((ushort)gauge.AlarmStatus >> 8);
+                    index++;
+                }
+            }
+
+            return (reply);
+        }
+        private byte[] HandleCommand60(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             PricePole pricePole = null;
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
@@ -478,11 +516,11 @@ namespace EmuPSS
                 return (new byte[] {0x00});
             }
         }
-        private byte[] EptOpen(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand90(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             EPT ept = null;
             byte eptId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-            ept = cfg.GetEpt(eptId);
+            ept = cfg.GetEPT(eptId);
             if (ept == null)
             {
                 if (extended)
@@ -507,13 +545,13 @@ namespace EmuPSS
             Dca(ept.Id)
             });
         }
-        private byte[] EptClose(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand91(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             EPT ept = null;
             byte eptId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
             if (eptId > 0)
             {
-                ept = cfg.GetEpt(eptId);
+                ept = cfg.GetEPT(eptId);
                 if (ept == null)
                 {
                     if (extended)
@@ -540,7 +578,7 @@ namespace EmuPSS
                 return (new byte[] {0x00});
             }
         }
-        private byte[] PricePoleOpen(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand59(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             PricePole pricePole = null;
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
@@ -569,7 +607,7 @@ namespace EmuPSS
             Dca(pricePole.Id)
             });
         }
-        private byte[] PricePoleStatusSet(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand56All(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte recordLength = 4;
             byte headerLength = (byte)(extended ? 5 : 3);
@@ -584,7 +622,7 @@ namespace EmuPSS
             }
             else
             {
-                reply[0] = 149;
+                reply[0] = (byte)(0x80 + exCode);
                 reply[1] = subCode;
                 reply[2] = (byte)cfg.Pps.Length;
             }
@@ -605,7 +643,7 @@ namespace EmuPSS
 
             return (reply);
         }
-        private byte[] PricePoleStatus(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand56Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             PricePole pricePole = null;
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
@@ -633,7 +671,7 @@ namespace EmuPSS
                 return (null);
             }
         }
-        private byte[] PricePoleUpdate(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand55(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
 

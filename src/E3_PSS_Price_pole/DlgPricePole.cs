@@ -38,8 +38,8 @@ namespace EmuPSS {
             pp_ = pp;
             cfg_ = cfg;
             _ppOptionsListBox.DataSource = new BindingSource(pp.PPOptions, null);
-            _ppGroupsComboBox.DataSource = new BindingSource(cfg.Grades, null);
-            _ppGroupsComboBox.DisplayMember = "name";
+            _ppGroupsComboBox.DataSource = new BindingSource(cfg.Grades.Values.ToList(), null);
+            _ppGroupsComboBox.DisplayMember = "Name";
             _ppGroupsComboBox.ValueMember = "Id";
             _priceGroupsComboBox.DataSource = new BindingSource(cfg.PriceGroups.Keys, null);
             _mainStateComboBox.Items.Clear();
@@ -173,7 +173,7 @@ namespace EmuPSS {
             this._pricePoleSettingsTabPage.Padding = new System.Windows.Forms.Padding(3);
             this._pricePoleSettingsTabPage.Size = new System.Drawing.Size(492, 197);
             this._pricePoleSettingsTabPage.TabIndex = 0;
-            this._pricePoleSettingsTabPage.Text = "";
+            this._pricePoleSettingsTabPage.Text = "Топливо";
             this._pricePoleSettingsTabPage.UseVisualStyleBackColor = true;
             //
             // _removePpoButton
@@ -275,7 +275,7 @@ namespace EmuPSS {
             this._priceStatusTabPage.Padding = new System.Windows.Forms.Padding(3);
             this._priceStatusTabPage.Size = new System.Drawing.Size(492, 197);
             this._priceStatusTabPage.TabIndex = 1;
-            this._priceStatusTabPage.Text = "";
+            this._priceStatusTabPage.Text = "Статус";
             this._priceStatusTabPage.UseVisualStyleBackColor = true;
             //
             // _subStateLabel

@@ -29,7 +29,7 @@ namespace EmuPSS
             {
                 if (MessageBox.Show(string.Format(Language.MsgRemoveTank, ss), Language.CapDeleteTank, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    cConfig.RemoveTk(ss);
+                    cConfig.DeleteTankGauge(ss);
                     this.lbTanks.DataSource = new BindingSource(cConfig.Tgs, null);
                     ControlsChanged = true;
                 }
@@ -49,6 +49,7 @@ namespace EmuPSS
             if (dlg.ShowDialog(this.Owner) == DialogResult.OK)
             {
                 TankGauge tsNew = new TankGauge(cConfig, dlg.Result);
+                tsNew.SetDomsServer(cDoms);
                 cConfig.UpdateAppwriteJson(tsNew);  // 更新到 Appwrite 雲端
                 cConfig.Tgs_Add(tsNew);
                 // 立即 UI 導入

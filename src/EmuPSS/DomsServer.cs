@@ -7,16 +7,13 @@ using System.Threading;
 
 using tcpServer;
 using System.Data;
-using EmuPSS.Models;
 using Appwrite;
 using Appwrite.Services;
 using Appwrite.Models;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Microsoft.VisualBasic;
-using WmiLight;
 using Microsoft.VisualBasic.Logging;
-using Account = Appwrite.Services.Account;
 using Microsoft.VisualBasic.Devices;
 
 namespace EmuPSS
@@ -24,6 +21,269 @@ namespace EmuPSS
     public partial class DomsServer
     {
         public delegate void invokeDelegate();
+
+        // TCP ports of the emulated PSS (see README.md)
+        public const int PosPort = 5001;            // POS protocol, supervised (APC 1)
+        public const int PosMessagesPort = 5002;    // POS protocol, supervised messages (APC 2)
+        public const int LegacyPort = 5003;         // extended headers: legacy POS and car wash
+
+        public readonly Config cfg;
+
+        // FpStatus subcode (0, 1, 2) last asked by the POS, used for the status messages
+        private byte c756b49187da88f77bf06aacd7e69e1d4;
+
+        private readonly object c840dc18ffd48ddd7fbc67222bff222f8 = new object();
+        private readonly TcpServer c819580ddda90e0804ccfe6499af4c1d8;
+        private readonly TcpServer c8fe9007804c1e4939ebc1dc8e87c60b0;
+        private readonly TcpServer ccd80dd142e4d15cbd4470314778f7c74;
+
+        private readonly System.Timers.Timer heartbeatTimer = new System.Timers.Timer(5000);
+        private readonly Dictionary<TcpServerConnection, List<byte>> received = new Dictionary<TcpServerConnection, List<byte>>();
+
+        public DomsServer(Config cfg, bool isTrial)
+        {
+            this.cfg = cfg;
+            heartbeatTimer.Elapsed += HeartbeatTimer_Tick;
+            c819580ddda90e0804ccfe6499af4c1d8 = OpenServer(PosPort);
+            c8fe9007804c1e4939ebc1dc8e87c60b0 = OpenServer(PosMessagesPort);
+            ccd80dd142e4d15cbd4470314778f7c74 = OpenServer(LegacyPort);
+        }
+
+        private TcpServer OpenServer(int port)
+        {
+            var server = new TcpServer(port);
+            server.OnConnect += EthServer1_OnConnect;
+            server.OnDataAvailable += EthServer1_OnDataAvailable;
+            server.OnDisconnect += EthServer1_OnDisconnect;
+            server.OnError += EthServer1_OnError;
+            server.Open();
+            return server;
+        }
+
+        public void CloseServer()
+        {
+            heartbeatTimer.Stop();
+            c819580ddda90e0804ccfe6499af4c1d8.Close();
+            c8fe9007804c1e4939ebc1dc8e87c60b0.Close();
+            ccd80dd142e4d15cbd4470314778f7c74.Close();
+        }
+
+        private void EthServer1_OnError(TcpServer server, Exception e)
+        {
+            LogWriter.LogWrite($"TCP port {server.Port}: {e.Message}");
+        }
+
+        private void EthServer1_OnConnect(TcpServerConnection connection)
+        {
+            if (cfg.Logging) LogWriter.LogWrite($"POS connected: {connection.Socket.Client.RemoteEndPoint}, port {connection.Server.Port}");
+            lock (received) received[connection] = new List<byte>();
+            heartbeatTimer.Start();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                try
+                {
+                    SendFpConfiguration();
+                }
+                catch (Exception e)
+                {
+                    LogWriter.LogWrite("SendFpConfiguration: " + e.Message);
+                }
+            });
+        }
+
+        private void EthServer1_OnDisconnect(TcpServerConnection connection)
+        {
+            if (cfg.Logging) LogWriter.LogWrite($"POS disconnected, port {connection.Server.Port}");
+            lock (received) received.Remove(connection);
+        }
+
+        // reads what the POS has sent, splits it into frames and hands each message on
+        private void EthServer1_OnDataAvailable(TcpServerConnection connection)
+        {
+            var stream = connection.Socket.GetStream();
+            var chunk = new byte[connection.Socket.Available];
+            int n = stream.Read(chunk, 0, chunk.Length);
+            List<byte> buffer;
+            lock (received)
+            {
+                if (!received.TryGetValue(connection, out buffer))
+                {
+                    buffer = received[connection] = new List<byte>();
+                }
+            }
+            buffer.AddRange(chunk.Take(n));
+            byte[] data;
+            while ((data = EthServer1_GetFrameData(buffer)) != null)
+            {
+                EthServer1_CommandReceived(connection, data);
+            }
+        }
+
+        // The inverse of EthServer1_GetBasicResponse: takes the first whole frame out of the buffer and
+        // returns its data bytes (null: no whole frame yet). Bytes before a SOH and frames that are
+        // broken or fail the check sum are dropped.
+        private byte[] EthServer1_GetFrameData(List<byte> buffer)
+        {
+            while (true)
+            {
+                int start = buffer.IndexOf(0x01);
+                if (start < 0)
+                {
+                    buffer.Clear();
+                    return null;
+                }
+                buffer.RemoveRange(0, start);
+                if (buffer.Count < 13) return null;
+                int length = (Nibble(buffer[7]) << 12) | (Nibble(buffer[8]) << 8) | (Nibble(buffer[9]) << 4) | Nibble(buffer[10]);
+                int size = length * 2 + 13;
+                if (buffer[11] != 0x02)
+                {
+                    buffer.RemoveAt(0);
+                    continue;
+                }
+                if (buffer.Count < size) return null;
+                if (buffer[size - 1] != 0x03)
+                {
+                    buffer.RemoveAt(0);
+                    continue;
+                }
+                var data = new byte[length];
+                byte crc = 0;
+                for (int i = 0; i < length; i++)
+                {
+                    data[i] = (byte)((Nibble(buffer[12 + i * 2]) << 4) | Nibble(buffer[13 + i * 2]));
+                    crc ^= data[i];
+                }
+                byte frameCrc = (byte)((Nibble(buffer[5]) << 4) | Nibble(buffer[6]));
+                buffer.RemoveRange(0, size);
+                if (crc != frameCrc)
+                {
+                    LogWriter.LogWrite($"Frame dropped, check sum {frameCrc:X2} instead of {crc:X2}");
+                    continue;
+                }
+                return data;
+            }
+        }
+
+        private static int Nibble(byte c)
+        {
+            return (c - 0x30) & 0x0F;
+        }
+
+        // One message from a POS: POS ports have the header {APC, code, subcode}; the legacy port has the
+        // extended header {APC, 0x00, code, action, subcode}, action 0 for the POS commands and the
+        // others for the car wash. The data that follow stay in their hex digits, as the handlers read them.
+        private void EthServer1_CommandReceived(TcpServerConnection connection, byte[] data)
+        {
+            bool extended = connection.Server.Port == LegacyPort;
+            int headerLength = extended ? 5 : 3;
+            if (data.Length < headerLength)
+            {
+                // heartbeat from the POS
+                return;
+            }
+            byte[] payload = data.Skip(headerLength).SelectMany(b => new[] { Hex(b, 1), Hex(b, 0) }).ToArray();
+            if (extended)
+            {
+                AnalizeCommand(data[0], data[3], data[2], data[4], payload, connection);
+            }
+            else
+            {
+                cdpHandlePacketCore(data[0], data[1], data[2], payload, connection);
+            }
+        }
+
+        // sends a framed message to every connected POS
+        public void EthServer1_ReponseDataNeeded(byte[] data)
+        {
+            lock (c840dc18ffd48ddd7fbc67222bff222f8)
+            {
+                c819580ddda90e0804ccfe6499af4c1d8.Send(data, null);
+            }
+            c8fe9007804c1e4939ebc1dc8e87c60b0.Send(data, null);
+            ccd80dd142e4d15cbd4470314778f7c74.Send(data, null);
+        }
+
+        // the fuelling point has a new transaction: every POS gets its transaction buffer status
+        public void BroadcastTransaction(FuellingPoint fp)
+        {
+            EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(ConcatArrays(new byte[] { 0x02, 0x96, 0x00 }, CreateSupTransBufStatus(fp))));
+        }
+
+        private byte[] MakeFrame(byte[] data)
+        {
+            return EthServer1_GetBasicResponse(data);
+        }
+
+        // reply of a command that cannot be done (unknown command or device): Rejected (0x80) with the code
+        // and subcode of the command and the reject code 2, as SendDomsConnect answers a missing fuelling point
+        private void SendNak(TcpServerConnection conn, byte apc, byte code, byte subCode)
+        {
+            SendNak(conn, apc, 0, code, subCode);
+        }
+
+        private void SendNak(TcpServerConnection conn, byte apc, byte action, byte code, byte subCode)
+        {
+            conn.SendData(MakeFrame(new byte[] { apc, 0x80, action, code, subCode, 0x02, 0x00 }));
+        }
+
+        // reply of a command that is known but not allowed now (missing data, wrong state): Rejected with the code 1
+        private void SendWarningResponse(TcpServerConnection conn, byte apc, byte code, byte subCode)
+        {
+            SendWarningResponse(conn, apc, 0, code, subCode);
+        }
+
+        private void SendWarningResponse(TcpServerConnection conn, byte apc, byte action, byte code, byte subCode)
+        {
+            conn.SendData(MakeFrame(new byte[] { apc, 0x80, action, code, subCode, 0x01, 0x00 }));
+        }
+
+        // reply of a car-wash command that cannot be analysed
+        private void AnalyzeCommandReply(TcpServerConnection conn, byte apc, byte action, byte code, byte subCode)
+        {
+            SendNak(conn, apc, action, code, subCode);
+        }
+
+        // value as a binary number of <length> bytes, most significant first
+        private static byte[] BytesLongToBytesArr(long value, int length)
+        {
+            var r = new byte[length];
+            for (int i = length - 1; i >= 0; i--)
+            {
+                r[i] = (byte)(value & 0xFF);
+                value >>= 8;
+            }
+            return r;
+        }
+
+        // value as packed BCD of <length> bytes, most significant first (sign dropped)
+        private static byte[] ToBcd(int value, int length)
+        {
+            var r = new byte[length];
+            long v = Math.Abs((long)value);
+            for (int i = length - 1; i >= 0; i--)
+            {
+                r[i] = (byte)((v % 10) | ((v / 10 % 10) << 4));
+                v /= 100;
+            }
+            return r;
+        }
+
+        // the data of a message as the POS wrote them (hex digits) turned into bytes, for the log
+        private static byte[] FormatPayloadForLog(byte[] payload)
+        {
+            var r = new byte[(payload.Length + 1) / 2];
+            for (int i = 0; i < payload.Length; i++)
+            {
+                r[i / 2] |= (byte)(Nibble(payload[i]) << (i % 2 == 0 ? 4 : 0));
+            }
+            return r;
+        }
+
+        private static byte[] LogData(byte[] data)
+        {
+            return FormatPayloadForLog(data);
+        }
 
         private byte[] CreateResetCountersResponse(byte deviceId1, byte deviceId2, byte deviceType, byte[] data)
         {
@@ -57,7 +317,7 @@ namespace EmuPSS
 
         public void SendSiteDeliveryStatus()
         {
-            EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(CreateSiteDeliveryStatusData()));
+            EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(ConcatArrays(new byte[] { 0x02, 0xC6, 0x00 }, BuildSiteDeliveryStatus())));
         }
 
         private byte[] CreatePumpStateResponce1(FuellingPoint fp)

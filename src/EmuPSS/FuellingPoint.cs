@@ -37,7 +37,7 @@ namespace EmuPSS
         { "None", "Unavailable", "Idle", "Calling", 
           "Authorized", "Fuelling", "Completed", "Stopped", "Error", "Suspended Fuelling", "PreAuthorized", "Starting", "U&C" };
 
-        public static readonly string[] SubStateStrings = { "IsOnline", "IsSupervised", "PumpSwitch", "LockedByPos", "HasFreeBuffer", "IsPreset", "SpeedSwitch", "HasActiveGrades" };
+        public static readonly string[] SubStateStrings = { "LockedByPos", "IsSupervised", "IsOnline", "PumpSwitch", "HasFreeBuffer", "SpeedSwitch", "HasActiveGrades", "IsPreset" };
 
         public FuellingPoint(Config cfg, byte id, FpMainState mainState, FpSubState subState, byte lockId, short trans1, short trans2, short trans3, int moneytotal,
             byte gradeId, byte opmId, byte smId, byte fmgId, byte pgId, string options, string opmodes)
@@ -48,7 +48,7 @@ namespace EmuPSS
             this.operationModes = JsonConvert.DeserializeObject<Dictionary<byte, Dictionary<byte, OperationMode>>>(opmodes);
             this.gradeOptions = new GradeOption[8];
             foreach (GradeOption opt in lst)
-                this.gradeOptions[opt.Id - 1] = new GradeOption { Id = opt.Id, GradeId = opt.GradeId, TankId = opt.TankId, Total = (byte)opt.Total, PumpTotal = (byte)opt.PumpTotal };
+                this.gradeOptions[opt.Id - 1] = new GradeOption { Id = opt.Id, GradeId = opt.GradeId, TankId = opt.TankId, Total = opt.Total, PumpTotal = opt.PumpTotal };
             this.mainState = mainState;
             this.subState = subState;
             this.lockID = lockId;
@@ -97,9 +97,12 @@ namespace EmuPSS
             this.operationModes = new Dictionary<byte, Dictionary<byte, OperationMode>>();
             this.operationModes.Add(1, new Dictionary<byte, OperationMode>());     // Operation mode 1 – normal mode 
             this.operationModes[1].Add(11, new OperationMode(1, 11, 1, 1));     // self service - price group 1, fuelling mode group 1 
+            this.opmID = 1;
             this.smID = 11;
             this.pgID = 1;
             this.fmgID = 1;
+            this.jsonOption = this.OptionsJson;
+            this.jsonOperationModes = this.OpModesJson;
         }
 
 
@@ -287,7 +290,7 @@ namespace EmuPSS
             decimal curmoney = this.OptionGrade(this.gradeOption).PriceReal(this.PgId) * this.CurrentVolumeReal;
             TankGauge tg = this.cfg.GetTankGauge(this.gradeOptions[this.gradeOption - 1].TankId);
             if (tg != null)
-                tg.ChangeVolume(-cfg.realvolume(incr_vol));
+                tg.AddProductVolume(-cfg.realvolume(incr_vol));
             switch (this.cfg.DpMoney)
             {
                 // currency 1234567890 = 1.234.567.890
@@ -599,7 +602,7 @@ namespace EmuPSS
             this.operationModes = JsonConvert.DeserializeObject<Dictionary<byte, Dictionary<byte, OperationMode>>>(this.jsonOperationModes);
             this.gradeOptions = new GradeOption[8];
             foreach (GradeOption opt in lst)
-                this.gradeOptions[opt.Id - 1] = new GradeOption { Id = opt.Id, GradeId = opt.GradeId, TankId = opt.TankId, Total = (byte)opt.Total, PumpTotal = (byte)opt.PumpTotal };
+                this.gradeOptions[opt.Id - 1] = new GradeOption { Id = opt.Id, GradeId = opt.GradeId, TankId = opt.TankId, Total = opt.Total, PumpTotal = opt.PumpTotal };
         }
         internal bool SelectServiceMode(byte smid)
         {

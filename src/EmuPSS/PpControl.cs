@@ -1,4 +1,3 @@
-using EmuPSS.Trans;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -106,7 +105,10 @@ namespace EmuPSS
 			using (DlgPricePole dpp = new DlgPricePole(pp, doms.cfg))
 			{
 				if (dpp.ShowDialog() == DialogResult.OK)
+				{
 					pp.ChangePricePositionOptions();
+					pp.ChangeMainState(dpp.MainState, dpp.SubState);
+				}
 				else
 					pp.RevertPricePositionOptions();
 
@@ -181,7 +183,7 @@ namespace EmuPSS
 			ppLinePrices.Controls.Clear();
 			foreach (var ppo in pp.PPOptions)
 			{
-				PpPriceControl ppPriceControl = new PpPriceControl(dot, ppo.PgId, ppo.GrId, grades[ppo.GrId].Name);
+				PpPriceControl ppPriceControl = new PpPriceControl(dot, ppo.PgId, ppo.GrId, grades.ContainsKey(ppo.GrId) ? grades[ppo.GrId].Name : "");
 				ppPriceControl.UpdatePrice(0);
 				ppPriceControl.Dock = DockStyle.Bottom;  // hier wird das docking gesetzt (anker unten)
 				ppLinePrices.Controls.Add(ppPriceControl);

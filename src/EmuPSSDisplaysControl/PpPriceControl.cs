@@ -80,10 +80,12 @@ namespace EmuPSS {
         }
 
         public void UpdateValue( string value ) {
-            if ( value.Length > 5 ) {
-                value = value.Substring( 5 );
+            // four digits, and the decimal separator when there is one
+            int width = ( value.IndexOfAny( new[] { '.' , ',' } ) < 0 ) ? 4 : 5;
+            if ( value.Length > width ) {
+                value = value.Substring( 0 , width );
             } else {
-                value = value.PadLeft( 5 , ' ' );
+                value = value.PadLeft( width , ' ' );
             }
 
             byte pictIndex = 0;

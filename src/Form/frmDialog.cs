@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Appwrite;
 using Appwrite.Services;
 using Appwrite.Models;
-using Appwrite.Enums;
 
 namespace EmuPSS {
     public class frmDialog : Form {

@@ -21,11 +21,13 @@ namespace EmuPSS
         private Label lblDensityUnit;
         private Label lblTC;
         private NumericUpDown nupTC;
+        private readonly Config cfg;
 
         public DlgGrade(Grade grade, Config cfg)
         {
 
             this.InitializeComponent();
+            this.cfg = cfg;
 
             if (grade != null)
             { this.tbGrade.Text = grade.Name; }
@@ -35,7 +37,7 @@ namespace EmuPSS
 
             if (grade != null)
             {
-                this.mtbPrices.Text = cfg.PriceString(grade.Id);
+                this.mtbPrices.Text = cfg.PriceGroupsString(grade.Id);
                 this.nupDensity.Value = grade.Density;
                 this.nupTC.Value = grade.TC;
             }
@@ -54,14 +56,16 @@ namespace EmuPSS
 
         public short[] GradePrices()
         {
-            string separator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            // the mask shows the prices with decimals: back to the stored whole number
+            decimal scale = (decimal)Math.Pow(10, this.cfg.DpPrice);
 
-            return this.mtbPrices.Text.Replace(separator, string.Empty).Trim().Split(' ').Select(p => Int16.Parse(p)).ToArray();
+            return this.mtbPrices.Text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(p => (short)Math.Round(decimal.Parse(p.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture) * scale)).ToArray();
         }
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (this.GradePrices().Length == 0)
+            if (this.GradeName.Length == 0 || this.GradePrices().Length < this.cfg.PriceGroups.Count)
             { System.Media.SystemSounds.Hand.Play(); }
             else
             { this.DialogResult = DialogResult.OK; }

@@ -1,4 +1,4 @@
-namespace EmuPSS {
+namespace EmuPSS.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -379,6 +379,17 @@ namespace EmuPSS {
                 object obj = ResourceManager.GetObject(StringDecoder.Decode(85953), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
+        }
+        
+        internal static string Text_49023 {
+            get {
+                return StringDecoder.Decode(49023);
+            }
+        }
+        
+        internal static class strings {
+            
+            internal const string _3599 = "0000";
         }
     }
 }

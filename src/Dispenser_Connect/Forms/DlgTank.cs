@@ -18,8 +18,8 @@ namespace EmuPSS
 		private ComboBox cbGrade;
 		private Label label1;
 		private TabPage tabPage2;
-		private Button button1;
-		private Button button2;
+		private Button buttonOk;
+		private Button buttonCancel;
 		private Label label2;
 		private CheckedListBox clbSubStatus;
 		private ComboBox cbMainStatus;
@@ -185,7 +185,7 @@ namespace EmuPSS
 			tbGTempSensor2.Value = tg.TempSensor2C;
 			tbGTempSensor3.Value = tg.TempSensor3C;
 
-			cbGrade.DataSource = new BindingSource(cfg.Grades, null);
+			cbGrade.DataSource = new BindingSource(cfg.Grades.Values, null);
 			cbGrade.DisplayMember = "Name";
 			cbGrade.ValueMember = "Id";
 			cbGrade.SelectedValue = tg.GradeId;
@@ -251,12 +251,12 @@ namespace EmuPSS
 			numVol10.Value = tg.Vol10L;
 			numVol5.Value = tg.Vol5L;
 
-			numDensityProbeTemp.ValueChanged += TemperatureValueChanged;
-			numGrossStdVol.ValueChanged += TemperatureValueChanged;
-			numTcVolume.ValueChanged += TemperatureValueChanged;
-			numWaterLevelMm.ValueChanged += TemperatureValueChanged;
-			numShellCapacity.ValueChanged += TemperatureValueChanged;
-			numTankHeightMm.ValueChanged += TemperatureValueChanged;
+			numDensityProbeTemp.ValueChanged += Recalculate;
+			numGrossStdVol.ValueChanged += Recalculate;
+			numTcVolume.ValueChanged += Recalculate;
+			numWaterLevelMm.ValueChanged += Recalculate;
+			numShellCapacity.ValueChanged += Recalculate;
+			numTankHeightMm.ValueChanged += Recalculate;
 		}
 		
 		public TgMainState MainState{ get { return (TgMainState)cbMainStatus.SelectedIndex; } }

@@ -84,7 +84,7 @@ namespace EmuPSS
                             }
                             return;
                         }
-                        fuellingPoint.c08bfec9d7e03070baa1c0d55fea88173();
+                        fuellingPoint.InitOptions();
                     }
                 }
             }
@@ -147,8 +147,9 @@ namespace EmuPSS
             if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
             {
                 FuellingPoint fuellingPoint = new FuellingPoint(config, dlgSelectByte.Result);
+                fuellingPoint.SetDomsServer(domsServer);
                 config.Save(fuellingPoint);
-                config.c276b62939d6efd362df7e9bde97c1b8f(fuellingPoint);
+                config.AddFuellingPoint(fuellingPoint);
                 lstFps.DataSource = new BindingSource(config.Fps, null);
                 lstFps.SelectedItem = fuellingPoint;
                 ControlsChanged = true;
@@ -166,8 +167,9 @@ namespace EmuPSS
                     if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
                     {
                         FuellingPoint fuellingPoint2 = new FuellingPoint(dlgSelectByte.Result, config, fuellingPoint);
+                        fuellingPoint2.SetDomsServer(domsServer);
                         config.Save(fuellingPoint2);
-                        config.c276b62939d6efd362df7e9bde97c1b8f(fuellingPoint2);
+                        config.AddFuellingPoint(fuellingPoint2);
                         lstFps.DataSource = new BindingSource(config.Fps, null);
                         lstFps.SelectedItem = fuellingPoint2;
                         ControlsChanged = true;
@@ -239,7 +241,7 @@ namespace EmuPSS
             btnAdd.Click += btnAdd_Click;
             picDispenser.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             picDispenser.ErrorImage = null;
-            picDispenser.Image = A.c4baf09e0adf18238a306dd170cb62488.dispenser;
+            picDispenser.Image = Properties.Resources.dispenser;
             picDispenser.Location = new Point(338, 146);
             picDispenser.Name = (string)A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47157);
             picDispenser.Size = new Size(64, 64);

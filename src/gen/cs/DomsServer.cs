@@ -51,15 +51,15 @@ namespace EmuPSS
             }
             var wp = cfg.GetWp(Id);
             if (wp == null) return null;
-            if (t_made != null) wp.SetTimeMade(t_made);
-            if (dose != null) wp.SetDose(dose, volume);
+            if (t_made != null) wp.UpdateWashId(t_made);
+            if (dose != null) wp.SetPayment(dose, volume);
             if (level > 0) wp.SetLevel(level);
             if (wp.MainState == MainState.Calling)
                 wp.SetWashing();
             else
             {
                 wp.MainState = MainState.Authorized;
-                wp.SaveDb();
+                wp.UpdWashpoint();
             }
             return new byte[] { Dca(wp.Id) };
         }

@@ -92,16 +92,16 @@ namespace EmuPSS
                 return;
 
             Text += ": " + fp.Id;
-            lbNozzles.DataSource = new BindingSource(fp.Options.Where(item => item != default(GradeOption)), null);
-            cbFuelpointMainState.SelectedIndex = fp.MainState;
-            clbFuelpointSubState.SetItemChecked(0, (fp.SubState & (1 << 0)) > 0);
-            clbFuelpointSubState.SetItemChecked(1, (fp.SubState & (1 << 1)) > 0);
-            clbFuelpointSubState.SetItemChecked(2, (fp.SubState & (1 << 2)) > 0);
-            clbFuelpointSubState.SetItemChecked(3, (fp.SubState & (1 << 3)) > 0);
-            clbFuelpointSubState.SetItemChecked(4, (fp.SubState & (1 << 4)) > 0);
-            clbFuelpointSubState.SetItemChecked(5, (fp.SubState & (1 << 5)) > 0);
-            clbFuelpointSubState.SetItemChecked(6, (fp.SubState & (1 << 6)) > 0);
-            clbFuelpointSubState.SetItemChecked(7, (fp.SubState & (1 << 7)) > 0);
+            lbNozzles.DataSource = new BindingSource(fp.Options.Where(item => item != default(GradeOption)).ToList(), null);
+            cbFuelpointMainState.SelectedIndex = (int)fp.MainState;
+            clbFuelpointSubState.SetItemChecked(0, ((int)fp.SubState & (1 << 0)) > 0);
+            clbFuelpointSubState.SetItemChecked(1, ((int)fp.SubState & (1 << 1)) > 0);
+            clbFuelpointSubState.SetItemChecked(2, ((int)fp.SubState & (1 << 2)) > 0);
+            clbFuelpointSubState.SetItemChecked(3, ((int)fp.SubState & (1 << 3)) > 0);
+            clbFuelpointSubState.SetItemChecked(4, ((int)fp.SubState & (1 << 4)) > 0);
+            clbFuelpointSubState.SetItemChecked(5, ((int)fp.SubState & (1 << 5)) > 0);
+            clbFuelpointSubState.SetItemChecked(6, ((int)fp.SubState & (1 << 6)) > 0);
+            clbFuelpointSubState.SetItemChecked(7, ((int)fp.SubState & (1 << 7)) > 0);
             lbOpmSettings.DataSource = new BindingSource(fp.OperationModes, null);
             lbOpmSettings.DisplayMember = "Key";
             {
@@ -257,7 +257,7 @@ namespace EmuPSS
 
         private void btnSmApply_Click(object sender, EventArgs e)
         {
-            _fp.SetSmId(Convert.ToByte(cbSmSmId.Text));
+            _fp.SelectServiceMode(Convert.ToByte(cbSmSmId.Text));
             cbActiveOpmId.Text = _fp.OpmId.ToString();
             cbActiveSmId.Text = _fp.SmId.ToString();
             cbActiveFmgId.Text = _fp.FmgId.ToString();
@@ -337,7 +337,7 @@ namespace EmuPSS
                         PumpTotal = 0
                     };
                     _fp.Options[dlg.Result - 1] = newNozzle;
-                    lbNozzles.DataSource = new BindingSource(_fp.Options.Where(item => item != default(GradeOption)), null);
+                    lbNozzles.DataSource = new BindingSource(_fp.Options.Where(item => item != default(GradeOption)).ToList(), null);
                     lbNozzles.SelectedItem = newNozzle;
                 }
             }
@@ -354,7 +354,7 @@ namespace EmuPSS
                     cbFuelpointGrade.SelectedItem = _cfg.GetGrade(selectedNozzle.GradeId);
                 }
                 {
-                    cbFuelpointTank.SelectedItem = _cfg.GetTank((uint)selectedNozzle.TankId);
+                    cbFuelpointTank.SelectedItem = _cfg.GetTankGauge(selectedNozzle.TankId);
                 }
             }
         }
@@ -380,7 +380,7 @@ namespace EmuPSS
                     (int)txtFpTotalLv1.Value, 
                     (int)txtFpTotalLv2.Value);
 
-                lbNozzles.DataSource = new BindingSource(_fp.Options.Where(item => item != default(GradeOption)), null);
+                lbNozzles.DataSource = new BindingSource(_fp.Options.Where(item => item != default(GradeOption)).ToList(), null);
                 lbNozzles.SelectedItem = selectedNozzle;
                 _dirty = true;
             }
@@ -415,7 +415,7 @@ namespace EmuPSS
 
         private void btnOpmApply_Click(object sender, EventArgs e)
         {
-            _fp.SetOpmId(Convert.ToByte(cbOpmOpmId.Text));
+            _fp.SelectOperationMode(Convert.ToByte(cbOpmOpmId.Text));
             cbActiveOpmId.Text = _fp.OpmId.ToString();
             cbActiveSmId.Text = _fp.SmId.ToString();
             cbActiveFmgId.Text = _fp.FmgId.ToString();
@@ -480,13 +480,13 @@ namespace EmuPSS
 
         private void btnApplyFmgChanges_Click(object sender, EventArgs e)
         {
-            _fp.SetFmgId((byte)Convert.ToByte(cbOpmFmgId.Text));
+            _fp.SelectFuellingModeGroup((byte)Convert.ToByte(cbOpmFmgId.Text));
             cbActiveFmgId.Text = _fp.FmgId.ToString();
         }
 
         private void btnApplyPgChanges_Click(object sender, EventArgs e)
         {
-            bool pgFound = _fp.SetPgId((byte)Convert.ToByte(cbOpmPgId.Text));
+            bool pgFound = _fp.SelectPriceGroup((byte)Convert.ToByte(cbOpmPgId.Text));
             cbActivePg.Text = _fp.PgId.ToString();
         }
 
@@ -502,7 +502,7 @@ namespace EmuPSS
                     MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     _fp.Options[selectedNozzle.Id - 1] = default(GradeOption);
-                    lbNozzles.DataSource = new BindingSource(_fp.Options.Where(item => item != default(GradeOption)), null);
+                    lbNozzles.DataSource = new BindingSource(_fp.Options.Where(item => item != default(GradeOption)).ToList(), null);
                 }
             }
         }

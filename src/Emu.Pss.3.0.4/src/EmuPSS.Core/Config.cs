@@ -498,7 +498,7 @@ namespace EmuPSS
         // Current group must be updated too, so that group can be switched without getting back to start or idle state
         public bool SaveFuellingPointStates(FuellingPoint fp)
         {
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("UPDATE FuellingPointGroupDetails SET main_state = @ms, sub_state = @ss WHERE fpi = @fpId", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("UPDATE FuellingPoints SET main_state = @ms, sub_state = @ss WHERE id = @fpId", sqLite))
             {
                 SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@fpId", fp.Id);
                 SQLiteParameter mstate = sqLite_cmd.Parameters.AddWithValue("@ms", fp.MainState);
@@ -590,7 +590,7 @@ namespace EmuPSS
                     }
                 }
                 fuellingPoints.Clear();
-                using (SQLiteCommand sqLite_cmd = new SQLiteCommand("SELECT id, main_state, sub_state, lock_id, display_type, price_units, volume_units, money_units, logical_address, trans1_status, trans2_status, trans3_status, nozzle_up_sale_mode, op_modes_json, options_json FROM fuellingPoints", sqLite))
+                using (SQLiteCommand sqLite_cmd = new SQLiteCommand("SELECT id, main_state, sub_state, lock_id, trans1_status, trans2_status, trans3_status, last_money, grade_id, op_id, sm_id, fm_gm_id, pg_id, options_json, op_modes_json FROM fuellingPoints", sqLite))
                 using (var reader = sqLite_cmd.ExecuteReader())
                 {
                     while (reader.Read())
@@ -601,17 +601,17 @@ namespace EmuPSS
                             (FpMainState)reader.GetByte(1),// Main state
                             (FpSubState)reader.GetByte(2), // Sub state
                             reader.GetByte(3),          // Lock id
-                            reader.GetInt16(4),         // Display type
-                            reader.GetInt16(5),         // Price units
-                            reader.GetInt16(6),         // Volume units
-                            reader.GetInt32(7),         // Money units
-                            reader.GetByte(8),          // Logical address
-                            reader.GetByte(9),          // Trans1 state
-                            reader.GetByte(10),         // Trans2 state
-                            reader.GetByte(11),         // Trans3 state
-                            reader.GetByte(12),         // Emulator pump state
-                            reader.GetString(13),       // Emulator pump models
-                            reader.GetString(14)        // Json option string
+                            reader.GetInt16(4),         // Trans1 id
+                            reader.GetInt16(5),         // Trans2 id
+                            reader.GetInt16(6),         // Trans3 id
+                            reader.GetInt32(7),         // Money total
+                            reader.GetByte(8),          // Grade id
+                            reader.GetByte(9),          // Operation mode id
+                            reader.GetByte(10),         // Service mode id
+                            reader.GetByte(11),         // Fuelling mode group id
+                            reader.GetByte(12),         // Price group id
+                            reader.GetString(13),       // Grade options (nozzles) json
+                            reader.GetString(14)        // Operation modes json
                             ));
                     }
                 }
@@ -774,8 +774,8 @@ namespace EmuPSS
                             reader.GetByte(0),                      // Grade id
                             reader.GetByte(1),                      // Option no
                             reader.GetInt32(2),                     // Price
-                            reader.GetInt16(3),                     // Money
-                            reader.GetInt16(4),                     // Volume
+                            reader.GetInt32(3),                     // Money
+                            reader.GetInt32(4),                     // Volume
                             reader.GetDateTime(5),                  // Start time
                             reader.GetDateTime(6)                   // Last update time
                             );
@@ -843,15 +843,15 @@ namespace EmuPSS
                         "main_state INTEGER NOT NULL," +
                         "sub_state INTEGER NOT NULL," +
                         "lock_id INTEGER NOT NULL," +
-                        "display_type INTEGER NOT NULL," +
-                        "price_units INTEGER NOT NULL," +
-                        "volume_units INTEGER NOT NULL," +
-                        "money_units INTEGER NOT NULL," +
-                        "logical_address INTEGER NOT NULL," +
+                        "last_money INTEGER NOT NULL," +
+                        "grade_id INTEGER NOT NULL," +
+                        "op_id INTEGER NOT NULL," +
+                        "sm_id INTEGER NOT NULL," +
+                        "fm_gm_id INTEGER NOT NULL," +
                         "trans1_status INTEGER NOT NULL," +
                         "trans2_status INTEGER NOT NULL," +
                         "trans3_status INTEGER NOT NULL," +
-                        "nozzle_up_sale_mode INTEGER NOT NULL," +
+                        "pg_id INTEGER NOT NULL," +
                         "op_modes_json TEXT NOT NULL," +
                         "options_json TEXT NOT NULL" +
                         ")", sql))
@@ -990,6 +990,7 @@ namespace EmuPSS
                 default:
                     break;
             }
+            sql.Close();
             return true;
         }
 
@@ -997,14 +998,19 @@ namespace EmuPSS
         private static void CreateGr1fp1(SQLiteConnection sqLite)
         {
             string pumpmodels, optionsjson;
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 750, 950)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
                 int gr1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            pumpmodels = "[{\"IsActive\":true,\"Name\":\"EA1000\"},{\"IsActive\":true,\"Name\":\"EA30\"},{\"IsActive\":true,\"Name\":\"EA35\"},{\"IsActive\":true,\"Name\":\"EA70\"},{\"IsActive\":true,\"Name\":\"EA700\"},{\"IsActive\":true,\"Name\":\"EA50\"},{\"IsActive\":true,\"Name\":\"Emulator_Jsonstr\"}]";
-            optionsjson = "{\"Id\":1,\"Options\":[{\"Name\":\"File\",\"Description\":\"Open file from local disk\",\"Popup\":[{\"Name\":\"Open\",\"Description\":\"Load file that is located in submitted path\",\"Function\":\"Open\"},{\"Name\":\"Copy\",\"Description\":\"Copy database file from one location to another\",\"Function\":\"Copy\"},{\"Name\":\"Create\",\"Description\":\"Create new configuration from two templates\",\"Function\":\"Create\"}],\"Function\":\"\",\"Index\":-1},{\"Name\":\"Grade\",\"Description\":\"Edit grade information. Grade can be inserted and deleted.\",\"Popup\":null,\"Function\":\"Grade\",\"Index\":-1},{\"Name\":\"Decimals\",\"Description\":\"Number of decimals shown in POS and emulator\",\"Popup\":null,\"Function\":\"Decimals\",\"Index\":-1},{\"Name\":\"Position\",\"Description\":\"You can use keyboard arrows to move window\",\"Popup\":null,\"Function\":\"Position\",\"Index\":-1},{\"Name\":\"FC Settings\",\"Description\":\"Set fuelling point specific max and min values\",\"Popup\":null,\"Function\":\"FcSettings\",\"Index\":-1},{\"Name\":\"EMU Settings\",\"Description\":\"Change emulator general settings.\",\"Popup\":null,\"Function\":\"EmuSettings\",\"Index\":-1},{\"Name\":\"Port Settings\",\"Description\":\"Set TCP/IP port to send data to POS\",\"Popup\":null,\"Function\":\"Port\",\"Index\":-1},{\"Name\":\"Pump models\",\"Description\":\"Load pump library from server\",\"Popup\":null,\"Function\":\"Pumps\",\"Index\":-1},{\"Name\":\"Controllers\",\"Description\":\"Different Controllers can have different parameters\",\"Popup\":null,\"Function\":\"Controllers\",\"Index\":-1},{\"Name\":\"Payment Controller\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"PaymentController\",\"Index\":-1},{\"Name\":\"Products Database\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"ProductsDatabase\",\"Index\":-1},{\"Name\":\"Doms\",\"Description\":\"Doms connection is ran by dll. GDSII and GDCP are needed to config first. After that you have to restart application.\",\"Popup\":null,\"Function\":\"Doms\",\"Index\":-1},{\"Name\":\"Log & Clear\",\"Description\":\"Turn application logging on/off and clear log\",\"Popup\":null,\"Function\":\"Log\",\"Index\":-1},{\"Name\":\"About\",\"Description\":\"Read about application\",\"Popup\":null,\"Function\":\"About\",\"Index\":-1}]}";
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 0, 0, 65, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 1, 145)", sqLite))
+            {
+                sqLite_cmd.ExecuteNonQuery();
+            }
+
+            pumpmodels = "{\"1\":{\"11\":{\"Opmid\":1,\"SmId\":11,\"FmgId\":1,\"PgId\":1}}}";
+            optionsjson = "[{\"Id\":1,\"GradeId\":1,\"TankId\":0,\"Total\":0,\"PumpTotal\":0}]";
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
                 SQLiteParameter jsonstr = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
@@ -1021,26 +1027,31 @@ namespace EmuPSS
         private static void CreateGr2fp2T2Pp1(SQLiteConnection sqLite)
         {
             string pumpmodels, optionsjson;
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 750, 950)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
                 int gr1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 830, 800)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 0.830, 0.00080)", sqLite))
             {
                 int gr2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            pumpmodels = "[{\"IsActive\":true,\"Name\":\"EA1000\"},{\"IsActive\":true,\"Name\":\"EA30\"},{\"IsActive\":true,\"Name\":\"EA35\"},{\"IsActive\":true,\"Name\":\"EA70\"},{\"IsActive\":true,\"Name\":\"EA700\"},{\"IsActive\":true,\"Name\":\"EA50\"},{\"IsActive\":true,\"Name\":\"Emulator_Jsonstr\"}]";
-            optionsjson = "{\"Id\":1,\"Options\":[{\"Name\":\"File\",\"Description\":\"Open file from local disk\",\"Popup\":[{\"Name\":\"Open\",\"Description\":\"Load file that is located in submitted path\",\"Function\":\"Open\"},{\"Name\":\"Copy\",\"Description\":\"Copy database file from one location to another\",\"Function\":\"Copy\"},{\"Name\":\"Create\",\"Description\":\"Create new configuration from two templates\",\"Function\":\"Create\"}],\"Function\":\"\",\"Index\":-1},{\"Name\":\"Grade\",\"Description\":\"Edit grade information. Grade can be inserted and deleted.\",\"Popup\":null,\"Function\":\"Grade\",\"Index\":-1},{\"Name\":\"Decimals\",\"Description\":\"Number of decimals shown in POS and emulator\",\"Popup\":null,\"Function\":\"Decimals\",\"Index\":-1},{\"Name\":\"Position\",\"Description\":\"You can use keyboard arrows to move window\",\"Popup\":null,\"Function\":\"Position\",\"Index\":-1},{\"Name\":\"FC Settings\",\"Description\":\"Set fuelling point specific max and min values\",\"Popup\":null,\"Function\":\"FcSettings\",\"Index\":-1},{\"Name\":\"EMU Settings\",\"Description\":\"Change emulator general settings.\",\"Popup\":null,\"Function\":\"EmuSettings\",\"Index\":-1},{\"Name\":\"Port Settings\",\"Description\":\"Set TCP/IP port to send data to POS\",\"Popup\":null,\"Function\":\"Port\",\"Index\":-1},{\"Name\":\"Pump models\",\"Description\":\"Load pump library from server\",\"Popup\":null,\"Function\":\"Pumps\",\"Index\":-1},{\"Name\":\"Controllers\",\"Description\":\"Different Controllers can have different parameters\",\"Popup\":null,\"Function\":\"Controllers\",\"Index\":-1},{\"Name\":\"Payment Controller\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"PaymentController\",\"Index\":-1},{\"Name\":\"Products Database\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"ProductsDatabase\",\"Index\":-1},{\"Name\":\"Doms\",\"Description\":\"Doms connection is ran by dll. GDSII and GDCP are needed to config first. After that you have to restart application.\",\"Popup\":null,\"Function\":\"Doms\",\"Index\":-1},{\"Name\":\"Log & Clear\",\"Description\":\"Turn application logging on/off and clear log\",\"Popup\":null,\"Function\":\"Log\",\"Index\":-1},{\"Name\":\"About\",\"Description\":\"Read about application\",\"Popup\":null,\"Function\":\"About\",\"Index\":-1}]}";
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 0, 0, 65, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 1, 145), (1, 2, 167)", sqLite))
+            {
+                sqLite_cmd.ExecuteNonQuery();
+            }
+
+            pumpmodels = "{\"1\":{\"11\":{\"Opmid\":1,\"SmId\":11,\"FmgId\":1,\"PgId\":1}}}";
+            optionsjson = "[{\"Id\":1,\"GradeId\":1,\"TankId\":1,\"Total\":0,\"PumpTotal\":0},{\"Id\":2,\"GradeId\":2,\"TankId\":2,\"Total\":0,\"PumpTotal\":0}]";
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
                 SQLiteParameter jsonstr1 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 0, 0, 66, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm2 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
                 SQLiteParameter jsonstr2 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
@@ -1057,17 +1068,17 @@ namespace EmuPSS
                 int tytr = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '{\"Id\":1,\"PPOptions\":[[{\"Id\":1,\"FormState\":0,\"State\":\"\"},{\"Id\":2,\"FormState\":0,\"State\":\"\"},{\"Id\":3,\"FormState\":0,\"State\":\"\"}],[{\"Id\":4,\"FormState\":0,\"State\":\"\"},{\"Id\":5,\"FormState\":0,\"State\":\"\"},{\"Id\":6,\"FormState\":0,\"State\":\"\"}],[{\"Id\":7,\"FormState\":0,\"State\":\"\"},{\"Id\":8,\"FormState\":0,\"State\":\"\"},{\"Id\":9,\"FormState\":0,\"State\":\"\"}],[{\"Id\":10,\"FormState\":7,\"State\":\"\"},{\"Id\":11,\"FormState\":0,\"State\":\"\"},{\"Id\":12,\"FormState\":7,\"State\":\"\"}]]}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '[{\"Id\":1,\"GrId\":1,\"PgId\":1},{\"Id\":2,\"GrId\":2,\"PgId\":1}]')", sqLite))
             {
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 1, 1, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 2, 2, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg2 = sqLite_cmd.ExecuteNonQuery();
             }
@@ -1077,45 +1088,50 @@ namespace EmuPSS
         private static void CreateGr3fp4T3Wp1(SQLiteConnection sqLite)
         {
             string pumpmodels, optionsjson;
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 750, 950)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
                 int gr1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 830, 800)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 0.830, 0.00080)", sqLite))
             {
                 int gr2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 780, 970)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 0.780, 0.00097)", sqLite))
             {
                 int gr3 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            pumpmodels = "[{\"IsActive\":true,\"Name\":\"EA1000\"},{\"IsActive\":true,\"Name\":\"EA30\"},{\"IsActive\":true,\"Name\":\"EA35\"},{\"IsActive\":true,\"Name\":\"EA70\"},{\"IsActive\":true,\"Name\":\"EA700\"},{\"IsActive\":true,\"Name\":\"EA50\"},{\"IsActive\":true,\"Name\":\"Emulator_Jsonstr\"}]";
-            optionsjson = "{\"Id\":1,\"Options\":[{\"Name\":\"File\",\"Description\":\"Open file from local disk\",\"Popup\":[{\"Name\":\"Open\",\"Description\":\"Load file that is located in submitted path\",\"Function\":\"Open\"},{\"Name\":\"Copy\",\"Description\":\"Copy database file from one location to another\",\"Function\":\"Copy\"},{\"Name\":\"Create\",\"Description\":\"Create new configuration from two templates\",\"Function\":\"Create\"}],\"Function\":\"\",\"Index\":-1},{\"Name\":\"Grade\",\"Description\":\"Edit grade information. Grade can be inserted and deleted.\",\"Popup\":null,\"Function\":\"Grade\",\"Index\":-1},{\"Name\":\"Decimals\",\"Description\":\"Number of decimals shown in POS and emulator\",\"Popup\":null,\"Function\":\"Decimals\",\"Index\":-1},{\"Name\":\"Position\",\"Description\":\"You can use keyboard arrows to move window\",\"Popup\":null,\"Function\":\"Position\",\"Index\":-1},{\"Name\":\"FC Settings\",\"Description\":\"Set fuelling point specific max and min values\",\"Popup\":null,\"Function\":\"FcSettings\",\"Index\":-1},{\"Name\":\"EMU Settings\",\"Description\":\"Change emulator general settings.\",\"Popup\":null,\"Function\":\"EmuSettings\",\"Index\":-1},{\"Name\":\"Port Settings\",\"Description\":\"Set TCP/IP port to send data to POS\",\"Popup\":null,\"Function\":\"Port\",\"Index\":-1},{\"Name\":\"Pump models\",\"Description\":\"Load pump library from server\",\"Popup\":null,\"Function\":\"Pumps\",\"Index\":-1},{\"Name\":\"Controllers\",\"Description\":\"Different Controllers can have different parameters\",\"Popup\":null,\"Function\":\"Controllers\",\"Index\":-1},{\"Name\":\"Payment Controller\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"PaymentController\",\"Index\":-1},{\"Name\":\"Products Database\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"ProductsDatabase\",\"Index\":-1},{\"Name\":\"Doms\",\"Description\":\"Doms connection is ran by dll. GDSII and GDCP are needed to config first. After that you have to restart application.\",\"Popup\":null,\"Function\":\"Doms\",\"Index\":-1},{\"Name\":\"Log & Clear\",\"Description\":\"Turn application logging on/off and clear log\",\"Popup\":null,\"Function\":\"Log\",\"Index\":-1},{\"Name\":\"About\",\"Description\":\"Read about application\",\"Popup\":null,\"Function\":\"About\",\"Index\":-1}]}";
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 0, 0, 65, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 1, 145), (1, 2, 167), (1, 3, 177)", sqLite))
+            {
+                sqLite_cmd.ExecuteNonQuery();
+            }
+
+            pumpmodels = "{\"1\":{\"11\":{\"Opmid\":1,\"SmId\":11,\"FmgId\":1,\"PgId\":1}}}";
+            optionsjson = "[{\"Id\":1,\"GradeId\":1,\"TankId\":1,\"Total\":0,\"PumpTotal\":0},{\"Id\":2,\"GradeId\":2,\"TankId\":2,\"Total\":0,\"PumpTotal\":0},{\"Id\":3,\"GradeId\":3,\"TankId\":3,\"Total\":0,\"PumpTotal\":0}]";
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm1 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
                 SQLiteParameter jsonstr1 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 0, 0, 66, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm2 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
                 SQLiteParameter jsonstr2 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 0, 0, 67, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm3 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
                 SQLiteParameter jsonstr3 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp3 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 0, 0, 68, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm4 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
                 sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
@@ -1142,17 +1158,17 @@ namespace EmuPSS
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 1, 1, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 2, 2, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 3, 3, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg3 = sqLite_cmd.ExecuteNonQuery();
             }
@@ -1167,51 +1183,51 @@ namespace EmuPSS
         private static void CreateGr4fp4T4Pp2(SQLiteConnection sqLite)
         {
             string pumpmodels1, pumpmodels2, optionsjson;
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 750, 950)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
                 int gr1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 830, 800)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 0.830, 0.00080)", sqLite))
             {
                 int gr2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 780, 970)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 0.780, 0.00097)", sqLite))
             {
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(4, 'Gas Oil', 840, 800)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(4, 'Gas Oil', 0.840, 0.00080)", sqLite))
             {
                 int gr4 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            pumpmodels1 = "[{\"IsActive\":true,\"Name\":\"EA1000\"},{\"IsActive\":true,\"Name\":\"EA30\"},{\"IsActive\":true,\"Name\":\"EA35\"},{\"IsActive\":true,\"Name\":\"EA70\"},{\"IsActive\":true,\"Name\":\"EA700\"},{\"IsActive\":true,\"Name\":\"EA50\"},{\"IsActive\":true,\"Name\":\"Emulator_Jsonstr\"}]";
-            pumpmodels2 = "[{\"IsActive\":true,\"Name\":\"EA1000\"},{\"IsActive\":true,\"Name\":\"EA30\"},{\"IsActive\":true,\"Name\":\"EA35\"},{\"IsActive\":true,\"Name\":\"EA70\"},{\"IsActive\":true,\"Name\":\"EA700\"},{\"IsActive\":true,\"Name\":\"EA50\"},{\"IsActive\":true,\"Name\":\"Emulator_Jsonstr\"}]";
-            optionsjson = "{\"Id\":1,\"Options\":[{\"Name\":\"File\",\"Description\":\"Open file from local disk\",\"Popup\":[{\"Name\":\"Open\",\"Description\":\"Load file that is located in submitted path\",\"Function\":\"Open\"},{\"Name\":\"Copy\",\"Description\":\"Copy database file from one location to another\",\"Function\":\"Copy\"},{\"Name\":\"Create\",\"Description\":\"Create new configuration from two templates\",\"Function\":\"Create\"}],\"Function\":\"\",\"Index\":-1},{\"Name\":\"Grade\",\"Description\":\"Edit grade information. Grade can be inserted and deleted.\",\"Popup\":null,\"Function\":\"Grade\",\"Index\":-1},{\"Name\":\"Decimals\",\"Description\":\"Number of decimals shown in POS and emulator\",\"Popup\":null,\"Function\":\"Decimals\",\"Index\":-1},{\"Name\":\"Position\",\"Description\":\"You can use keyboard arrows to move window\",\"Popup\":null,\"Function\":\"Position\",\"Index\":-1},{\"Name\":\"FC Settings\",\"Description\":\"Set fuelling point specific max and min values\",\"Popup\":null,\"Function\":\"FcSettings\",\"Index\":-1},{\"Name\":\"EMU Settings\",\"Description\":\"Change emulator general settings.\",\"Popup\":null,\"Function\":\"EmuSettings\",\"Index\":-1},{\"Name\":\"Port Settings\",\"Description\":\"Set TCP/IP port to send data to POS\",\"Popup\":null,\"Function\":\"Port\",\"Index\":-1},{\"Name\":\"Pump models\",\"Description\":\"Load pump library from server\",\"Popup\":null,\"Function\":\"Pumps\",\"Index\":-1},{\"Name\":\"Controllers\",\"Description\":\"Different Controllers can have different parameters\",\"Popup\":null,\"Function\":\"Controllers\",\"Index\":-1},{\"Name\":\"Payment Controller\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"PaymentController\",\"Index\":-1},{\"Name\":\"Products Database\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"ProductsDatabase\",\"Index\":-1},{\"Name\":\"Doms\",\"Description\":\"Doms connection is ran by dll. GDSII and GDCP are needed to config first. After that you have to restart application.\",\"Popup\":null,\"Function\":\"Doms\",\"Index\":-1},{\"Name\":\"Log & Clear\",\"Description\":\"Turn application logging on/off and clear log\",\"Popup\":null,\"Function\":\"Log\",\"Index\":-1},{\"Name\":\"About\",\"Description\":\"Read about application\",\"Popup\":null,\"Function\":\"About\",\"Index\":-1}]}";
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 0, 0, 65, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            pumpmodels1 = "{\"1\":{\"11\":{\"Opmid\":1,\"SmId\":11,\"FmgId\":1,\"PgId\":1}}}";
+            pumpmodels2 = "{\"1\":{\"11\":{\"Opmid\":1,\"SmId\":11,\"FmgId\":1,\"PgId\":1}}}";
+            optionsjson = "[{\"Id\":1,\"GradeId\":1,\"TankId\":1,\"Total\":0,\"PumpTotal\":0},{\"Id\":2,\"GradeId\":2,\"TankId\":2,\"Total\":0,\"PumpTotal\":0},{\"Id\":3,\"GradeId\":3,\"TankId\":3,\"Total\":0,\"PumpTotal\":0},{\"Id\":4,\"GradeId\":4,\"TankId\":4,\"Total\":0,\"PumpTotal\":0}]";
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm1 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 SQLiteParameter jsonstr1 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 0, 0, 66, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm2 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 SQLiteParameter jsonstr2 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 0, 0, 67, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm3 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
                 SQLiteParameter jsonstr3 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 0, 0, 68, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm4 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
                 SQLiteParameter jsonstr4 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
@@ -1258,32 +1274,32 @@ namespace EmuPSS
                 int pgd4 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '{\"Id\":1,\"PPOptions\":[[{\"Id\":1,\"FormState\":0,\"State\":\"\"},{\"Id\":2,\"FormState\":0,\"State\":\"\"},{\"Id\":3,\"FormState\":0,\"State\":\"\"}],[{\"Id\":4,\"FormState\":0,\"State\":\"\"},{\"Id\":5,\"FormState\":0,\"State\":\"\"},{\"Id\":6,\"FormState\":0,\"State\":\"\"}],[{\"Id\":7,\"FormState\":0,\"State\":\"\"},{\"Id\":8,\"FormState\":0,\"State\":\"\"},{\"Id\":9,\"FormState\":0,\"State\":\"\"}],[{\"Id\":10,\"FormState\":7,\"State\":\"\"},{\"Id\":11,\"FormState\":0,\"State\":\"\"},{\"Id\":12,\"FormState\":7,\"State\":\"\"}]]}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '[{\"Id\":1,\"GrId\":1,\"PgId\":1},{\"Id\":2,\"GrId\":2,\"PgId\":1},{\"Id\":3,\"GrId\":3,\"PgId\":1},{\"Id\":4,\"GrId\":4,\"PgId\":1}]')", sqLite))
             {
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(2, 0, 0, '{\"Id\":2,\"PPOptions\":[[{\"Id\":1,\"FormState\":0,\"State\":\"\"},{\"Id\":2,\"FormState\":0,\"State\":\"\"},{\"Id\":3,\"FormState\":0,\"State\":\"\"}],[{\"Id\":4,\"FormState\":0,\"State\":\"\"},{\"Id\":5,\"FormState\":0,\"State\":\"\"},{\"Id\":6,\"FormState\":0,\"State\":\"\"}],[{\"Id\":7,\"FormState\":0,\"State\":\"\"},{\"Id\":8,\"FormState\":0,\"State\":\"\"},{\"Id\":9,\"FormState\":0,\"State\":\"\"}],[{\"Id\":10,\"FormState\":7,\"State\":\"\"},{\"Id\":11,\"FormState\":0,\"State\":\"\"},{\"Id\":12,\"FormState\":7,\"State\":\"\"}]]}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(2, 0, 0, '[{\"Id\":1,\"GrId\":1,\"PgId\":2},{\"Id\":2,\"GrId\":2,\"PgId\":2},{\"Id\":3,\"GrId\":3,\"PgId\":2},{\"Id\":4,\"GrId\":4,\"PgId\":2}]')", sqLite))
             {
                 int pp2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 1, 1, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 2, 2, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 3, 3, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg3 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(4, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(4, 0, 0, 0, 4, 4, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg4 = sqLite_cmd.ExecuteNonQuery();
             }
@@ -1293,79 +1309,84 @@ namespace EmuPSS
         private static void CreateGr4fp8T5Wp1Pp1(SQLiteConnection sqLite)
         {
             string pumpmodels1, pumpmodels2, optionsjson;
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 750, 950)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
                 int gr1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 830, 800)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 0.830, 0.00080)", sqLite))
             {
                 int gr2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 780, 970)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 0.780, 0.00097)", sqLite))
             {
                 int gr3 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(4, 'Gas Oil', 840, 800)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(4, 'Gas Oil', 0.840, 0.00080)", sqLite))
             {
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            pumpmodels1 = "[{\"IsActive\":true,\"Name\":\"EA1000\"},{\"IsActive\":true,\"Name\":\"EA30\"},{\"IsActive\":true,\"Name\":\"EA35\"},{\"IsActive\":true,\"Name\":\"EA70\"},{\"IsActive\":true,\"Name\":\"EA700\"},{\"IsActive\":true,\"Name\":\"EA50\"},{\"IsActive\":true,\"Name\":\"Emulator_Jsonstr\"}]";
-            pumpmodels2 = "[{\"IsActive\":true,\"Name\":\"EA1000\"},{\"IsActive\":true,\"Name\":\"EA30\"},{\"IsActive\":true,\"Name\":\"EA35\"},{\"IsActive\":true,\"Name\":\"EA70\"},{\"IsActive\":true,\"Name\":\"EA700\"},{\"IsActive\":true,\"Name\":\"EA50\"},{\"IsActive\":true,\"Name\":\"Emulator_Jsonstr\"}]";
-            optionsjson = "{\"Id\":1,\"Options\":[{\"Name\":\"File\",\"Description\":\"Open file from local disk\",\"Popup\":[{\"Name\":\"Open\",\"Description\":\"Load file that is located in submitted path\",\"Function\":\"Open\"},{\"Name\":\"Copy\",\"Description\":\"Copy database file from one location to another\",\"Function\":\"Copy\"},{\"Name\":\"Create\",\"Description\":\"Create new configuration from two templates\",\"Function\":\"Create\"}],\"Function\":\"\",\"Index\":-1},{\"Name\":\"Grade\",\"Description\":\"Edit grade information. Grade can be inserted and deleted.\",\"Popup\":null,\"Function\":\"Grade\",\"Index\":-1},{\"Name\":\"Decimals\",\"Description\":\"Number of decimals shown in POS and emulator\",\"Popup\":null,\"Function\":\"Decimals\",\"Index\":-1},{\"Name\":\"Position\",\"Description\":\"You can use keyboard arrows to move window\",\"Popup\":null,\"Function\":\"Position\",\"Index\":-1},{\"Name\":\"FC Settings\",\"Description\":\"Set fuelling point specific max and min values\",\"Popup\":null,\"Function\":\"FcSettings\",\"Index\":-1},{\"Name\":\"EMU Settings\",\"Description\":\"Change emulator general settings.\",\"Popup\":null,\"Function\":\"EmuSettings\",\"Index\":-1},{\"Name\":\"Port Settings\",\"Description\":\"Set TCP/IP port to send data to POS\",\"Popup\":null,\"Function\":\"Port\",\"Index\":-1},{\"Name\":\"Pump models\",\"Description\":\"Load pump library from server\",\"Popup\":null,\"Function\":\"Pumps\",\"Index\":-1},{\"Name\":\"Controllers\",\"Description\":\"Different Controllers can have different parameters\",\"Popup\":null,\"Function\":\"Controllers\",\"Index\":-1},{\"Name\":\"Payment Controller\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"PaymentController\",\"Index\":-1},{\"Name\":\"Products Database\",\"Description\":\"Uses client's database system\",\"Popup\":null,\"Function\":\"ProductsDatabase\",\"Index\":-1},{\"Name\":\"Doms\",\"Description\":\"Doms connection is ran by dll. GDSII and GDCP are needed to config first. After that you have to restart application.\",\"Popup\":null,\"Function\":\"Doms\",\"Index\":-1},{\"Name\":\"Log & Clear\",\"Description\":\"Turn application logging on/off and clear log\",\"Popup\":null,\"Function\":\"Log\",\"Index\":-1},{\"Name\":\"About\",\"Description\":\"Read about application\",\"Popup\":null,\"Function\":\"About\",\"Index\":-1}]}";
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 0, 0, 65, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 1, 145), (1, 2, 167), (1, 3, 177), (1, 4, 182)", sqLite))
+            {
+                sqLite_cmd.ExecuteNonQuery();
+            }
+
+            pumpmodels1 = "{\"1\":{\"11\":{\"Opmid\":1,\"SmId\":11,\"FmgId\":1,\"PgId\":1}}}";
+            pumpmodels2 = "{\"1\":{\"11\":{\"Opmid\":1,\"SmId\":11,\"FmgId\":1,\"PgId\":1}}}";
+            optionsjson = "[{\"Id\":1,\"GradeId\":1,\"TankId\":1,\"Total\":0,\"PumpTotal\":0},{\"Id\":2,\"GradeId\":2,\"TankId\":2,\"Total\":0,\"PumpTotal\":0},{\"Id\":3,\"GradeId\":3,\"TankId\":3,\"Total\":0,\"PumpTotal\":0},{\"Id\":4,\"GradeId\":4,\"TankId\":4,\"Total\":0,\"PumpTotal\":0}]";
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 SQLiteParameter jsonstr1 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 0, 0, 66, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm2 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 SQLiteParameter jsonstr2 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 0, 0, 67, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm3 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 SQLiteParameter jsonstr3 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 0, 0, 68, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm4 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp4 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(5, 0, 1, 0, 0, 0, 0, 0, 69, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(5, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm5 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 SQLiteParameter jsonstr5 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp5 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(6, 0, 1, 0, 0, 0, 0, 0, 70, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(6, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm6 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 SQLiteParameter jsonstr6 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp6 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(7, 0, 1, 0, 0, 0, 0, 0, 71, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(7, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 SQLiteParameter pm7 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
                 sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 int fp7 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(8, 0, 1, 0, 0, 0, 0, 0, 72, 0, 0, 0, 0, @pumpmodels, @optionsjson)", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(8, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
                 SQLiteParameter jsonstr8 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
@@ -1392,32 +1413,32 @@ namespace EmuPSS
                 int ghgdf = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '{\"Id\":1,\"PPOptions\":[[{\"Id\":1,\"FormState\":0,\"State\":\"\"},{\"Id\":2,\"FormState\":0,\"State\":\"\"},{\"Id\":3,\"FormState\":0,\"State\":\"\"}],[{\"Id\":4,\"FormState\":0,\"State\":\"\"},{\"Id\":5,\"FormState\":0,\"State\":\"\"},{\"Id\":6,\"FormState\":0,\"State\":\"\"}],[{\"Id\":7,\"FormState\":0,\"State\":\"\"},{\"Id\":8,\"FormState\":0,\"State\":\"\"},{\"Id\":9,\"FormState\":0,\"State\":\"\"}],[{\"Id\":10,\"FormState\":7,\"State\":\"\"},{\"Id\":11,\"FormState\":0,\"State\":\"\"},{\"Id\":12,\"FormState\":7,\"State\":\"\"}]]}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '[{\"Id\":1,\"GrId\":1,\"PgId\":1},{\"Id\":2,\"GrId\":2,\"PgId\":1},{\"Id\":3,\"GrId\":3,\"PgId\":1},{\"Id\":4,\"GrId\":4,\"PgId\":1}]')", sqLite))
             {
                 int pp1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 1, 1, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg1 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 2, 2, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg2 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 3, 3, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(4, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(4, 0, 0, 0, 4, 4, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 int tg4 = sqLite_cmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(5, 0, 0, 0, 0, 0, 0, 0, 0, 200, CURRENT_TIMESTAMP, 0, '{\"DR_DateAndTimeInformation\":\"1,2\",\"DR_DensityInformation\":\"1,2\",\"DR_ErrorStatusAndAlarms\":\"1,2\",\"DR_GrossTemperatureOrQuantityAndHeight\":\"1,2,3,4\",\"DR_OptimumDeliveryQuantityAndCost\":\"1,2\",\"DR_QuantityInformation\":\"1,2\",\"DR_TankProductMetricSI\":\"1,2,3,4\",\"DR_WaterInformation\":\"1,2\",\"IsEnabled\":true}')", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(5, 0, 0, 0, 1, 5, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
                 sqLite_cmd.ExecuteNonQuery();
             }
@@ -1579,7 +1600,8 @@ namespace EmuPSS
 
         internal void UpdateEptDB(EPT ept)
         {
-            epts.Add(ept.Id, ept);
+            epts[ept.Id] = ept;
+            Save(ept);
         }
 
         internal void Save(WashPoint wp)
@@ -1642,10 +1664,10 @@ namespace EmuPSS
 
         public bool Save(FuellingPoint fp)
         {
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("UPDATE FuellingPoints SET main_state = @ms, sub_state = @ss, lock_id = @lockId," +
-                " trans1_status = @t1, trans2_status = @t2, trans3_status = @t3, last_money = @money, grade_id = @gradeId, " +
-                " op_id = @opmId, sm_id = @smId, fm_gm_id = @fmgId, pg_id = @pgId, options_json = @json, op_modes_json = @models" +
-                " WHERE id = @id", sqLite))
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT OR REPLACE INTO FuellingPoints (id, main_state, sub_state, lock_id," +
+                " trans1_status, trans2_status, trans3_status, last_money, grade_id, " +
+                " op_id, sm_id, fm_gm_id, pg_id, options_json, op_modes_json)" +
+                " VALUES(@id, @ms, @ss, @lockId, @t1, @t2, @t3, @money, @gradeId, @opmId, @smId, @fmgId, @pgId, @json, @models)", sqLite))
             {
                 SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@id", fp.Id);
                 sqLite_cmd.Parameters.AddWithValue("@ms", fp.MainState);
@@ -1668,7 +1690,37 @@ namespace EmuPSS
 
         internal void UpdateTankGauge(TankGauge tg)
         {
+            tankGauges[tg.Id] = tg;
+            Save(tg);
+        }
+
+        // Insert a new tank gauge
+        internal void Tgs_Add(TankGauge tg)
+        {
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges (id, main_state, sub_state, alarm_status, price_board_group_id, grosstemp_group_id, gross_std_vol," +
+                " gross_volume, net_volume, density_probe_temp, data_last_update_date_time, tank_height, options_json)" +
+                " VALUES(@id, 0, 0, 0, 0, 0, 0, 0, 0, 0, @date, 0, @deliveryData)", sqLite))
+            {
+                sqLite_cmd.Parameters.AddWithValue("@id", tg.Id);
+                sqLite_cmd.Parameters.AddWithValue("@date", tg.DataLastUpdateDateAndTime);
+                sqLite_cmd.Parameters.AddWithValue("@deliveryData", tg.DeliveryDataJson);
+                sqLite_cmd.ExecuteNonQuery();
+            }
             tankGauges.Add(tg.Id, tg);
+            Save(tg);
+        }
+
+        // Update of the tank to the cloud: the cloud service is out of reach, the tank is stored in the configuration file
+        internal void UpdateAppwriteJson(TankGauge tg)
+        {
+            if (tankGauges.ContainsKey(tg.Id))
+                Save(tg);
+        }
+
+        // Currency sign shown beside prices
+        public string CurrencySign()
+        {
+            return System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol;
         }
 
         internal TankGauge GetTankGauge(byte saiId)

@@ -59,7 +59,10 @@ namespace EmuPSS
                 e.Tag = g.Id;
                 flowLayoutPanel1.Controls.Add(e);
             }
-            listBox1.SelectedIndex = 0;
+            if (listBox1.Items.Count > 0)
+            {
+                listBox1.SelectedIndex = 0;
+            }
         }
 
         private void ListBox1_SelectedIndexChanged(object sender, EventArgs e)

@@ -55,7 +55,7 @@ namespace EmuPSS
 			for (int state = 0; state < EPT.SubStateStrings.Length; state++)
 			{
 				nIndex = itm.MenuItems.Add(new MenuItem(EPT.SubStateStrings[state], new EventHandler(ctxSub_Click)));
-				itm.MenuItems[nIndex].Checked = (((int)this.ept.SubStates & (1 << (state + 1))) > 0) ? true : false;
+				itm.MenuItems[nIndex].Checked = (((int)this.ept.SubStates & (1 << state)) > 0) ? true : false;
 				itm.MenuItems[nIndex].Tag = state;
 			}
 			ctxMenu.MenuItems.Add(itm);
@@ -64,7 +64,7 @@ namespace EmuPSS
 			for (int state = 0; state < EPT.ErrorStateStrings.Length; state++)
 			{
 				nIndex = itm.MenuItems.Add(new MenuItem(EPT.ErrorStateStrings[state], new EventHandler(ctxError_Click)));
-				itm.MenuItems[nIndex].Checked = (state == (int)Ept.ErrorStates ) ? true : false;
+				itm.MenuItems[nIndex].Checked = (((int)Ept.ErrorStates & (1 << state)) > 0) ? true : false;
 				itm.MenuItems[nIndex].Tag = state;
 			}
 			ctxMenu.MenuItems.Add(itm);

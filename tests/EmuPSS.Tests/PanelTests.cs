@@ -1,0 +1,239 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EmuPSS.Tests
+{
+    // Fuelling-point and tank-gauge panels of the main window ("Шаблон 3")
+    public class PanelTests : IDisposable
+    {
+        readonly string file = Path.Combine(Path.GetTempPath(), "panels_" + Guid.NewGuid().ToString("N") + ".emupss3");
+        Config cfg;
+        Config saved;
+        DomsServer doms;
+        Form form;
+
+        public PanelTests()
+        {
+            Assert.True(Config.CreateConfigFile(file, TemplateNew.gr3fp4t3wp1));
+            cfg = new Config();
+            Assert.True(cfg.LoadFromFile(file));
+            doms = new DomsServer(cfg, false);
+            cfg.SetDomsToFuelllingPoints(doms);
+        }
+
+        T Show<T>(T panel) where T : Control
+        {
+            form = new Form();
+            form.Controls.Add(panel);
+            form.Show();
+            Application.DoEvents();
+            return panel;
+        }
+
+        Config Saved()
+        {
+            saved?.CloseDb();
+            saved = new Config();
+            Assert.True(saved.LoadFromFile(file));
+            return saved;
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        // a left click on one of the panel's pictures, as the mouse gives it
+        static void Click(Control panel, string picture)
+        {
+            Control pic = Field<Control>(panel, picture);
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(pic, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+
+        static MenuItem Item(Control panel, int menu, int tag)
+        {
+            return panel.ContextMenu.MenuItems[menu].MenuItems.Cast<MenuItem>().First(m => (int)m.Tag == tag);
+        }
+
+        static MenuItem Last(Control panel)
+        {
+            return panel.ContextMenu.MenuItems[panel.ContextMenu.MenuItems.Count - 1];
+        }
+
+        // Runs act; each modal window it opens gets the next answer, in order.
+        static void Answer(Action act, params Action<Form>[] answers)
+        {
+            int next = 0;
+            Form last = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (dlg == null || dlg == last || next >= answers.Length) return;
+                last = dlg;
+                answers[next++](dlg);
+            };
+            timer.Start();
+            act();
+            timer.Dispose();
+            Assert.Equal(answers.Length, next);
+        }
+
+        static void Ok(Form dlg) => ((IButtonControl)dlg.AcceptButton).PerformClick();
+        static void Cancel(Form dlg) => ((IButtonControl)dlg.CancelButton).PerformClick();
+        // the first button of a message box (OK or Yes)
+        static void Yes(Form box)
+        {
+            if (box.AcceptButton != null) box.AcceptButton.PerformClick();
+            else box.DialogResult = DialogResult.OK;
+        }
+
+        static void Pump(Func<bool> done, int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            form?.Dispose();
+            doms?.CloseServer();
+            cfg?.CloseDb();
+            saved?.CloseDb();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void FpNozzleLiftFuellingAndHangUpLeaveATransaction()
+        {
+            FuellingPoint fp = cfg.Fps[0];
+            var panel = Show(new FpControl(fp.Id, fp, doms));
+            Item(panel, 0, (int)FpMainState.Idle).PerformClick();
+
+            Click(panel, "picHose1");
+            Assert.Equal(FpMainState.Calling, fp.MainState);
+            Assert.True(fp.Authorize());
+            Pump(() => fp.CurrentVolume >= 20, 5000);
+            Assert.Equal(FpMainState.Fuelling, fp.MainState);
+
+            Click(panel, "picHoseMount0");
+            int volume = fp.CurrentVolume;
+            Assert.NotNull(fp.Transaction1);
+            Assert.Equal(volume, fp.Transaction1.Volume);
+            Assert.Equal(FpMainState.Unavailable, fp.MainState);
+            Assert.StartsWith("fp 12", Field<Label>(panel, "lblDomsIds").Text);
+            Assert.Equal(volume, Saved().Fps[0].Transaction1.Volume);
+        }
+
+        [Fact]
+        public void FpHoseOfAnIdlePointWithoutPosDoesNotFuel()
+        {
+            FuellingPoint fp = cfg.Fps[0];
+            var panel = Show(new FpControl(fp.Id, fp, doms));
+            Item(panel, 0, (int)FpMainState.Idle).PerformClick();
+
+            Click(panel, "picHose1");
+            Pump(() => false, 400);
+            Assert.Equal(0, fp.CurrentVolume);
+            Click(panel, "picHoseMount0");
+
+            Assert.Equal(FpMainState.Idle, fp.MainState);
+            Assert.Null(fp.Transaction1);
+        }
+
+        [Fact]
+        public void FpDialogOkKeepsAndCancelDrops()
+        {
+            FuellingPoint fp = cfg.Fps[0];
+            var panel = Show(new FpControl(fp.Id, fp, doms));
+            int total = fp.Options[0].Total;
+
+            Answer(() => Last(panel).PerformClick(), dlg =>
+            {
+                Field<ComboBox>(dlg, "cbFuelpointMainState").SelectedIndex = (int)FpMainState.Closed;
+                Ok(dlg);
+            });
+            Answer(() => Last(panel).PerformClick(), dlg =>
+            {
+                Field<ListBox>(dlg, "lbNozzles").SelectedIndex = 0;
+                Field<NumericUpDown>(dlg, "txtFpTotalLv1").Value = total + 500;
+                Field<Button>(dlg, "btnUpdate").PerformClick();
+                Cancel(dlg);
+            }, Yes);
+
+            Assert.Equal(FpMainState.Closed, fp.MainState);
+            Assert.Equal(total, fp.Options[0].Total);
+            Assert.Equal(FpMainState.Closed, Saved().Fps[0].MainState);
+        }
+
+        [Fact]
+        public void TgMenuStateIsShownAndSaved()
+        {
+            TankGauge tg = cfg.Tgs[0];
+            var panel = Show(new TgControl(tg.Id, tg, doms, "x"));
+
+            Item(panel, 0, (int)TgMainState.Error).PerformClick();
+            Item(panel, 2, 4).PerformClick();   // HighWaterAlarm
+
+            Assert.Equal(TgMainState.Error.ToString(), Field<Label>(panel, "lblMainStatus").Text);
+            Assert.Equal(TgAlarmStatus.HighWaterAlarm, tg.AlarmStatus);
+            TankGauge s = Saved().Tgs[0];
+            Assert.Equal(TgMainState.Error, s.MainStatus);
+            Assert.Equal(TgAlarmStatus.HighWaterAlarm, s.AlarmStatus);
+        }
+
+        [Fact]
+        public void TgDeliveryStartedAndStoppedFillsTheTank()
+        {
+            TankGauge tg = cfg.Tgs[0];
+            var panel = Show(new TgControl(tg.Id, tg, doms, "x"));
+            decimal before = tg.GrossStdVolL;
+            Button delivery = Field<Button>(panel, "btnDelivery");
+
+            Answer(() => delivery.PerformClick(), Ok);
+            Assert.True(tg.SubStatus.HasFlag(TgSubState.DeliveryInProgress));
+            Pump(() => tg.GrossStdVolL > before, 3000);
+            Answer(() => delivery.PerformClick(), Yes);
+
+            Assert.True(tg.GrossStdVolL > before);
+            Assert.False(tg.SubStatus.HasFlag(TgSubState.DeliveryInProgress));
+            Assert.True(tg.SubStatus.HasFlag(TgSubState.DeliveryDataReady));
+            Assert.NotNull(tg.DeliveryData.StopDateAndTime);
+            Assert.True(Saved().Tgs[0].GrossStdVolL > before);
+        }
+
+        [Fact]
+        public void TgDialogOkKeepsAndCancelDrops()
+        {
+            TankGauge tg = cfg.Tgs[0];
+            var panel = Show(new TgControl(tg.Id, tg, doms, "x"));
+
+            Answer(() => Last(panel).PerformClick(), dlg =>
+            {
+                Field<NumericUpDown>(dlg, "numShellCapacity").Value = 30000;
+                Field<NumericUpDown>(dlg, "numGrossStdVol").Value = 1234;
+                Assert.Equal(28500, Field<NumericUpDown>(dlg, "numMaxSafeFillCapacity").Value);
+                Ok(dlg);
+            });
+            Answer(() => Last(panel).PerformClick(), dlg =>
+            {
+                Field<NumericUpDown>(dlg, "numGrossStdVol").Value = 99;
+                Cancel(dlg);
+            });
+
+            Assert.Equal(1234, tg.GrossStdVolL);
+            Assert.Equal(30000, tg.ShellCapacityL);
+            Assert.Equal(1234, Saved().Tgs[0].GrossStdVolL);
+        }
+    }
+}
