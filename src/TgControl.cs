@@ -359,6 +359,10 @@ namespace EmuPSS
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				_deliveryTimer.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 

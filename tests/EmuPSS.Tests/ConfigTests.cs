@@ -261,7 +261,7 @@ namespace EmuPSS.Tests
         public void HandledCommandIsLoggedWhenLoggingIsOn()
         {
             Config cfg = FromTemplate(TemplateNew.gr2fp2t2pp1, out _);
-            cfg.SetLog(false);
+            cfg.SetLog(true);
             string log = NewFile();
             string programLog = LogWriter.LogFile;
             LogWriter.LogFile = log;
@@ -281,7 +281,7 @@ namespace EmuPSS.Tests
                     foreach (byte b in data) frame.AddRange(digits(b, 2));
                     frame.Add(0x03);
                     pos.GetStream().Write(frame.ToArray(), 0, frame.Count);
-                    for (int i = 0; i < 50 && !(File.Exists(log) && File.ReadAllText(log).Contains("payload")); i++)
+                    for (int i = 0; i < 50 && !(File.Exists(log) && File.ReadAllText(log).Contains("sending back payload")); i++)
                         Thread.Sleep(100);
                 }
             }
@@ -290,7 +290,7 @@ namespace EmuPSS.Tests
                 doms.CloseServer();
                 LogWriter.LogFile = programLog;
             }
-            Assert.Contains("payload", File.ReadAllText(log));
+            Assert.Contains("sending back payload", File.ReadAllText(log));
         }
     }
 }

@@ -84,8 +84,7 @@ namespace EmuPSS.Tests
             Assert.Equal(new byte[] { 0x01, 0xA4, 0x00, 0x01 }, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01));
             foreach (PosClient c in new[] { pos, other })
             {
-                byte[] status = c.WaitFor(d => d.Length > 3 && d[0] == 0x02 && d[1] == 0x95 && d[3] == 0x01);
-                Assert.Equal((byte)FpMainState.PreAuthorized, status[5]);
+                Assert.NotNull(c.WaitFor(d => d.Length > 5 && d[0] == 0x02 && d[1] == 0x95 && d[3] == 0x01 && d[5] == (byte)FpMainState.PreAuthorized));
             }
             pos.Send(0x01, 0x15, 0x00, "01");
             Assert.Equal((byte)FpMainState.PreAuthorized, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01)[5]);

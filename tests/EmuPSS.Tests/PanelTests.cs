@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -16,9 +17,16 @@ namespace EmuPSS.Tests
         Config saved;
         DomsServer doms;
         Form form;
+        readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        readonly System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 50 };
+        Form answered;
+        int waited;
+        string unexpected;
 
         public PanelTests()
         {
+            guard.Tick += Guard;
+            guard.Start();
             Assert.True(Config.CreateConfigFile(file, TemplateNew.gr3fp4t3wp1));
             cfg = new Config();
             Assert.True(cfg.LoadFromFile(file));
@@ -40,6 +48,7 @@ namespace EmuPSS.Tests
             saved?.CloseDb();
             saved = new Config();
             Assert.True(saved.LoadFromFile(file));
+            Assert.Null(unexpected);
             return saved;
         }
 
@@ -66,23 +75,30 @@ namespace EmuPSS.Tests
             return panel.ContextMenu.MenuItems[panel.ContextMenu.MenuItems.Count - 1];
         }
 
-        // Runs act; each modal window it opens gets the next answer, in order.
-        static void Answer(Action act, params Action<Form>[] answers)
+        // Each modal window gets the next queued answer; one beyond the answers, or one an answer
+        // leaves open, is closed after a while and fails the test (no test hangs on a window).
+        void Guard(object sender, EventArgs e)
         {
-            int next = 0;
-            Form last = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+            if (dlg == null) return;
+            if (dlg == answered && ++waited < 40) return;
+            if (dlg == answered || answers.Count == 0)
             {
-                Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (dlg == null || dlg == last || next >= answers.Length) return;
-                last = dlg;
-                answers[next++](dlg);
-            };
-            timer.Start();
+                unexpected = unexpected ?? dlg.Text + ": " + string.Join(" ", dlg.Controls.Cast<Control>().Select(c => c.Text));
+                dlg.DialogResult = DialogResult.Cancel;
+                return;
+            }
+            answered = dlg;
+            waited = 0;
+            answers.Dequeue()(dlg);
+        }
+
+        void Answer(Action act, params Action<Form>[] replies)
+        {
+            foreach (var reply in replies) answers.Enqueue(reply);
             act();
-            timer.Dispose();
-            Assert.Equal(answers.Length, next);
+            Assert.Null(unexpected);
+            Assert.Empty(answers);
         }
 
         static void Ok(Form dlg) => ((IButtonControl)dlg.AcceptButton).PerformClick();
@@ -106,6 +122,7 @@ namespace EmuPSS.Tests
 
         public void Dispose()
         {
+            guard.Dispose();
             form?.Dispose();
             doms?.CloseServer();
             cfg?.CloseDb();

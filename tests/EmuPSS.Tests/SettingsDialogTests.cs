@@ -317,8 +317,8 @@ namespace EmuPSS.Tests
             {
                 frm.Show();
                 Application.DoEvents();
-                Control.ControlCollection panels = frm.Controls.Find("cpnlControls", true)[0].Controls;
-                ToolStripItem menu = frm.MainMenuStrip.Items.Find("cmiConfWp", true)[0];
+                Control.ControlCollection panels = SettingsDialogTests.Field<FlowLayoutPanel>(frm, "cpnlControls").Controls;
+                ToolStripMenuItem menu = SettingsDialogTests.Field<ToolStripMenuItem>(frm, "cmiConfWp");
                 SettingsDialogTests.Answer(() => menu.PerformClick(), dlg =>
                 {
                     SettingsDialogTests.Answer(() => SettingsDialogTests.Click(dlg, "btnAdd_Click"), SettingsDialogTests.Pick(2));

@@ -110,14 +110,18 @@ namespace EmuPSS
 
         private void lstFps_MeasureItem(object sender, MeasureItemEventArgs e)
         {
-            e.ItemHeight = (config.Fps[e.Index].NozzleCount + 1) * 16;
+            FuellingPoint fuellingPoint = (e.Index >= 0 && e.Index < lstFps.Items.Count) ? lstFps.Items[e.Index] as FuellingPoint : null;
+            if (fuellingPoint != null)
+            {
+                e.ItemHeight = (fuellingPoint.NozzleCount + 1) * 16;
+            }
         }
 
         private void lstFps_DrawItem(object sender, DrawItemEventArgs e)
         {
             e.DrawBackground();
             e.DrawFocusRectangle();
-            FuellingPoint fuellingPoint = config.Fps[e.Index];
+            FuellingPoint fuellingPoint = (e.Index >= 0 && e.Index < lstFps.Items.Count) ? lstFps.Items[e.Index] as FuellingPoint : null;
             if (fuellingPoint == null)
             {
                 return;
