@@ -101,7 +101,7 @@ namespace EmuPSS
                         if (data.Length >= 2)
                         {
 							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-							if (fuel_point == 0)
+							if (fuel_point != 0)
 							{
 								cmd = CheckWashPoint((byte)fuel_point);
 							}

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Xunit;
 
 namespace EmuPSS.Tests
@@ -170,6 +172,49 @@ namespace EmuPSS.Tests
         }
 
         [Fact]
+        public void FramesSplitJoinedOrBrokenAreRead()
+        {
+            PosClient pos = Connect();
+            byte[] first = PosClient.Frame(new byte[] { 0x01, 0x15, 0x00 }, "01");
+            byte[] second = PosClient.Frame(new byte[] { 0x01, 0x15, 0x00 }, "02");
+            byte[] broken = PosClient.Frame(new byte[] { 0x01, 0x15, 0x00 }, "09");
+            broken[6] ^= 0x01;
+            pos.SendRaw(first.Take(9).ToArray());
+            Thread.Sleep(100);
+            pos.SendRaw(first.Skip(9).Concat(new byte[] { 0x30, 0x03 }).Concat(broken).Concat(second).ToArray());
+            Assert.Equal(0x01, pos.WaitFor(d => d.Length > 3 && d[0] == 0x01)[3]);
+            Assert.Equal(0x02, pos.WaitFor(d => d.Length > 3 && d[0] == 0x01)[3]);
+            Assert.Null(pos.WaitFor(d => d.Length > 1 && d[0] == 0x01, 300));
+        }
+
+        [Fact]
+        public void TakenPortIsReportedAndTheOtherPortsServe()
+        {
+            doms.CloseServer();
+            var holder = new TcpListener(IPAddress.Any, DomsServer.PosPort);
+            holder.Start();
+            try
+            {
+                var second = new DomsServer(cfg, false);
+                try
+                {
+                    PosClient pos = Connect(DomsServer.PosMessagesPort);
+                    pos.Send(0x01, 0x15, 0x00, "01");
+                    Assert.Equal(0x95, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01)[1]);
+                    Assert.Contains("TCP port " + DomsServer.PosPort, File.ReadAllText(LogWriter.LogFile));
+                }
+                finally
+                {
+                    second.CloseServer();
+                }
+            }
+            finally
+            {
+                holder.Stop();
+            }
+        }
+
+        [Fact]
         public void SiteDeliveryStartsAndFinishes()
         {
             PosClient pos = Connect();
@@ -229,6 +274,16 @@ namespace EmuPSS.Tests
 
             private void Send(byte[] header, string digits)
             {
+                SendRaw(Frame(header, digits));
+            }
+
+            public void SendRaw(byte[] bytes)
+            {
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+
+            public static byte[] Frame(byte[] header, string digits)
+            {
                 byte[] data = header.Concat(Enumerable.Range(0, digits.Length / 2)
                     .Select(i => (byte)((digits[i * 2] - '0') << 4 | (digits[i * 2 + 1] - '0')))).ToArray();
                 var frame = new List<byte> { 0x01, 0x30, 0x30, 0x30, 0x30 };
@@ -238,7 +293,7 @@ namespace EmuPSS.Tests
                 frame.Add(0x02);
                 foreach (byte b in data) frame.AddRange(Digits(b, 2));
                 frame.Add(0x03);
-                client.GetStream().Write(frame.ToArray(), 0, frame.Count);
+                return frame.ToArray();
             }
 
             private static IEnumerable<byte> Digits(int value, int count)

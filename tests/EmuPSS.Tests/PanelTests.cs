@@ -149,7 +149,9 @@ namespace EmuPSS.Tests
             Assert.Equal(volume, fp.Transaction1.Volume);
             Assert.Equal(FpMainState.Unavailable, fp.MainState);
             Assert.StartsWith("fp 12", Field<Label>(panel, "lblDomsIds").Text);
-            Assert.Equal(volume, Saved().Fps[0].Transaction1.Volume);
+            Transaction t = Saved().GetFp(fp.Id).Transaction1;
+            Assert.NotNull(t);
+            Assert.Equal(volume, t.Volume);
         }
 
         [Fact]
@@ -190,7 +192,7 @@ namespace EmuPSS.Tests
 
             Assert.Equal(FpMainState.Closed, fp.MainState);
             Assert.Equal(total, fp.Options[0].Total);
-            Assert.Equal(FpMainState.Closed, Saved().Fps[0].MainState);
+            Assert.Equal(FpMainState.Closed, Saved().GetFp(fp.Id).MainState);
         }
 
         [Fact]
