@@ -18,6 +18,9 @@ namespace tcpServer
         private Thread worker;
         private volatile bool isOpen;
 
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int setsockopt(IntPtr socket, int level, int name, ref int value, int length);
+
         public TcpServer(int port)
         {
             Port = port;
@@ -53,8 +56,11 @@ namespace tcpServer
                 listener = new TcpListener(IPAddress.Any, Port);
                 if (Environment.OSVersion.Platform == PlatformID.Unix)
                 {
-                    // as servers do on Unix: the port can be opened again while old connections wait to end
-                    listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                    // as servers do on Unix: the port can be opened again while old connections wait to end.
+                    // Plain SO_REUSEADDR (SOL_SOCKET 1, SO_REUSEADDR 2): Mono's ReuseAddress also sets SO_REUSEPORT,
+                    // which would let a second server listen on a taken port.
+                    int on = 1;
+                    setsockopt(listener.Server.Handle, 1, 2, ref on, sizeof(int));
                 }
                 listener.Start();
             }

@@ -24,13 +24,8 @@ namespace EmuPSS.Tests
         static ApplicationSettingsBase Settings =>
             (ApplicationSettingsBase)typeof(FrmMain).Assembly.GetType("EmuPSS.Properties.Settings").GetProperty("Default").GetValue(null);
 
-        static void T(string m) => File.AppendAllText("/tmp/h1trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " " + m + "\n");
-        public StartTests() { T("ctor " + Application.OpenForms.Count + " " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text))); }
-
         public void Dispose()
         {
-            T("start Dispose");
-            T("dispose");
             Settings["LastFileName"] = "";
             Settings.Save();
             File.Delete(file);
@@ -50,7 +45,6 @@ namespace EmuPSS.Tests
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
                 if (form != null)
                 {
-                    T("answer " + form.GetType().Name);
                     timer.Stop();
                     answer(form);
                 }
@@ -88,7 +82,6 @@ namespace EmuPSS.Tests
         [Fact]
         public void MainWindowOpensTheRememberedFileWithItsPanels()
         {
-            T("start MainWindowOpensTheRememberedFileWithItsPanels");
             Assert.True(Config.CreateConfigFile(file, TemplateNew.gr2fp2t2pp1));
             Settings["LastFileName"] = file;
 
@@ -106,7 +99,6 @@ namespace EmuPSS.Tests
         [Fact]
         public void WithoutFileANewOneFromATemplateIsChosen()
         {
-            T("start WithoutFileANewOneFromATemplateIsChosen");
             Settings["LastFileName"] = "";
             Timer timer = Answer(f => f is DlgConfigFileSelect, dlg =>
             {
@@ -128,7 +120,6 @@ namespace EmuPSS.Tests
         [Fact]
         public void WindowPositionAndSwitchSurviveRestart()
         {
-            T("start WindowPositionAndSwitchSurviveRestart");
             Assert.True(Config.CreateConfigFile(file, TemplateNew.gr1fp1));
             Settings["LastFileName"] = file;
             Settings["CheckVersion"] = true;
@@ -155,7 +146,6 @@ namespace EmuPSS.Tests
         [Fact]
         public void LoggingSwitchIsSavedInTheFile()
         {
-            T("start LoggingSwitchIsSavedInTheFile");
             Assert.True(Config.CreateConfigFile(file, TemplateNew.gr1fp1));
             Settings["LastFileName"] = file;
 
@@ -180,7 +170,6 @@ namespace EmuPSS.Tests
         [Fact]
         public void RegistrationRefusesWrongPasswordAndOnlineCode()
         {
-            T("start RegistrationRefusesWrongPasswordAndOnlineCode");
             // The offline password: no password ships, none matches; no trial is left, Continue stays off
             string box = null;
             using (frmDialog dlg = new frmDialog("ABCDEFGHIJKLMNOPQRST", null, 0, 0, "EmuPSS"))
@@ -211,9 +200,7 @@ namespace EmuPSS.Tests
                 Find<TextBox>(online, "txtSerial").Text = "ABCDEFGHIJKLMNOPQRST";
                 Find<Button>(online, "cOKS").PerformClick();
             };
-            T("online show");
             Record.Exception(() => result = online.ShowDialog());
-            T("online done");
             boxTimer.Stop();
             Assert.Equal("Connection is unavailable", box);
             Assert.True(online.IsDisposed);
