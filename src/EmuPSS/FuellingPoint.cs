@@ -34,8 +34,8 @@ namespace EmuPSS
         private Dictionary<byte, Dictionary<byte, OperationMode>> operationModes = new Dictionary<byte, Dictionary<byte, OperationMode>>();
 
         public static readonly string[] MainStateStrings = 
-        { "None", "Unavailable", "Idle", "Calling", 
-          "Authorized", "Fuelling", "Completed", "Stopped", "Error", "Suspended Fuelling", "PreAuthorized", "Starting", "U&C" };
+        { "Unconfigured", "Closed", "Idle", "Error", 
+          "Calling", "PreAuthorized", "Starting", "Starting Paused", "Starting Terminated", "Fuelling", "Fuelling Paused", "Fuelling Terminated", "Unavailable", "Unavailable & Calling" };
 
         public static readonly string[] SubStateStrings = { "LockedByPos", "IsSupervised", "IsOnline", "PumpSwitch", "HasFreeBuffer", "SpeedSwitch", "HasActiveGrades", "IsPreset" };
 
@@ -126,8 +126,8 @@ namespace EmuPSS
         public decimal PresetMoney { get { return this.presetMoney; } }
         public byte PresetType { get { return this.presetType; } }
 
-        public string JsonOption { get { return this.jsonOption; } }
-        public string JsonOperationModes { get { return this.jsonOperationModes; } }
+        public string JsonOption { get { return this.jsonOption; } internal set { this.jsonOption = value; } }
+        public string JsonOperationModes { get { return this.jsonOperationModes; } internal set { this.jsonOperationModes = value; } }
 
         public string OptionsJson
         {
@@ -451,6 +451,7 @@ namespace EmuPSS
                     break;
                 case FpMainState.Calling:
                     newstate = FpMainState.Starting;
+                    this.startTime = DateTime.Now;
                     break;
                 case FpMainState.Unavailable:
                     newstate = FpMainState.Idle;

@@ -90,7 +90,8 @@ namespace EmuPSS.Tests
             }
             answered = dlg;
             waited = 0;
-            answers.Dequeue()(dlg);
+            Action<Form> reply = answers.Dequeue();
+            dlg.BeginInvoke(new Action(() => reply(dlg)));   // out of the tick: a reply may open a window
         }
 
         void Answer(Action act, params Action<Form>[] replies)

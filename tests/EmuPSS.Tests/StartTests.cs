@@ -7,6 +7,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// The tests answer modal dialogs and open the server's fixed ports: one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EmuPSS.Tests
 {
     // frmDialog's refusal ends the program with Application.Exit, which closes every open form: run alone

@@ -590,7 +590,7 @@ namespace EmuPSS
                     }
                 }
                 fuellingPoints.Clear();
-                using (SQLiteCommand sqLite_cmd = new SQLiteCommand("SELECT id, main_state, sub_state, lock_id, trans1_status, trans2_status, trans3_status, last_money, grade_id, op_id, sm_id, fm_gm_id, pg_id, options_json, op_modes_json FROM fuellingPoints", sqLite))
+                using (SQLiteCommand sqLite_cmd = new SQLiteCommand("SELECT id, main_state, sub_state, lock_id, trans1_status, trans2_status, trans3_status, last_money, grade_id, op_id, sm_id, fm_gm_id, pg_id, options_json, op_modes_json FROM fuellingPoints ORDER BY id", sqLite))
                 using (var reader = sqLite_cmd.ExecuteReader())
                 {
                     while (reader.Read())
@@ -1684,6 +1684,8 @@ namespace EmuPSS
                 SQLiteParameter pgId = sqLite_cmd.Parameters.AddWithValue("@pgId", fp.PgId);
                 SQLiteParameter json = sqLite_cmd.Parameters.AddWithValue("@json", fp.OptionsJson);
                 SQLiteParameter models = sqLite_cmd.Parameters.AddWithValue("@models", fp.OpModesJson);
+                fp.JsonOption = fp.OptionsJson;
+                fp.JsonOperationModes = fp.OpModesJson;
                 return (sqLite_cmd.ExecuteNonQuery() == 1);
             }
         }
