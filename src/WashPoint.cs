@@ -59,8 +59,8 @@ namespace EmuPSS {
 
 
         public static readonly string[] MainStateStrings = { "Idle", "Drying", "Ended", "Error", "Maintainance", "Initializing", "Physical maintainance", "Hardware failure", "Conveyor error", "Drier open" , "Lifted" , "Washing error" };
-        public static readonly string[] SubStateStrings = { "Is online", "Has free buffer", "Has N ° meas", "Has container", "Boxed", "Locked by POS", "Rollers up", "Lifter up" };
-        public static readonly string[] SubStateStrings2 = { "Need load", "Need unload" };
+        public static readonly string[] SubStateStrings = { "Locked by POS", "Halted by PSS", "Is online", "Is stopped", "Has free buffer", "Is in error state", "Emergency stopped", "Machine in undefined state" };
+        public static readonly string[] SubStateStrings2 = { "Car wash totals ready", "Maintenance in progress" };
         public static readonly string[] ErrorStateStrings = { "No error", "Alarm", "Error", "System error",
             "Unused","Unused","Unused","Unused"};
         public static readonly string[] GIStrings = { "Idle", "Activity wanted: Payment", "Activity complete: Payment", "Unused",
