@@ -191,6 +191,6 @@ if(legacyMode){SendNak(client, sender, (byte)0, dest, seq);} else {SendNak(clien
 break;
 }if (respBodyBytes == null) return;
 if (cfg.Logging) {LogWriter.LogWrite(CommandName.Instance.Get(dest, seq, sender)+$" sending back payload: {BitConverter.ToString(respBodyBytes)}" );}
-client.SendData(MakeFrame(ConcatArrays<byte>(new[] { hdr, respBodyBytes})));
+client.SendData(EthServer1_GetBasicResponse(ConcatArrays<byte>(new[] { hdr, respBodyBytes})));
 } catch (Exception ex)
 {LogWriter.LogWrite("handlePacket exception: " + ex.Message);}}}}

@@ -20,7 +20,7 @@ namespace EmuPSS
             fp = cfg.GetFp((byte)((data[0] - 48) * 10 + (data[1] - 48)));
             if (fp == null)
             {
-				client.SendData(MakeFrame(new byte[] { sender, 0x80, 0x00, rcv, to, 0x02, 0x00 }));
+				client.SendData(EthServer1_GetBasicResponse(new byte[] { sender, 0x80, 0x00, rcv, to, 0x02, 0x00 }));
 				return null;
             }
 			byte total_nozzel = fp.NozzleCount;
@@ -68,7 +68,7 @@ namespace EmuPSS
             byte[] cmd = null;
 
             int rm = (action << 8) + rcv_r;
-            if (cfg.Logging) LogWriter.LogWrite($"ПРИНЯТО: SA = {sender}, {CommandName.Instance.Get(rm, to_r, sender)}, ({rm}, {to_r}), Данные = {BitConverter.ToString(LogData(data))}");
+            if (cfg.Logging) LogWriter.LogWrite($"ПРИНЯТО: SA = {sender}, {CommandName.Instance.Get(rm, to_r, sender)}, ({rm}, {to_r}), Данные = {BitConverter.ToString(FormatPayloadForLog(data))}");
             try
             {
                 if(action == 0)
@@ -248,7 +248,7 @@ namespace EmuPSS
 				}
                 if (cmd == null) return;
                 if (cfg.Logging) LogWriter.LogWrite(CommandName.Instance.Get(rm, to_r, sender) + " запрос: данные = " + System.BitConverter.ToString(cmd) + ";");
-                client.SendData(MakeFrame(ConcatArrays(s, cmd)));
+                client.SendData(EthServer1_GetBasicResponse(ConcatArrays(s, cmd)));
 			}
             catch (Exception e)
             {

@@ -210,11 +210,6 @@ namespace EmuPSS
             EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(ConcatArrays(new byte[] { 0x02, 0x96, 0x00 }, CreateSupTransBufStatus(fp))));
         }
 
-        private byte[] MakeFrame(byte[] data)
-        {
-            return EthServer1_GetBasicResponse(data);
-        }
-
         // reply of a command that cannot be done (unknown command or device): Rejected (0x80) with the code
         // and subcode of the command and the reject code 2, as SendDomsConnect answers a missing fuelling point
         private void SendNak(TcpServerConnection conn, byte apc, byte code, byte subCode)
@@ -224,7 +219,7 @@ namespace EmuPSS
 
         private void SendNak(TcpServerConnection conn, byte apc, byte action, byte code, byte subCode)
         {
-            conn.SendData(MakeFrame(new byte[] { apc, 0x80, action, code, subCode, 0x02, 0x00 }));
+            conn.SendData(EthServer1_GetBasicResponse(new byte[] { apc, 0x80, action, code, subCode, 0x02, 0x00 }));
         }
 
         // reply of a command that is known but not allowed now (missing data, wrong state): Rejected with the code 1
@@ -235,7 +230,7 @@ namespace EmuPSS
 
         private void SendWarningResponse(TcpServerConnection conn, byte apc, byte action, byte code, byte subCode)
         {
-            conn.SendData(MakeFrame(new byte[] { apc, 0x80, action, code, subCode, 0x01, 0x00 }));
+            conn.SendData(EthServer1_GetBasicResponse(new byte[] { apc, 0x80, action, code, subCode, 0x01, 0x00 }));
         }
 
         // reply of a car-wash command that cannot be analysed
@@ -278,11 +273,6 @@ namespace EmuPSS
                 r[i / 2] |= (byte)(Nibble(payload[i]) << (i % 2 == 0 ? 4 : 0));
             }
             return r;
-        }
-
-        private static byte[] LogData(byte[] data)
-        {
-            return FormatPayloadForLog(data);
         }
 
         private byte[] CreateResetCountersResponse(byte deviceId1, byte deviceId2, byte deviceType, byte[] data)
