@@ -49,14 +49,14 @@ namespace EmuPSS
             // 
             this.lblDescription.Location = new System.Drawing.Point(14, 48);
             this.lblDescription.Name = "lblDescription";
-            this.lblDescription.Size = new System.Drawing.Size(270, 30);
+            this.lblDescription.Size = new System.Drawing.Size(270, 45);
             this.lblDescription.TabIndex = 1;
             this.lblDescription.Text = "Эмулятор контроллера АЗС DOMS PSS: колонки, резервуары, платёжные терминалы, мойки и ценовые стелы.";
             // 
             // lblVersion
             // 
             this.lblVersion.AutoSize = true;
-            this.lblVersion.Location = new System.Drawing.Point(14, 86);
+            this.lblVersion.Location = new System.Drawing.Point(14, 101);
             this.lblVersion.Name = "lblVersion";
             this.lblVersion.Size = new System.Drawing.Size(44, 13);
             this.lblVersion.TabIndex = 2;
@@ -65,7 +65,7 @@ namespace EmuPSS
             // btnOk
             // 
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Location = new System.Drawing.Point(209, 110);
+            this.btnOk.Location = new System.Drawing.Point(209, 125);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 3;
@@ -78,7 +78,7 @@ namespace EmuPSS
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.btnOk;
-            this.ClientSize = new System.Drawing.Size(296, 145);
+            this.ClientSize = new System.Drawing.Size(296, 160);
             this.Controls.Add(this.lblName);
             this.Controls.Add(this.lblDescription);
             this.Controls.Add(this.lblVersion);

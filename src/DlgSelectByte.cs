@@ -21,7 +21,7 @@ namespace EmuPSS
             this.existing = existing ?? new byte[0];
             lblHeader.Text = header;
             numValue.Maximum = max;
-            numValue.Value = Math.Min(defaultValue, max);
+            numValue.Value = Math.Max(numValue.Minimum, Math.Min(defaultValue, max));
         }
 
         public byte Result { get; private set; }
@@ -57,6 +57,7 @@ namespace EmuPSS
             numValue.Location = new Point(15, 30);
             numValue.Name = "numValue";
             numValue.Size = new Size(80, 20);
+            numValue.Minimum = 1;
             numValue.TabIndex = 1;
 
             btnOk.Location = new Point(15, 62);

@@ -200,17 +200,18 @@ namespace EmuPSS
         }
 
         // FpId, the number of transactions, then each: TransSeqNo (BCD 2), SmId, TransLockId, flags
-        // (1: stored), money (BCD 4), volume (BCD 4)
+        // (1: stored), money (BCD 4), volume (BCD 4). Only Trans1 is still to be paid: a cleared
+        // transaction moves on to Trans2 and Trans3, which keep the paid ones.
         private byte[] CreateSupTransBufStatus(FuellingPoint fp)
         {
-            short[] ids = new[] { fp.Trans1, fp.Trans2, fp.Trans3 }.Where(t => t != 0).ToArray();
+            short[] ids = new[] { fp.Trans1 }.Where(t => t != 0).ToArray();
             var reply = new List<byte> { Dca(fp.Id), (byte)ids.Length };
             foreach (short id in ids)
             {
                 Transaction trans = cfg.LoadTransaction(id);
                 reply.AddRange(ToBcd(id, 2));
                 reply.Add(Dca(fp.SmId));
-                reply.Add(Dca(id == fp.Trans1 ? fp.LockId : (byte)0));
+                reply.Add(Dca(fp.LockId));
                 reply.Add(0x01);
                 reply.AddRange(ToBcd(trans?.Money ?? 0, 4));
                 reply.AddRange(ToBcd(trans?.Volume ?? 0, 4));

@@ -76,7 +76,7 @@ namespace EmuPSS
             MenuItem mi1 = new MenuItem("FpMainState");
             for (int i = 0; i < FuellingPoint.MainStateStrings.Length; i++)
             {
-                int x = mi1.MenuItems.Add(new MenuItem(FuellingPoint.MainStateStrings[i], new EventHandler(miFpMainState_Click)));
+                int x = mi1.MenuItems.Add(new MenuItem(FuellingPoint.MainStateStrings[i].Replace("&", "&&"), new EventHandler(miFpMainState_Click)));
                 mi1.MenuItems[x].RadioCheck = true;
                 mi1.MenuItems[x].Checked = (i == (int)mFp.MainState);
                 mi1.MenuItems[x].Tag = i;

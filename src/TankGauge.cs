@@ -68,15 +68,15 @@ namespace EmuPSS
 		private static readonly decimal HighWaterAlarmLimit = 0.01M;
 
 		public static readonly string[] MainStateStrings = new[]
-		{"operative", "alarm", "error", "warningActive"};
+		{"unconfigured", "operative", "alarm", "error"};
 		public static readonly string[] SubStateStrings = new[]
-		{"isOnline", "inventory", "inStandby", "pauseAutoRelease", "unidirectional", "dataBaseching", "f2FileSave", "dataBaseSaveError"};
+		{"isOnline", "alarmActive", "errorActive", "ticketedDeliveryInProgress", "ticketedDeliveryDataReady", "deliveryInProgress", "deliveryDataReady", "allAvailableInventoryDataReady"};
 		public static readonly string[] AlarmStateStrings = new[]
-		{"noAlarm", "highLevelAlarm", "overfillAlarm", "highOverfillAlarm", "highWaterAlarm", "lowLevelAlarm", "tpsFail", "thermistor1Err", "thermistorFloatError", "unifloatReedWrong"};
+		{"highLevelAlarm", "highHighLevelAlarm", "lowLevelAlarm", "lowLowLevelAlarm", "highWaterAlarm", "tankLeakAlarm", "tankDataMissingAlarm", "ticketedDeliveryDataLost", "deliveryDataLost", "otherAlarm"};
 		public static readonly string[] AlarmStateTips = new[]
-		{"None", "High product level alarm", "High high product level (overfill) alarm", "Serious overfill alarm", "High water level alarm", "Low product level alarm out", "TPS error", "Thermistor 1 (ATG) alarm", "Thermistor (ATG) error", "Multiple float error"};
+		{"High product level alarm", "High high product level (overfill) alarm", "Low product level alarm", "Low low product level alarm", "High water level alarm", "Tank leak alarm", "Tank data missing", "Ticketed delivery data lost", "Delivery data lost", "Other alarm"};
 		public static readonly string[] MainStateTips = new[]
-		{"Online and normal", "Alarm(s) active", "Error(s) active", "Warning(s)"};
+		{"Not configured", "Online and normal", "Alarm(s) active", "Error(s) active"};
 
 		public decimal TC
 		{

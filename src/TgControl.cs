@@ -97,7 +97,7 @@ namespace EmuPSS
 			{
 				int index = mainStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.MainStateStrings[i], OnMainStateClick));
 				mainStateMenu.MenuItems[index].RadioCheck = true;
-				mainStateMenu.MenuItems[index].Checked = i == (int)Tg.MainStatus;
+				mainStateMenu.MenuItems[index].Checked = mainStates[i] == Tg.MainStatus;
 				mainStateMenu.MenuItems[index].Tag = (int)mainStates[i];
 			}
 			int index2 = _contextMenu.MenuItems.Add(mainStateMenu);

@@ -83,6 +83,11 @@ namespace EmuPSS
                 try
                 {
                     SendFpConfiguration();
+                    foreach (var fp in cfg.Fps) EthServer1_CommandReceived(connection, fp);
+                    foreach (var pp in cfg.Pps) EthServer1_CommandReceived(connection, pp);
+                    foreach (var tg in cfg.Tgs) EthServer1_CommandReceived(connection, tg);
+                    foreach (var ept in cfg.Epts) EthServer1_CommandReceived(connection, ept);
+                    foreach (var wp in cfg.Wps) EthServer1_CommandReceived(connection, wp);
                 }
                 catch (Exception e)
                 {

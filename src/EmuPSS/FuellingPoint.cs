@@ -330,7 +330,7 @@ namespace EmuPSS
 
         public Grade OptionGrade(byte option)
         {
-            return cfg.GetGrade(this.Options[option - 1].GradeId);
+            return this.Options[option - 1] == null ? null : cfg.GetGrade(this.Options[option - 1].GradeId);
         }
 
 

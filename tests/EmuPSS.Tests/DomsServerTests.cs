@@ -54,6 +54,13 @@ namespace EmuPSS.Tests
             Assert.NotNull(install);
             int fps = Array.IndexOf(install, (byte)0x10, 4);
             Assert.Equal(new byte[] { 0xFF, 0x10, 0x00, 2, 0x01, 0x02 }, install.Skip(fps - 1).Take(6).ToArray());
+            // then the status of each fuelling point, tank gauge and price pole
+            foreach (byte id in new byte[] { 1, 2 })
+            {
+                Assert.NotNull(pos.WaitFor(d => d.Length > 5 && d[0] == 0x02 && d[1] == 0x95 && d[3] == id && d[5] == (byte)cfg.GetFp(id).MainState));
+                Assert.NotNull(pos.WaitFor(d => d.Length > 3 && d[0] == 0x02 && d[1] == 0xC2 && d[3] == id));
+            }
+            Assert.NotNull(pos.WaitFor(d => d.Length > 3 && d[0] == 0x02 && d[1] == 0xB8 && d[3] == 0x01));
             Assert.NotNull(pos.WaitFor(d => d.Length == 0, 8000));
         }
 
@@ -130,6 +137,8 @@ namespace EmuPSS.Tests
             Assert.Equal(cfg.DefaultIdle ? FpMainState.Idle : FpMainState.Closed, fp.MainState);
 
             // the cleared transaction is no longer in the buffer
+            pos.Send(0x01, 0x16, 0x00, "01");
+            Assert.Equal(new byte[] { 0x01, 0x96, 0x00, 0x01, 0 }, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01));
             pos.Send(0x01, 0x31, 0x00, trans + "01");
             Assert.Equal(0x80, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01)[1]);
         }

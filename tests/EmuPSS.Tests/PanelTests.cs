@@ -213,6 +213,33 @@ namespace EmuPSS.Tests
         }
 
         [Fact]
+        public void TgMenuItemsSetWhatTheirLabelsName()
+        {
+            TankGauge tg = cfg.Tgs[0];
+            var panel = Show(new TgControl(tg.Id, tg, doms, "x"));
+            foreach (MenuItem item in panel.ContextMenu.MenuItems[0].MenuItems)
+            {
+                item.PerformClick();
+                Assert.Equal(item.Text, tg.MainStatus.ToString(), true);
+            }
+            foreach (MenuItem item in panel.ContextMenu.MenuItems[1].MenuItems)
+            {
+                TgSubState before = tg.SubStatus;
+                item.PerformClick();
+                Assert.Equal(item.Text, (before ^ tg.SubStatus).ToString(), true);
+            }
+            foreach (MenuItem item in panel.ContextMenu.MenuItems[2].MenuItems)
+            {
+                TgAlarmStatus before = tg.AlarmStatus;
+                item.PerformClick();
+                Assert.Equal(item.Text, (before ^ tg.AlarmStatus).ToString(), true);
+            }
+            // a new panel ticks the tank's main state
+            panel = Show(new TgControl(tg.Id, tg, doms, "x"));
+            Assert.Equal(tg.MainStatus.ToString(), panel.ContextMenu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(m => m.Checked).Text, true);
+        }
+
+        [Fact]
         public void TgDeliveryStartedAndStoppedFillsTheTank()
         {
             TankGauge tg = cfg.Tgs[0];

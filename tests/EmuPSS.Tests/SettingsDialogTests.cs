@@ -140,15 +140,30 @@ namespace EmuPSS.Tests
                 Assert.Equal(1500, saved.GetGrade(7).Price(1));
 
                 Select(list, i => ((ListItem)i).Id == 7);
-                Answer(() => Click(dlg, "btnEdit_Click"), g => { Field<TextBox>(g, "tbGrade").Text = "E10"; Ok(g); });
+                Answer(() => Click(dlg, "btnEdit_Click"), g =>
+                {
+                    Field<TextBox>(g, "tbGrade").Text = "E10";
+                    Field<MaskedTextBox>(g, "mtbPrices").Text = cfg.PriceRealString(1600);
+                    Ok(g);
+                });
                 Assert.Equal("E10", Saved().GetGrade(7).Name);
-                Assert.Equal(1500, saved.GetGrade(7).Price(1));
+                Assert.Equal(1600, saved.GetGrade(7).Price(1));
                 Assert.Equal(167, saved.GetGrade(2).Price(1));
 
                 Select(list, i => ((ListItem)i).Id == 7);
                 Answer(() => Click(dlg, "btnDelete_Click"), Yes);
                 Assert.Null(Saved().GetGrade(7));
                 Assert.Equal(4, saved.Grades.Count);
+
+                // a grade in use takes its nozzles with it
+                Select(list, i => ((ListItem)i).Id == 1);
+                Answer(() => Click(dlg, "btnDelete_Click"), Yes);
+            }
+            Assert.DoesNotContain(cfg.Fps.Concat(Saved().Fps).SelectMany(fp => fp.Options), o => o != null && o.GradeId == 1);
+            using (DlgFuellingPoints dlg = new DlgFuellingPoints(cfg, panels.Controls, null))
+            {
+                dlg.Show();
+                Field<ListBox>(dlg, "lstFps").Refresh();
             }
         }
 
@@ -191,10 +206,20 @@ namespace EmuPSS.Tests
                 Answer(() => Click(dlg, "btnAdd_Click"), Pick(9));
                 Assert.True(dlg.ControlsChanged);
                 Assert.Equal(4, Saved().GetFp(9).NozzleCount);
+                panels.Controls.Add(new FpControl(9, cfg.GetFp(9), null));
+                new Form { Controls = { panels } }.Show();
 
+                // the panel is updated after a middle nozzle is deleted
                 Select(list, o => ((FuellingPoint)o).Id == 9);
-                Answer(() => Click(dlg, "btnEdit_Click"), f => { Field<ComboBox>(f, "cbFuelpointMainState").SelectedIndex = (int)FpMainState.Unavailable; Ok(f); });
+                Answer(() => Click(dlg, "btnEdit_Click"), f =>
+                {
+                    Select(Field<ListBox>(f, "lbNozzles"), o => ((GradeOption)o).Id == 3);
+                    Answer(() => Click(f, "btnNozzleDel_Click"), Yes);
+                    Field<ComboBox>(f, "cbFuelpointMainState").SelectedIndex = (int)FpMainState.Unavailable;
+                    Ok(f);
+                });
                 Assert.Equal(FpMainState.Unavailable, Saved().GetFp(9).MainState);
+                Assert.Null(saved.GetFp(9).Options[2]);
 
                 Select(list, o => ((FuellingPoint)o).Id == 9);
                 Answer(() => Click(dlg, "btnDelete_Click"), Yes);
@@ -217,6 +242,7 @@ namespace EmuPSS.Tests
                 Select(list, o => ((TankGauge)o).Id == 9);
                 Answer(() => Click(dlg, "b_edit_Click"), f => { Field<NumericUpDown>(f, "numShellCapacity").Value = 30000; Ok(f); });
                 Assert.Equal(30000m, Saved().Tgs.FirstOrDefault(t => t.Id == 9).ShellCapacityL);
+                Assert.Equal(9, saved.Tgs.FirstOrDefault(t => t.Id == 9).TankId);
 
                 Select(list, o => ((TankGauge)o).Id == 9);
                 Answer(() => Click(dlg, "b_remove_Click"), Yes);

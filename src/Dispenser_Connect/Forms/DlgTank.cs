@@ -166,6 +166,7 @@ namespace EmuPSS
 			_tg = tg;
 			_cfg = cfg;
 
+			numericUpDown1.Value = tg.Id;
 			numProlLevelMm.Value = tg.ProductLevelMM;
 			numTcVolume.Value = tg.TotalObservedVolL;
 			numWaterVolume.Value = tg.WaterVolL;

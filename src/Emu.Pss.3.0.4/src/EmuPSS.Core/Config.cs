@@ -421,6 +421,13 @@ namespace EmuPSS
         {
             byte gn = gr.Id;
             bool fsfs = grades.Remove(gr.Id);
+            foreach (FuellingPoint fp in Fps)
+            {
+                // the nozzles of the grade go with it
+                for (int i = 0; i < fp.Options.Length; i++)
+                    if (fp.Options[i] != null && fp.Options[i].GradeId == gn) fp.Options[i] = null;
+                Save(fp);
+            }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM FpGradeOptions WHERE grade_id = @gradeId", sqLite))
             {
                 SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
@@ -918,7 +925,8 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE PriceGroupDetails (" +
                                     "price_group_id INTEGER NOT NULL," +
                                     "grade_id INTEGER NOT NULL, " +
-                                    "price INTEGER NOT NULL)", sql))
+                                    "price INTEGER NOT NULL, " +
+                                    "PRIMARY KEY (price_group_id, grade_id))", sql))
             {
                 sqLite_cmd.ExecuteNonQuery();
             }
