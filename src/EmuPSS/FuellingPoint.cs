@@ -371,7 +371,7 @@ namespace EmuPSS
             this.SetState(cfg.DefaultIdle ? FpMainState.Idle : FpMainState.Closed, (this.subState | FpSubState.HasFreeBuffer) & ~FpSubState.LockedByPos & ~FpSubState.IsPreset);
         }
 
-        public byte NozzleCount { get { return this.Options.Where(c => c != null).Max(c => c.Id); } }
+        public byte NozzleCount { get { return this.Options.Where(c => c != null).Select(c => c.Id).DefaultIfEmpty().Max(); } }
 
         public override string ToString()
         {
