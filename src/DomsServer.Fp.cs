@@ -204,12 +204,11 @@ namespace EmuPSS
         // transaction moves on to Trans2 and Trans3, which keep the paid ones.
         private byte[] CreateSupTransBufStatus(FuellingPoint fp)
         {
-            short[] ids = new[] { fp.Trans1 }.Where(t => t != 0).ToArray();
-            var reply = new List<byte> { Dca(fp.Id), (byte)ids.Length };
-            foreach (short id in ids)
+            var reply = new List<byte> { Dca(fp.Id), (byte)(fp.Trans1 == 0 ? 0 : 1) };
+            if (fp.Trans1 != 0)
             {
-                Transaction trans = cfg.LoadTransaction(id);
-                reply.AddRange(ToBcd(id, 2));
+                Transaction trans = cfg.LoadTransaction(fp.Trans1);
+                reply.AddRange(ToBcd(fp.Trans1, 2));
                 reply.Add(Dca(fp.SmId));
                 reply.Add(Dca(fp.LockId));
                 reply.Add(0x01);
