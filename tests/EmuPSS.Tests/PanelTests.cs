@@ -19,8 +19,7 @@ namespace EmuPSS.Tests
         Form form;
         readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         readonly System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 50 };
-        Form answered;
-        int waited;
+        readonly Dictionary<Form, int> answered = new Dictionary<Form, int>();   // ticks each has stayed open since
         string unexpected;
 
         public PanelTests()
@@ -77,19 +76,19 @@ namespace EmuPSS.Tests
 
         // Each modal window gets the next queued answer; one beyond the answers, or one an answer
         // leaves open, is closed after a while and fails the test (no test hangs on a window).
+        // A window answered before may show again for a tick while it closes (after a message box of its own).
         void Guard(object sender, EventArgs e)
         {
             Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
             if (dlg == null) return;
-            if (dlg == answered && ++waited < 40) return;
-            if (dlg == answered || answers.Count == 0)
+            if (answered.ContainsKey(dlg) && ++answered[dlg] < 100) return;
+            if (answered.ContainsKey(dlg) || answers.Count == 0)
             {
                 unexpected = unexpected ?? dlg.Text + ": " + string.Join(" ", dlg.Controls.Cast<Control>().Select(c => c.Text));
                 dlg.DialogResult = DialogResult.Cancel;
                 return;
             }
-            answered = dlg;
-            waited = 0;
+            answered[dlg] = 0;
             Action<Form> reply = answers.Dequeue();
             dlg.BeginInvoke(new Action(() => reply(dlg)));   // out of the tick: a reply may open a window
         }
