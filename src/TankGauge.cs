@@ -114,60 +114,63 @@ namespace EmuPSS
 
 		private void CalculateAlarmAndStatus()
 		{
+			TgMainState main = MainStatus;
+			TgSubState sub = SubStatus;
+			TgAlarmStatus alarm = AlarmStatus;
 			decimal volumeLevelValue = GrossStdVolL / MaxSafeFillCapacityL;
 			if (volumeLevelValue > HighHighLevelOfSafeVolume)
-				AlarmStatus |= TgAlarmStatus.HighHighLevelAlarm;
+				alarm |= TgAlarmStatus.HighHighLevelAlarm;
 			else
-				AlarmStatus &= ~TgAlarmStatus.HighHighLevelAlarm;
+				alarm &= ~TgAlarmStatus.HighHighLevelAlarm;
 
 			// Update alarm settings based on the tank parameters.
 			if (volumeLevelValue > HighLevelOfSafeVolume)
-				AlarmStatus |= TgAlarmStatus.HighLevelAlarm;
+				alarm |= TgAlarmStatus.HighLevelAlarm;
 			else
-				AlarmStatus &= ~TgAlarmStatus.HighLevelAlarm;
+				alarm &= ~TgAlarmStatus.HighLevelAlarm;
 
 			if (volumeLevelValue < LowLowLevelOfSafeVolume)
-				AlarmStatus |= TgAlarmStatus.LowLowLevelAlarm;
+				alarm |= TgAlarmStatus.LowLowLevelAlarm;
 			else
-				AlarmStatus &= ~TgAlarmStatus.LowLowLevelAlarm;
+				alarm &= ~TgAlarmStatus.LowLowLevelAlarm;
 
 			if (volumeLevelValue < LowLevelOfSafeVolume)
-				AlarmStatus |= TgAlarmStatus.LowLevelAlarm;
+				alarm |= TgAlarmStatus.LowLevelAlarm;
 			else
-				AlarmStatus &= ~TgAlarmStatus.LowLevelAlarm;
+				alarm &= ~TgAlarmStatus.LowLevelAlarm;
 
 			if ((WaterLevelMM / TankHeightMM) > HighWaterAlarmLimit)
-				AlarmStatus |= TgAlarmStatus.HighWaterAlarm;
+				alarm |= TgAlarmStatus.HighWaterAlarm;
 			else
-				AlarmStatus &= ~TgAlarmStatus.HighWaterAlarm;
+				alarm &= ~TgAlarmStatus.HighWaterAlarm;
 
 
 			// MainStatus must be in alarm status if any alarms are active.
-			if (AlarmStatus > 0)
+			if (alarm > 0)
 			{
-				if (MainStatus != TgMainState.Alarm)
+				if (main != TgMainState.Alarm)
 				{
-					MainStatus = TgMainState.Alarm;
+					main = TgMainState.Alarm;
 				}
-				SubStatus |= TgSubState.AlarmActive;
+				sub |= TgSubState.AlarmActive;
 			}
 			else
-				SubStatus &= ~TgSubState.AlarmActive;
+				sub &= ~TgSubState.AlarmActive;
 
 			// If there are no alarms, then MainStatus must be operative or error.
-			if (AlarmStatus == 0)
+			if (alarm == 0)
 			{
-				if (SubStatus.HasFlag(TgSubState.ErrorActive))
+				if (sub.HasFlag(TgSubState.ErrorActive))
                 {
-					MainStatus = TgMainState.Error;
+					main = TgMainState.Error;
                 } else
 				{
-					MainStatus = TgMainState.Operative;
+					main = TgMainState.Operative;
 				}
 			}
 
 			// Update the database immediately.
-			bool update = SetStatusData(MainStatus, SubStatus, AlarmStatus);
+			bool update = SetStatusData(main, sub, alarm);
 		}
 
 		private double WaterLevelToVol(double waterLevel)

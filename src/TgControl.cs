@@ -268,7 +268,7 @@ namespace EmuPSS
 				TankGauge tankGauge = _tankGauge;
 				TgMainState mainStatus = _tankGauge.MainStatus;
 				TankGauge tankGauge2 = _tankGauge;
-				TgSubState subStatus = (tankGauge2.SubStatus = (TgSubState)((int)tankGauge2.SubStatus & -33));
+				TgSubState subStatus = (TgSubState)((int)tankGauge2.SubStatus & -33);
 				TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
 				bool flag = tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
 				_domsServer.SendSiteDeliveryStatus();
@@ -281,7 +281,7 @@ namespace EmuPSS
 				TankGauge tankGauge3 = _tankGauge;
 				TgMainState mainStatus2 = _tankGauge.MainStatus;
 				TankGauge tankGauge4 = _tankGauge;
-				subStatus = (tankGauge4.SubStatus = (TgSubState)((int)tankGauge4.SubStatus | 0x40));
+				subStatus = (TgSubState)((int)tankGauge4.SubStatus | 0x40);
 				alarmStatus = _tankGauge.AlarmStatus;
 				flag = tankGauge3.SetStatusData(mainStatus2, subStatus, alarmStatus);
 				btnDelivery.BackColor = Color.White;
@@ -299,7 +299,7 @@ namespace EmuPSS
 					TankGauge tankGauge5 = _tankGauge;
 					TgMainState mainStatus3 = _tankGauge.MainStatus;
 					TankGauge tankGauge6 = _tankGauge;
-					TgSubState subStatus = (tankGauge6.SubStatus = (TgSubState)((int)tankGauge6.SubStatus | 0x20));
+					TgSubState subStatus = (TgSubState)((int)tankGauge6.SubStatus | 0x20);
 					TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
 					bool flag = tankGauge5.SetStatusData(mainStatus3, subStatus, alarmStatus);
 					if (!_domsServer.cfg.DeliveryMarked)

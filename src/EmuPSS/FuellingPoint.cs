@@ -169,6 +169,7 @@ namespace EmuPSS
             if (option > 0 && option <= this.NozzleCount)
             {
                 this.gradeID = this.OptionGrade(option).Id;
+                this.currentVolume = 0;
                 if (this.MainState == FpMainState.Unavailable)
                 {
                     if (this.MainState == FpMainState.Unavailable)
@@ -179,7 +180,6 @@ namespace EmuPSS
                 }
                 // check if need preset and those still unsufficient
                 this.gradeOption = option;
-                this.currentVolume = 0;
                 if (this.presetGrade != null && !this.presetGrade.Contains(this.OptionGrade(this.gradeOption).Id))
                 {
                     if (this.MainState == FpMainState.Idle)

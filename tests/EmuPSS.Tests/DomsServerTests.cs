@@ -118,6 +118,14 @@ namespace EmuPSS.Tests
             fp.SetGradeOption(0);
             short seqNo = fp.Trans1;
             Assert.NotEqual(0, seqNo);
+            // a lift and hang-up without fuelling keeps the unpaid transaction and the totals
+            int total = fp.VolumeTotal;
+            fp.SetGradeOption(1);
+            Assert.Equal(FpMainState.UnavailableAndCalling, fp.MainState);
+            fp.SetGradeOption(0);
+            Assert.Equal(FpMainState.Unavailable, fp.MainState);
+            Assert.Equal(seqNo, fp.Trans1);
+            Assert.Equal(total, fp.VolumeTotal);
             string trans = "01" + seqNo.ToString("D4");
 
             byte[] buffer = pos.WaitFor(d => d.Length > 3 && d[0] == 0x02 && d[1] == 0x96);
@@ -141,6 +149,25 @@ namespace EmuPSS.Tests
             Assert.Equal(new byte[] { 0x01, 0x96, 0x00, 0x01, 0 }, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01));
             pos.Send(0x01, 0x31, 0x00, trans + "01");
             Assert.Equal(0x80, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01)[1]);
+        }
+
+        [Fact]
+        public void FuellingBelowTheLowLevelSendsTheTankAlarm()
+        {
+            PosClient pos = Connect();
+            FuellingPoint fp = cfg.GetFp(1);
+            TankGauge tg = cfg.Tgs.Single(t => t.Id == fp.Options[0].TankId);
+            Assert.Equal(0, pos.WaitFor(d => d.Length > 6 && d[0] == 0x02 && d[1] == 0xC2 && d[3] == tg.Id)[6] & 4);
+            tg.GrossStdVolL = tg.MaxSafeFillCapacityL * 0.06M + 0.1M;
+            fp.FpOpen();
+            pos.Send(0x01, 0x24, 0x00, "0105");
+            pos.WaitFor(d => d.Length > 1 && d[0] == 0x01);
+            fp.SetGradeOption(1);
+            fp.IncrementVolume(100000, 1000);
+
+            byte[] alarm = pos.WaitFor(d => d.Length > 6 && d[0] == 0x02 && d[1] == 0xC2 && d[3] == tg.Id);
+            Assert.Equal(new byte[] { (byte)TgMainState.Alarm, (byte)tg.SubStatus, (byte)tg.AlarmStatus }, alarm.Skip(4).Take(3).ToArray());
+            Assert.True(tg.AlarmStatus.HasFlag(TgAlarmStatus.LowLevelAlarm));
         }
 
         [Fact]
@@ -259,7 +286,7 @@ namespace EmuPSS.Tests
 
         // A POS: writes and reads DOMS frames (SOH, 4 digits, check sum, length, STX, data, ETX; every byte
         // as two digits '0' + nibble)
-        private sealed class PosClient : IDisposable
+        internal sealed class PosClient : IDisposable
         {
             private readonly TcpClient client = new TcpClient();
             private readonly List<byte> received = new List<byte>();

@@ -245,11 +245,18 @@ namespace EmuPSS.Tests
             var panel = Show(new TgControl(tg.Id, tg, doms, "x"));
             decimal before = tg.GrossStdVolL;
             Button delivery = Field<Button>(panel, "btnDelivery");
+            using (var pos = new DomsServerTests.PosClient(DomsServer.PosPort))
+            {
+                Func<byte[], bool> status = d => d.Length > 5 && d[0] == 0x02 && d[1] == 0xC2 && d[3] == tg.Id;
+                Assert.NotNull(pos.WaitFor(status));
 
-            Answer(() => delivery.PerformClick(), Ok);
-            Assert.True(tg.SubStatus.HasFlag(TgSubState.DeliveryInProgress));
-            Pump(() => tg.GrossStdVolL > before, 3000);
-            Answer(() => delivery.PerformClick(), Yes);
+                Answer(() => delivery.PerformClick(), Ok);
+                Assert.True(tg.SubStatus.HasFlag(TgSubState.DeliveryInProgress));
+                Assert.NotNull(pos.WaitFor(d => status(d) && (d[5] & 0x20) != 0));
+                Pump(() => tg.GrossStdVolL > before, 3000);
+                Answer(() => delivery.PerformClick(), Yes);
+                Assert.NotNull(pos.WaitFor(d => status(d) && (d[5] & 0x60) == 0x40));
+            }
 
             Assert.True(tg.GrossStdVolL > before);
             Assert.False(tg.SubStatus.HasFlag(TgSubState.DeliveryInProgress));
@@ -263,6 +270,10 @@ namespace EmuPSS.Tests
         {
             TankGauge tg = cfg.Tgs[0];
             var panel = Show(new TgControl(tg.Id, tg, doms, "x"));
+            Item(panel, 1, 6).PerformClick();    // deliveryDataReady
+            Item(panel, 2, 2).PerformClick();    // lowLevelAlarm
+            TgSubState sub = tg.SubStatus;
+            TgAlarmStatus alarms = tg.AlarmStatus;
 
             Answer(() => Last(panel).PerformClick(), dlg =>
             {
@@ -279,7 +290,10 @@ namespace EmuPSS.Tests
 
             Assert.Equal(1234, tg.GrossStdVolL);
             Assert.Equal(30000, tg.ShellCapacityL);
-            Assert.Equal(1234, Saved().Tgs[0].GrossStdVolL);
+            TankGauge kept = Saved().Tgs[0];
+            Assert.Equal(1234, kept.GrossStdVolL);
+            Assert.Equal(sub, kept.SubStatus);
+            Assert.Equal(alarms, kept.AlarmStatus);
         }
     }
 }

@@ -203,8 +203,12 @@ namespace EmuPSS
 
 
 			Text = $"Tank {tg.Id}";
-			clbSubStatus.SetItemChecked(0, (tg.SubStatus & TgSubState.IsOnline) > 0);
-			clbSubStatus.SetItemChecked(1, (tg.SubStatus & TgSubState.AlarmActive) > 0);
+			TgSubState[] subStates = (TgSubState[])Enum.GetValues(typeof(TgSubState));
+			for (int i = 0; i < subStates.Length; i++)
+				clbSubStatus.SetItemChecked(i, (tg.SubStatus & subStates[i]) > 0);
+			TgAlarmStatus[] alarms = (TgAlarmStatus[])Enum.GetValues(typeof(TgAlarmStatus));
+			for (int i = 0; i < alarms.Length; i++)
+				clbAlarmStatus.SetItemChecked(i, (tg.AlarmStatus & alarms[i]) > 0);
 
 
 			tip = new ToolTip();
