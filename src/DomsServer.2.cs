@@ -2,7 +2,7 @@ using System; using System.Linq;
 using tcpServer; namespace EmuPSS { public partial class DomsServer{
 private void cdpHandlePacketCore(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode = false){
     byte[] hdr = Array.Empty<byte>();
-    byte[] respBodyBytes = Array.Empty<byte>();
+    byte[] respBodyBytes = null;
     byte transAmount = payload.Length >= 2 ? (byte)((payload[0] - '0') * 10 + (payload[1] - '0')) : (byte)0;
     if (cfg.Logging) LogWriter.LogWrite($"TankGauge {sender}: command: {CommandName.Instance.Get(dest, seq, sender)} ({dest} {seq}), payload: {BitConverter.ToString(FormatPayloadForLog(payload))}");
     try{  switch(dest){

@@ -73,6 +73,15 @@ namespace EmuPSS
             picHose5.Parent = picHoseMount4;
             picHose5.Location = menuLocation;
 
+            picHose6.Parent = picHoseMount5;
+            picHose6.Location = menuLocation;
+
+            picHose7.Parent = picHoseMount6;
+            picHose7.Location = menuLocation;
+
+            picHose8.Parent = picHoseMount7;
+            picHose8.Location = menuLocation;
+
             MenuItem mi1 = new MenuItem("FpMainState");
             for (int i = 0; i < FuellingPoint.MainStateStrings.Length; i++)
             {
@@ -375,7 +384,7 @@ namespace EmuPSS
                 PictureBox pic = sender as PictureBox;
                 if (pic != null)
                 {
-                    if (pic == picHose4 || pic == picHose1 || pic == picHose3 || pic == picHose2 || pic == picHose5)
+                    if (pic == picHose4 || pic == picHose1 || pic == picHose3 || pic == picHose2 || pic == picHose5 || pic == picHose6 || pic == picHose7 || pic == picHose8)
                     {
                         if (pic.Cursor == Cursors.Hand)
                         {
@@ -433,12 +442,12 @@ namespace EmuPSS
                             }
                             if (pic == picHose7)
                             {
-                                picHoseMount5.Cursor = Cursors.Hand;
+                                picHoseMount6.Cursor = Cursors.Hand;
                                 x = 7;
                             }
                             if (pic == picHose8)
                             {
-                                picHoseMount5.Cursor = Cursors.Hand;
+                                picHoseMount7.Cursor = Cursors.Hand;
                                 x = 8;
                             }
 
@@ -603,6 +612,7 @@ namespace EmuPSS
             this.picHose8.TabIndex = 22;
             this.picHose8.TabStop = false;
             this.picHose8.Tag = "y10";
+            this.picHose8.MouseClick += new System.Windows.Forms.MouseEventHandler(this.picHose_MouseClick);
             // 
             // picHose7
             // 
@@ -617,6 +627,7 @@ namespace EmuPSS
             this.picHose7.TabIndex = 21;
             this.picHose7.TabStop = false;
             this.picHose7.Tag = "t12";
+            this.picHose7.MouseClick += new System.Windows.Forms.MouseEventHandler(this.picHose_MouseClick);
             // 
             // picHose6
             // 
@@ -631,6 +642,7 @@ namespace EmuPSS
             this.picHose6.TabIndex = 20;
             this.picHose6.TabStop = false;
             this.picHose6.Tag = "x8";
+            this.picHose6.MouseClick += new System.Windows.Forms.MouseEventHandler(this.picHose_MouseClick);
             // 
             // picHoseMount7
             // 
@@ -642,6 +654,7 @@ namespace EmuPSS
             this.picHoseMount7.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.picHoseMount7.TabIndex = 19;
             this.picHoseMount7.TabStop = false;
+            this.picHoseMount7.MouseClick += new System.Windows.Forms.MouseEventHandler(this.pic_MouseClick);
             // 
             // picHoseMount6
             // 
@@ -653,6 +666,7 @@ namespace EmuPSS
             this.picHoseMount6.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.picHoseMount6.TabIndex = 18;
             this.picHoseMount6.TabStop = false;
+            this.picHoseMount6.MouseClick += new System.Windows.Forms.MouseEventHandler(this.pic_MouseClick);
             // 
             // picHoseMount5
             // 
@@ -664,6 +678,7 @@ namespace EmuPSS
             this.picHoseMount5.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.picHoseMount5.TabIndex = 17;
             this.picHoseMount5.TabStop = false;
+            this.picHoseMount5.MouseClick += new System.Windows.Forms.MouseEventHandler(this.pic_MouseClick);
             // 
             // lblFpId
             // 

@@ -259,7 +259,7 @@ namespace EmuPSS
                 {
                     if (MessageBox.Show(message, "Доступно обновление", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        var proc = Process.Start("");
+                        var proc = Process.Start("https://www.vendor.example/emupss/emupss3.html");
                     }
                 }
             }

@@ -237,7 +237,7 @@ namespace EmuPSS
                         value = ToBcd(gauge.TempSensor2, 2);
                         break;
                     case 0x2B: 
-                        value = ToBcd(gauge.TempSensor3, 4);
+                        value = ToBcd(gauge.TempSensor3, 3);
                         value[0] = (byte)(gauge.TempSensor3 < 0 ? 128 : 0);
                         break;
                     case 0x0C: 
@@ -265,7 +265,7 @@ namespace EmuPSS
                 { 0x03, 0x07},
                 { 0x04, 0x06},
                 { 0x05, 0x06},
-                { 0x06, 0x04},
+                { 0x06, 0x03},
                 { 0x07, 0x07},
                 { 0x08, 0x06},
                 { 0x09, 0x06},

@@ -209,7 +209,7 @@ namespace EmuPSS
                 this.gradeID = 0;
                 if (this.currentVolume == 0)
                 {
-                    if (this.presetGrade != null && this.presetMoney > 0)
+                    if (this.presetGrade != null && (this.presetMoney > 0 || this.presetVolume > 0) && this.MainState == FpMainState.Calling)
                     {
                         if (this.MainState == FpMainState.Calling)
                         {
@@ -517,12 +517,14 @@ namespace EmuPSS
                 FpSubState newsubstate = this.subState;
                 if (newstate == FpMainState.Starting)
                     newstate = FpMainState.Calling;
-                if (newstate == FpMainState.PreAuthorized)
+                else if (newstate == FpMainState.PreAuthorized)
                     newstate = FpMainState.Idle;
-                newstate = FpMainState.Idle; //not PreAuth or Start yet then return Idle
+                else
+                    newstate = FpMainState.Idle; //not PreAuth or Start yet then return Idle
                 newsubstate &= ~FpSubState.LockedByPos; //turn off LockedByPos
                 newsubstate &= ~FpSubState.IsPreset;
-                if (((this.presetVolume > 0) || (this.presetMoney > 0)) && this.cfg.ZeroTransToPos)
+                bool zeroTrans = ((this.presetVolume > 0) || (this.presetMoney > 0)) && this.cfg.ZeroTransToPos;
+                if (zeroTrans)
                 {
                     this.trans1 = this.cfg.AddTransaction(this.gradeID, this.gradeOption, 0, 0, 0, this.startTime);
                     this.dClient.BroadcastTransaction(this);
@@ -538,8 +540,11 @@ namespace EmuPSS
                 this.presetVolume = 0;
                 this.presetMoney = 0;
                 this.pgID = this.operationModes[this.OpmId][this.smID].PgId;
-                this.lockID = 0;
-                this.SetState(newstate, newsubstate);
+                if (!zeroTrans)     // the zero transaction keeps the point Unavailable and owned until it is cleared
+                {
+                    this.lockID = 0;
+                    this.SetState(newstate, newsubstate);
+                }
                 return true;
             }
             else

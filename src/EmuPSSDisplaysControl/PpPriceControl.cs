@@ -38,6 +38,11 @@ namespace EmuPSS {
             priceDotPanel.Top = ( ( PriceDigitPictureBox0.Height ) - 3 );
 
             labelLabel.Text = name;
+
+            PriceDigitPictures[ 0 ] = PriceDigitPictureBox3;
+            PriceDigitPictures[ 1 ] = PriceDigitPictureBox2;
+            PriceDigitPictures[ 2 ] = PriceDigitPictureBox1;
+            PriceDigitPictures[ 3 ] = PriceDigitPictureBox0;
         }
 
         public byte PgId {

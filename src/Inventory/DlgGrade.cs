@@ -153,6 +153,7 @@ namespace EmuPSS
             this.tbGrade.Name = "tbGrade";
             this.tbGrade.Size = new System.Drawing.Size(295, 20);
             this.tbGrade.TabIndex = 7;
+            this.tbGrade.TextChanged += new EventHandler(this.tbGrinding_TextChanged);
             // 
             // mtbPrices
             // 

@@ -209,6 +209,12 @@ namespace EmuPSS.Tests
             Assert.Equal(123456, again.GetFp(1).Options[0].Total);
             Assert.Equal(70000, again.GetFp(1).Options[0].PumpTotal);
             Assert.Equal(id + 1, again.AddTransaction(1, 1, 1459, 0, 0, DateTime.Now));
+
+            // past 9999 the numbers start at 1 again, over the old transaction 1
+            Assert.NotNull(again.LoadTransaction(1));
+            typeof(Config).GetField("transId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(again, (short)9999);
+            Assert.Equal(1, again.AddTransaction(1, 1, 1459, 73, 50, DateTime.Now));
+            Assert.Equal(50, again.LoadTransaction(1).Volume);
         }
 
         // the dialogs' "add" paths: a new fuelling point and a new tank are written to the file

@@ -151,6 +151,53 @@ namespace EmuPSS.Tests
             Assert.Equal(0x80, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01)[1]);
         }
 
+        // an authorization cancelled by the POS, or whose nozzle is hung up without fuelling
+        [Fact]
+        public void AuthorizationCancelledOrHungUpWithoutFuelling()
+        {
+            PosClient pos = Connect();
+            FuellingPoint fp = cfg.GetFp(1);
+            Func<byte[], bool> reply = d => d.Length > 1 && d[0] == 0x01;
+            fp.FpOpen();
+            fp.SetGradeOption(1);
+            pos.Send(0x01, 0x24, 0x00, "0105");
+            pos.WaitFor(reply);
+            Assert.Equal(FpMainState.Starting, fp.MainState);
+            pos.Send(0x01, 0x25, 0x00, "0105");
+            Assert.Equal(new byte[] { 0x01, 0xA5, 0x00, 0x01 }, pos.WaitFor(reply));
+            Assert.Equal(FpMainState.Calling, fp.MainState);
+            fp.SetGradeOption(0);
+            Assert.Equal(FpMainState.Idle, fp.MainState);
+
+            // a volume preset for grade 2 stays after the nozzle of grade 1 is lifted and hung up
+            pos.Send(0x01, 0x24, 0x01, "0105" + "01" + "00001000" + "01" + "02");
+            pos.WaitFor(reply);
+            fp.SetGradeOption(1);
+            Assert.Equal(FpMainState.Calling, fp.MainState);
+            fp.SetGradeOption(0);
+            Assert.Equal(FpMainState.PreAuthorized, fp.MainState);
+            pos.Send(0x01, 0x25, 0x00, "0105");
+            pos.WaitFor(reply);
+            Assert.Equal(FpMainState.Idle, fp.MainState);
+
+            // a money preset: its nozzle lifted and hung up
+            pos.Send(0x01, 0x24, 0x01, "0105" + "02" + "00000500" + "01" + "01");
+            pos.WaitFor(reply);
+            fp.SetGradeOption(1);
+            Assert.Equal(FpMainState.Starting, fp.MainState);
+            fp.SetGradeOption(0);
+            Assert.Equal(FpMainState.PreAuthorized, fp.MainState);
+
+            // cancelled with zero transactions to the POS: the point waits, owned by the POS, for the clear
+            cfg.SetDecimalPrices(cfg.DpPrice, cfg.DpVolume, cfg.DpMoney, cfg.DefaultIdle, true);
+            pos.Send(0x01, 0x25, 0x00, "0105");
+            pos.WaitFor(reply);
+            Assert.Equal(FpMainState.Unavailable, fp.MainState);
+            Assert.Equal(5, fp.LockId);
+            Assert.True(fp.SubState.HasFlag(FpSubState.LockedByPos));
+            Assert.Equal(0, fp.Transaction1.Volume);
+        }
+
         [Fact]
         public void FuellingBelowTheLowLevelSendsTheTankAlarm()
         {
@@ -260,9 +307,10 @@ namespace EmuPSS.Tests
             byte[] status = pos.WaitFor(d => d.Length > 3 && d[0] == 0x02 && d[1] == 0xC6);
             Assert.Equal((byte)SiteDeliveryStatus.SiteDeliveryStartingMarked, status[3]);
 
-            // a second start while one is marked gets a warning
+            // a second start while one is marked gets a warning, and nothing else
             pos.Send(0x01, 0x47, 0x00, "00");
             Assert.Equal(0x80, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01)[1]);
+            Assert.Null(pos.WaitFor(d => d.Length < 3, 300));
 
             pos.Send(0x01, 0x48, 0x00, "");
             Assert.Equal(0xC8, pos.WaitFor(d => d.Length > 1 && d[0] == 0x01)[1]);

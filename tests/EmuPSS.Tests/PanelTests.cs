@@ -180,8 +180,13 @@ namespace EmuPSS.Tests
             Answer(() => Last(panel).PerformClick(), dlg =>
             {
                 Field<ComboBox>(dlg, "cbFuelpointMainState").SelectedIndex = (int)FpMainState.Closed;
+                // an operation mode added and deleted again
+                SettingsDialogTests.Click(dlg, "btnSmAdd_Click");
+                ListBox modes = Field<ListBox>(dlg, "lbOpmSettings");
+                modes.SelectedItem = modes.Items.Cast<KeyValuePair<byte, Dictionary<byte, OperationMode>>>().Single(m => m.Key == 2);
+                SettingsDialogTests.Click(dlg, "btnSmDelete_Click");
                 Ok(dlg);
-            });
+            }, SettingsDialogTests.Pick(2), Yes);
             Answer(() => Last(panel).PerformClick(), dlg =>
             {
                 Field<ListBox>(dlg, "lbNozzles").SelectedIndex = 0;
@@ -193,6 +198,25 @@ namespace EmuPSS.Tests
             Assert.Equal(FpMainState.Closed, fp.MainState);
             Assert.Equal(total, fp.Options[0].Total);
             Assert.Equal(FpMainState.Closed, Saved().GetFp(fp.Id).MainState);
+            Assert.Equal(new byte[] { 1 }, saved.GetFp(fp.Id).OperationModes.Keys.ToArray());
+        }
+
+        [Fact]
+        public void FpHosesSixToEightAreLiftedAndHungUp()
+        {
+            FuellingPoint fp = cfg.Fps[0];
+            for (byte i = 6; i <= 8; i++)
+                fp.Options[i - 1] = new GradeOption { Id = i, GradeId = fp.Options[0].GradeId };
+            var panel = Show(new FpControl(fp.Id, fp, doms));
+            Item(panel, 0, (int)FpMainState.Idle).PerformClick();
+
+            for (int i = 6; i <= 8; i++)
+            {
+                Click(panel, "picHose" + i);
+                Assert.Equal(FpMainState.Calling, fp.MainState);
+                Click(panel, "picHoseMount" + (i - 1));
+                Assert.Equal(FpMainState.Idle, fp.MainState);
+            }
         }
 
         [Fact]

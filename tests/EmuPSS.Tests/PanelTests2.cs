@@ -274,6 +274,9 @@ namespace EmuPSS.Tests
             Assert.Equal(3 * 12, dot.Left);
             display.UpdateValue("123.456");
             Assert.Equal(3 * 12, dot.Left);
+
+            // a price pole's display, as PpControl makes it
+            new PpPriceControl(3, 1, 1, "E85").UpdateValue("1.520");
         }
     }
 }

@@ -140,12 +140,16 @@ namespace EmuPSS.Tests
                 Assert.Equal(1500, saved.GetGrade(7).Price(1));
 
                 Select(list, i => ((ListItem)i).Id == 7);
+                bool okWithoutName = true;
                 Answer(() => Click(dlg, "btnEdit_Click"), g =>
                 {
+                    Field<TextBox>(g, "tbGrade").Text = "";
+                    okWithoutName = Field<Button>(g, "btnOk").Enabled;
                     Field<TextBox>(g, "tbGrade").Text = "E10";
                     Field<MaskedTextBox>(g, "mtbPrices").Text = cfg.PriceRealString(1600);
                     Ok(g);
                 });
+                Assert.False(okWithoutName);
                 Assert.Equal("E10", Saved().GetGrade(7).Name);
                 Assert.Equal(1600, saved.GetGrade(7).Price(1));
                 Assert.Equal(167, saved.GetGrade(2).Price(1));
@@ -216,9 +220,15 @@ namespace EmuPSS.Tests
                     Select(Field<ListBox>(f, "lbNozzles"), o => ((GradeOption)o).Id == 3);
                     Answer(() => Click(f, "btnNozzleDel_Click"), Yes);
                     Field<ComboBox>(f, "cbFuelpointMainState").SelectedIndex = (int)FpMainState.Unavailable;
+                    // nozzle 1 on tank 5 (grade 1)
+                    Select(Field<ListBox>(f, "lbNozzles"), o => ((GradeOption)o).Id == 1);
+                    ComboBox tanks = Field<ComboBox>(f, "cbFuelpointTank");
+                    tanks.SelectedItem = tanks.Items.Cast<TankGauge>().Single(t => t.Id == 5);
+                    Click(f, "btnUpdate_Click");
                     Ok(f);
                 });
                 Assert.Equal(FpMainState.Unavailable, Saved().GetFp(9).MainState);
+                Assert.Equal(5, saved.GetFp(9).Options[0].TankId);
                 Assert.Null(saved.GetFp(9).Options[2]);
 
                 Select(list, o => ((FuellingPoint)o).Id == 9);

@@ -269,9 +269,9 @@ namespace EmuPSS
             if (_fp.OperationModes.Count > 1)
             {
                 var obj = lbOpmSettings.SelectedItem;
-                if (obj is KeyValuePair<byte, OperationMode>)
+                if (obj is KeyValuePair<byte, Dictionary<byte, OperationMode>>)
                 {
-                    var mode = (KeyValuePair<byte, OperationMode>)obj;
+                    var mode = (KeyValuePair<byte, Dictionary<byte, OperationMode>>)obj;
                     if (_fp.OpmId == mode.Key)
                     {
                         MessageBox.Show(
@@ -370,7 +370,7 @@ namespace EmuPSS
                     var tg = cbFuelpointTank.SelectedItem as TankGauge;
                     if (tg != null)
                     {
-                        selectedTg = tg.GradeId;
+                        selectedTg = tg.Id;
                     }
                 }
 

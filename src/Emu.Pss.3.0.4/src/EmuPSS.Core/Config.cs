@@ -387,6 +387,7 @@ namespace EmuPSS
                     var pd = new Dictionary<byte, short>();
                     foreach (var item2 in pg[pgi])
                     {
+                        cmd.Parameters.Clear();
                         SQLiteParameter _pgi = cmd.Parameters.AddWithValue("@price_group_id", pgi);
                         cmd.Parameters.AddWithValue("@grade_id", item2.Key);
                         cmd.Parameters.AddWithValue("@price", item2.Value);
@@ -747,7 +748,7 @@ namespace EmuPSS
             transId++;
             if (transId > 9999)
                 transId = 1;
-            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Transactions VALUES(@id, @grade, @optionNo, @price, @money, @volume," +
+            using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT OR REPLACE INTO Transactions VALUES(@id, @grade, @optionNo, @price, @money, @volume," +
                 " @date, @date)", sqLite))
             {
                 SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@id", transId);
