@@ -1,246 +1,358 @@
 using System;
-using System.Drawing;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
-using Microsoft.VisualBasic.CompilerServices;
-using Microsoft.VisualBasic;
 
 namespace EmuPSS
 {
-    public partial class DlgTank : Form
-    {
-        public decimal ProductMass
-        {
-            get { return numProductMassKG.Value; }
-        }
+	public partial class DlgTank : Form
+	{
+		private TankGauge _tg;
+		private int _attempts = -1;
+		private Config _cfg;
+		private ToolTip tip;
 
-        public decimal ProductDensity
-        {
-            get { return (decimal)(int)numProdDensity.Value; }
-        }
+		private IContainer components;
+		private TabControl tabControl1;
+		private TabPage tabPage1;
+		private ComboBox cbGrade;
+		private Label label1;
+		private TabPage tabPage2;
+		private Button buttonOk;
+		private Button buttonCancel;
+		private Label label2;
+		private CheckedListBox clbSubStatus;
+		private ComboBox cbMainStatus;
+		private Label label3;
+		private PictureBox pictureBox1;
+		private Label label4;
+		private CheckedListBox clbAlarmStatus;
+		private TabPage tabPage3;
+		private DateTimePicker dtpTimestamp;
+		private NumericUpDown numAverageTemp;
+		private NumericUpDown numAvailableRoom;
+		private NumericUpDown numGrossStdVol;
+		private NumericUpDown numProductMassKG;
+		private NumericUpDown numGrossObsVol;
+		private Label label5;
+		private Label label6;
+		private Label label7;
+		private NumericUpDown numShellCapacity;
+		private NumericUpDown numWaterVolume;
+		private Label label8;
+		private Label label9;
+		private Label label10;
+		private Label label11;
+		private Label label12;
+		private Label label13;
+		private Label label14;
+		private Label label15;
+		private Label label16;
+		private Label label17;
+		private NumericUpDown numMaxSafeFillCapacity;
+		private NumericUpDown numTcVolume;
+		private Label label18;
+		private Label label19;
+		private Label label20;
+		private Label label21;
+		private Label label22;
+		private Label label23;
+		private NumericUpDown numWaterLevelMm;
+		private Label label24;
+		private Label label25;
+		private NumericUpDown numProlLevelMm;
+		private Label label26;
+		private Label label27;
+		private NumericUpDown numDensityProbeTemp;
+		private Label label28;
+		private NumericUpDown numProdTcDensity;
+		private NumericUpDown numProdDensity;
+		private Label label29;
+		private Label label30;
+		private Label label31;
+		private Label label32;
+		private Label label33;
+		private Panel panel1;
+		private Label label34;
+		private NumericUpDown tbGTempSensor3;
+		private NumericUpDown tbGTempSensor2;
+		private NumericUpDown tbGTempSensor1;
+		private Label label35;
+		private Label label36;
+		private Label label37;
+		private Label label38;
+		private Label label39;
+		private Label label40;
+		private TabPage tabPage4;
+		private Label label41;
+		private NumericUpDown numVol100;
+		private Label label42;
+		private Label label43;
+		private NumericUpDown numVol60;
+		private Label label44;
+		private Label label45;
+		private NumericUpDown numVol65;
+		private Label label46;
+		private Label label47;
+		private NumericUpDown numVol70;
+		private Label label48;
+		private Label label49;
+		private NumericUpDown numVol75;
+		private Label label50;
+		private Label label51;
+		private NumericUpDown numVol80;
+		private Label label52;
+		private Label label53;
+		private NumericUpDown numVol85;
+		private Label label54;
+		private Label label55;
+		private NumericUpDown numVol90;
+		private Label label56;
+		private Label label57;
+		private NumericUpDown numVol95;
+		private Label label58;
+		private Label label59;
+		private NumericUpDown numTankHeightMm;
+		private Label label60;
+		private Label label61;
+		private NumericUpDown numVol50;
+		private Label label62;
+		private Label label63;
+		private NumericUpDown numVol5;
+		private Label label64;
+		private NumericUpDown numVol10;
+		private Label label65;
+		private Label label66;
+		private Label label67;
+		private NumericUpDown numVol15;
+		private Label label68;
+		private Label label69;
+		private NumericUpDown numVol20;
+		private Label label70;
+		private Label label71;
+		private NumericUpDown numVol25;
+		private Label label72;
+		private Label label73;
+		private NumericUpDown numVol30;
+		private Label label74;
+		private Label label75;
+		private NumericUpDown numVol35;
+		private Label label76;
+		private Label label77;
+		private NumericUpDown numVol40;
+		private Label label78;
+		private Label label79;
+		private NumericUpDown numVol45;
+		private Label label80;
+		private Label label81;
+		private NumericUpDown numVol55;
+		private Label label82;
+		private Label label83;
+		private NumericUpDown numericUpDown1;
+		private ToolTip toolTip1;
 
-        public decimal ProductTcDensity
-        {
-            get { return (decimal)(int)numProdTcDensity.Value; }
-        }
+		public DlgTank()
+		{
+			InitializeComponent();
+		}
 
-        public decimal DensityProbeTemp
-        {
-            get { return numDensityProbeTemp.Value; }
-        }
+		/// <summary>
+		/// constructor sets the initial values of the various controls to mirror the TankGauge
+		/// </summary>
+		/// <param name="tg">tank gauge to query</param>
+		public DlgTank(TankGauge tg, Config cfg)
+		{
+			InitializeComponent();
+			_tg = tg;
+			_cfg = cfg;
 
-        public decimal TempSensor1
-        {
-            get { return tbGTempSensor1.Value; }
-        }
+			numericUpDown1.Value = tg.Id;
+			numProlLevelMm.Value = tg.ProductLevelMM;
+			numTcVolume.Value = tg.TotalObservedVolL;
+			numWaterVolume.Value = tg.WaterVolL;
+			numGrossObsVol.Value = tg.GrossObservedVolL;
+			numGrossStdVol.Value = tg.GrossStdVolL;
+			numAvailableRoom.Value = tg.AvailableRoomL;
+			numMaxSafeFillCapacity.Value = tg.MaxSafeFillCapacityL;
+			numProductMassKG.Value = tg.ProductMassKG;
+			numProdDensity.Value = (decimal)tg.ProductDensity;
+			numProdTcDensity.Value = (decimal)tg.ProductTcDensity;
+			numDensityProbeTemp.Value = tg.DensityProbeTempC;
+			numAverageTemp.Value = tg.AverageTempC;
+			numWaterLevelMm.Value = tg.WaterLevelMM;
+			numTankHeightMm.Value = tg.TankHeightMM;
 
-        public decimal TempSensor2
-        {
-            get { return tbGTempSensor2.Value; }
-        }
+			tbGTempSensor1.Value = tg.TempSensor1C;
+			tbGTempSensor2.Value = tg.TempSensor2C;
+			tbGTempSensor3.Value = tg.TempSensor3C;
 
-        public decimal TempSensor3
-        {
-            get { return tbGTempSensor3.Value; }
-        }
+			cbGrade.DataSource = new BindingSource(cfg.Grades.Values, null);
+			cbGrade.DisplayMember = "Name";
+			cbGrade.ValueMember = "Id";
+			cbGrade.SelectedValue = tg.GradeId;
 
-        public decimal Vol100
-        {
-            get { return numVol100.Value; }
-        }
 
-        public decimal Vol95
-        {
-            get { return numVol95.Value; }
-        }
+			cbMainStatus.DataSource = Enum.GetValues(typeof(TgMainState));
+			cbMainStatus.SelectedItem = tg.MainStatus;
 
-        public decimal Vol90
-        {
-            get { return numVol90.Value; }
-        }
+			clbSubStatus.Items.Clear();
+			clbSubStatus.Items.AddRange(TankGauge.SubStateStrings);
 
-        public decimal Vol85
-        {
-            get { return numVol85.Value; }
-        }
+			clbAlarmStatus.Items.Clear();
+			clbAlarmStatus.Items.AddRange(TankGauge.AlarmStateStrings);
 
-        public decimal Vol80
-        {
-            get { return numVol80.Value; }
-        }
 
-        public decimal Vol75
-        {
-            get { return numVol75.Value; }
-        }
+			Text = $"Tank {tg.Id}";
+			TgSubState[] subStates = (TgSubState[])Enum.GetValues(typeof(TgSubState));
+			for (int i = 0; i < subStates.Length; i++)
+				clbSubStatus.SetItemChecked(i, (tg.SubStatus & subStates[i]) > 0);
+			TgAlarmStatus[] alarms = (TgAlarmStatus[])Enum.GetValues(typeof(TgAlarmStatus));
+			for (int i = 0; i < alarms.Length; i++)
+				clbAlarmStatus.SetItemChecked(i, (tg.AlarmStatus & alarms[i]) > 0);
 
-        public decimal Vol70
-        {
-            get { return numVol70.Value; }
-        }
 
-        public decimal Vol65
-        {
-            get { return numVol65.Value; }
-        }
+			tip = new ToolTip();
+			tip.AutoPopDelay = 5000;
+			tip.InitialDelay = 1000;
+			tip.ReshowDelay = 500;
+			tip.ShowAlways = true;
+			tip.SetToolTip(numAvailableRoom, "Challenge only allows value < .25 MaxSafeFillCapacity");
+			tip.SetToolTip(numAverageTemp, "0=average, 1-3 are internal temperature thermometers");
+			tip.SetToolTip(numGrossObsVol, "GrossStd = has pump on");
+			tip.SetToolTip(numGrossStdVol, "should be same as GrossSTD");
+			tip.SetToolTip(numMaxSafeFillCapacity, "Just Below high-high is by rule, normal tank");
+			tip.SetToolTip(numShellCapacity, "");
+			tip.SetToolTip(numProductMassKG, "should be same as TCVolume");
+			tip.SetToolTip(numWaterLevelMm, "> 500 = could be water (??250MM)");
+			tip.SetToolTip(numWaterVolume, "given by water density");
+			tip.SetToolTip(numTcVolume, "total observed volume");
+			tip.SetToolTip(numProdTcDensity, "true corrected");
+			tip.SetToolTip(numProdDensity, "observed");
+			tip.SetToolTip(numProlLevelMm, "");
+			tip.SetToolTip(numDensityProbeTemp, "10 - 50 C ");
+			tip.SetToolTip(tbGTempSensor1, "0 - 2000 mm");
+			tip.SetToolTip(tbGTempSensor2, "0 - 2000 mm");
+			tip.SetToolTip(tbGTempSensor3, "0 - 2000 mm");
+			tip.SetToolTip(dtpTimestamp, "Last update Date & time");
+			numShellCapacity.Value = tg.ShellCapacityL;
+			numVol100.Value = tg.Vol100L;
+			numVol95.Value = tg.Vol95L;
+			numVol90.Value = tg.Vol90L;
+			numVol85.Value = tg.Vol85L;
+			numVol80.Value = tg.Vol80L;
+			numVol75.Value = tg.Vol75L;
+			numVol70.Value = tg.Vol70L;
+			numVol65.Value = tg.Vol65L;
+			numVol60.Value = tg.Vol60L;
+			numVol55.Value = tg.Vol55L;
+			numVol50.Value = tg.Vol50L;
+			numVol45.Value = tg.Vol45L;
+			numVol40.Value = tg.Vol40L;
+			numVol35.Value = tg.Vol35L;
+			numVol30.Value = tg.Vol30L;
+			numVol25.Value = tg.Vol25L;
+			numVol20.Value = tg.Vol20L;
+			numVol15.Value = tg.Vol15L;
+			numVol10.Value = tg.Vol10L;
+			numVol5.Value = tg.Vol5L;
 
-        public decimal Vol60
-        {
-            get { return numVol60.Value; }
-        }
+			numDensityProbeTemp.ValueChanged += Recalculate;
+			numGrossStdVol.ValueChanged += Recalculate;
+			numTcVolume.ValueChanged += Recalculate;
+			numWaterLevelMm.ValueChanged += Recalculate;
+			numShellCapacity.ValueChanged += Recalculate;
+			numTankHeightMm.ValueChanged += Recalculate;
+		}
+		
+		public TgMainState MainState{ get { return (TgMainState)cbMainStatus.SelectedIndex; } }
+		public TgSubState SubState
+		{
+			get
+			{
+				TgSubState res = 0;
 
-        public decimal Vol55
-        {
-            get { return numVol55.Value; }
-        }
+				if (clbSubStatus.GetItemChecked(0))
+					res |= TgSubState.IsOnline;
+				if (clbSubStatus.GetItemChecked(1))
+					res |= TgSubState.AlarmActive;
+				if (clbSubStatus.GetItemChecked(2))
+					res |= TgSubState.ErrorActive;
+				if (clbSubStatus.GetItemChecked(3))
+					res |= TgSubState.TicketedDeliveryInProgress;
+				if (clbSubStatus.GetItemChecked(4))
+					res |= TgSubState.TicketedDeliveryDataReady;
+				if (clbSubStatus.GetItemChecked(5))
+					res |= TgSubState.DeliveryInProgress;
+				if (clbSubStatus.GetItemChecked(6))
+					res |= TgSubState.DeliveryDataReady;
+				if (clbSubStatus.GetItemChecked(7))
+					res |= TgSubState.AllAvailableInventoryDataReady;
+				return res;
+			}
+		}
+		public TgAlarmStatus AlarmStatus
+		{
+			get
+			{
+				TgAlarmStatus res = 0;
+				if (clbAlarmStatus.GetItemChecked(0))
+					res |= TgAlarmStatus.HighLevelAlarm;
+				if (clbAlarmStatus.GetItemChecked(1))
+					res |= TgAlarmStatus.HighHighLevelAlarm;
+				if (clbAlarmStatus.GetItemChecked(2))
+					res |= TgAlarmStatus.LowLevelAlarm;
+				if (clbAlarmStatus.GetItemChecked(3))
+					res |= TgAlarmStatus.LowLowLevelAlarm;
+				if (clbAlarmStatus.GetItemChecked(4))
+					res |= TgAlarmStatus.HighWaterAlarm;
+				if (clbAlarmStatus.GetItemChecked(5))
+					res |= TgAlarmStatus.TankLeakAlarm;
+				if (clbAlarmStatus.GetItemChecked(6))
+					res |= TgAlarmStatus.TankDataMissingAlarm;
+				if (clbAlarmStatus.GetItemChecked(7))
+					res |= TgAlarmStatus.TicketedDeliveryDataLost;
+				if (clbAlarmStatus.GetItemChecked(8))
+					res |= TgAlarmStatus.DeliveryDataLost;
+				if (clbAlarmStatus.GetItemChecked(9))
+					res |= TgAlarmStatus.OtherAlarm;
+				return res;
+			}
+		}
+		public TgMainState MainStatus
+		{
+			get
+			{
+				TgMainState mstate;
+				bool success = Enum.TryParse<TgMainState>(cbMainStatus.SelectedValue.ToString(), out mstate);
+				return mstate;
+			}
+		}
+		public byte GradeId
+		{
+			get
+			{
+				object o = cbGrade.SelectedValue;
+				if (o is byte)
+				{
+					byte gradeId = (byte)o;
+					return gradeId;
+				}
+				else
+					return 0;
+			}
+		}
+		public decimal TankHeight { get { return numTankHeightMm.Value; } }
+		public decimal ProductLevel { get { return numProlLevelMm.Value; } }
+		public decimal WaterLevel { get { return numWaterLevelMm.Value; } }
+		public decimal TotalObservedVol { get { return numTcVolume.Value; } }
+		public decimal WaterVol { get { return numWaterVolume.Value; } }
+		public decimal GrossObservedVol { get { return numGrossObsVol.Value; } }
+		public decimal GrossStdVol { get { return numGrossStdVol.Value; } }
+		public decimal AvailableRoom { get { return numAvailableRoom.Value; } }
+		public decimal AverageTemp { get { return numAverageTemp.Value; } }
+		public DateTime DataLastUpdateDateAndTime { get { return dtpTimestamp.Value; } }
+		public decimal MaxSafeFillCapacity { get { return numMaxSafeFillCapacity.Value; } }
+		public decimal ShellCapacity { get { return numShellCapacity.Value; } }
 
-        public decimal Vol50
-        {
-            get { return numVol50.Value; }
-        }
-
-        public decimal Vol45
-        {
-            get { return numVol45.Value; }
-        }
-
-        public decimal Vol40
-        {
-            get { return numVol40.Value; }
-        }
-
-        public decimal Vol35
-        {
-            get { return numVol35.Value; }
-        }
-
-        public decimal Vol30
-        {
-            get { return numVol30.Value; }
-        }
-
-        public decimal Vol25
-        {
-            get { return numVol25.Value; }
-        }
-
-        public decimal Vol20
-        {
-            get { return numVol20.Value; }
-        }
-
-        public decimal Vol15
-        {
-            get { return numVol15.Value; }
-        }
-
-        public decimal Vol10
-        {
-            get { return numVol10.Value; }
-        }
-
-        public decimal Vol5
-        {
-            get { return numVol5.Value; }
-        }
-
-        public byte TankId
-        {
-            get { return (byte)numericUpDown1.Value; }
-        }
-
-        private void UpdateAlarmToolTip()
-        {
-            _attempts = clbAlarmStatus.IndexFromPoint(clbAlarmStatus.PointToClient(Control.MousePosition));
-            if (_attempts > -1)
-            {
-                Point point = base.PointToClient(Control.MousePosition);
-                toolTip1.SetToolTip(clbAlarmStatus, TankGauge.AlarmStateTips[_attempts].ToString());
-            }
-        }
-
-        private void AlarmList_MouseMove(object sender, MouseEventArgs e)
-        {
-            if (_attempts != clbAlarmStatus.IndexFromPoint(e.Location))
-            {
-                UpdateAlarmToolTip();
-            }
-        }
-
-        private void MainStateCombo_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (cbMainStatus.SelectedIndex > -1)
-            {
-                label5.Text = TankGauge.MainStateTips[cbMainStatus.SelectedIndex].ToString();
-            }
-        }
-
-        private double VolumeAtLevel(double level)
-        {
-            double capacity = (double)numShellCapacity.Value;
-            if (capacity <= 0.0)
-            {
-                capacity = 50000.0;
-            }
-            double diameter = (double)numTankHeightMm.Value;
-            double radius = (double)numTankHeightMm.Value * 0.001 * 0.5;
-            double length = capacity * 0.001 / (Math.PI * radius * radius);
-            return (radius * radius * Math.Acos((radius - level) / radius) - (radius - level) * Math.Sqrt(2.0 * radius * level - level * level)) * length * 1000.0;
-        }
-
-        private double VolumeDifferenceAtLevel(double level)
-        {
-            if (numTcVolume.Value == decimal.Zero)
-            {
-                numTcVolume.Value = new decimal(20000);
-            }
-            return (double)numTcVolume.Value - VolumeAtLevel(level);
-        }
-
-        private void Recalculate(object sender, EventArgs e)
-        {
-            numWaterVolume.Value = (decimal)VolumeAtLevel((double)(decimal)numWaterLevelMm.Value * 0.001);
-            numGrossObsVol.Value = (decimal.One + _tg.TC * (numDensityProbeTemp.Value - new decimal(15))) * numGrossStdVol.Value;
-            numTcVolume.Value = numGrossObsVol.Value + numWaterVolume.Value;
-            numMaxSafeFillCapacity.Value = numShellCapacity.Value * new decimal(95, 0, 0, false, 2);
-            numAvailableRoom.Value = numMaxSafeFillCapacity.Value - numTcVolume.Value;
-            numProductMassKG.Value = numProdDensity.Value * numGrossObsVol.Value * new decimal(1, 0, 0, false, 3);
-            numProlLevelMm.Value = new decimal(1000) * (decimal)RootFinding.BisectionMethod(new FunctionOfOneVariable(VolumeDifferenceAtLevel), 0.0, (double)numTankHeightMm.Value * 0.001, 1E-06, 0.0);
-            numProdDensity.Value = _tg.Density * (decimal.One + _tg.TC * (numDensityProbeTemp.Value - new decimal(15)));
-            numProductMassKG.Value = numProdDensity.Value * new decimal(1, 0, 0, false, 3) * numGrossStdVol.Value;
-            numAverageTemp.Value = numDensityProbeTemp.Value;
-            tbGTempSensor1.Value = new decimal(105, 0, 0, false, 2) * numAverageTemp.Value;
-            tbGTempSensor2.Value = new decimal(100, 0, 0, false, 2) * numAverageTemp.Value;
-            tbGTempSensor3.Value = new decimal(95, 0, 0, false, 2) * numAverageTemp.Value;
-            numVol5.Value = (decimal)VolumeAtLevel(0.05 * (double)numTankHeightMm.Value * 0.001);
-            numVol10.Value = (decimal)VolumeAtLevel(0.1 * (double)numTankHeightMm.Value * 0.001);
-            numVol15.Value = (decimal)VolumeAtLevel(0.15 * (double)numTankHeightMm.Value * 0.001);
-            numVol20.Value = (decimal)VolumeAtLevel(0.2 * (double)numTankHeightMm.Value * 0.001);
-            numVol25.Value = (decimal)VolumeAtLevel(0.25 * (double)numTankHeightMm.Value * 0.001);
-            numVol30.Value = (decimal)VolumeAtLevel(0.3 * (double)numTankHeightMm.Value * 0.001);
-            numVol35.Value = (decimal)VolumeAtLevel(0.35 * (double)numTankHeightMm.Value * 0.001);
-            numVol40.Value = (decimal)VolumeAtLevel(0.4 * (double)numTankHeightMm.Value * 0.001);
-            numVol45.Value = (decimal)VolumeAtLevel(0.45 * (double)numTankHeightMm.Value * 0.001);
-            numVol50.Value = (decimal)VolumeAtLevel(0.5 * (double)numTankHeightMm.Value * 0.001);
-            numVol55.Value = (decimal)VolumeAtLevel(0.55 * (double)numTankHeightMm.Value * 0.001);
-            numVol60.Value = (decimal)VolumeAtLevel(0.6 * (double)numTankHeightMm.Value * 0.001);
-            numVol65.Value = (decimal)VolumeAtLevel(0.65 * (double)numTankHeightMm.Value * 0.001);
-            numVol70.Value = (decimal)VolumeAtLevel(0.7 * (double)numTankHeightMm.Value * 0.001);
-            numVol75.Value = (decimal)VolumeAtLevel(0.75 * (double)numTankHeightMm.Value * 0.001);
-            numVol80.Value = (decimal)VolumeAtLevel(0.8 * (double)numTankHeightMm.Value * 0.001);
-            numVol85.Value = (decimal)VolumeAtLevel(0.85 * (double)numTankHeightMm.Value * 0.001);
-            numVol90.Value = (decimal)VolumeAtLevel(0.9 * (double)numTankHeightMm.Value * 0.001);
-            numVol95.Value = (decimal)VolumeAtLevel(0.95 * (double)numTankHeightMm.Value * 0.001);
-            numVol100.Value = (decimal)VolumeAtLevel(1.0 * (double)numTankHeightMm.Value * 0.001);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-    }
+	}
 }

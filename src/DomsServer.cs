@@ -1,487 +1,763 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using System.Linq;
-using System.IO.Ports;
 using System.Data.SQLite;
-using System.Media;
-using System.Runtime.Remoting.Messaging;
-using Application = System.Windows.Forms.Application;
+using System.Linq;
+using System.Net;
+using System.Threading;
+
 using tcpServer;
+using System.Data;
+using Appwrite;
+using Appwrite.Services;
+using Appwrite.Models;
+using System.Net.Http;
+using Newtonsoft.Json;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.Logging;
+using Microsoft.VisualBasic.Devices;
 
 namespace EmuPSS
 {
-	public partial class DomsServer
+    public partial class DomsServer
     {
-        //Извещение о точке подключения
-        byte[] SendDomsConnect(byte sender, byte rcv, byte to, byte[] data, tcpServer.TcpServerConnection client)
-		{
-            FuellingPoint fp = null;
-            fp = cfg.GetFp((byte)((data[0] - 48) * 10 + (data[1] - 48)));
-            if (fp == null)
+        public delegate void invokeDelegate();
+
+        // TCP ports of the emulated PSS (see README.md)
+        public const int PosPort = 5001;            // POS protocol, supervised (APC 1)
+        public const int PosMessagesPort = 5002;    // POS protocol, supervised messages (APC 2)
+        public const int LegacyPort = 5003;         // extended headers: legacy POS and car wash
+
+        public readonly Config cfg;
+
+        // FpStatus subcode (0, 1, 2) last asked by the POS, used for the status messages
+        private byte c756b49187da88f77bf06aacd7e69e1d4;
+
+        private readonly object c840dc18ffd48ddd7fbc67222bff222f8 = new object();
+        private readonly TcpServer c819580ddda90e0804ccfe6499af4c1d8;
+        private readonly TcpServer c8fe9007804c1e4939ebc1dc8e87c60b0;
+        private readonly TcpServer ccd80dd142e4d15cbd4470314778f7c74;
+
+        private readonly System.Timers.Timer heartbeatTimer = new System.Timers.Timer(5000);
+        private readonly Dictionary<TcpServerConnection, List<byte>> received = new Dictionary<TcpServerConnection, List<byte>>();
+
+        public DomsServer(Config cfg, bool isTrial)
+        {
+            this.cfg = cfg;
+            heartbeatTimer.Elapsed += HeartbeatTimer_Tick;
+            c819580ddda90e0804ccfe6499af4c1d8 = OpenServer(PosPort);
+            c8fe9007804c1e4939ebc1dc8e87c60b0 = OpenServer(PosMessagesPort);
+            ccd80dd142e4d15cbd4470314778f7c74 = OpenServer(LegacyPort);
+        }
+
+        private TcpServer OpenServer(int port)
+        {
+            var server = new TcpServer(port);
+            server.OnConnect += EthServer1_OnConnect;
+            server.OnDataAvailable += EthServer1_OnDataAvailable;
+            server.OnDisconnect += EthServer1_OnDisconnect;
+            server.OnError += EthServer1_OnError;
+            server.Open();
+            return server;
+        }
+
+        public void CloseServer()
+        {
+            heartbeatTimer.Stop();
+            c819580ddda90e0804ccfe6499af4c1d8.Close();
+            c8fe9007804c1e4939ebc1dc8e87c60b0.Close();
+            ccd80dd142e4d15cbd4470314778f7c74.Close();
+        }
+
+        private void EthServer1_OnError(TcpServer server, Exception e)
+        {
+            LogWriter.LogWrite($"TCP port {server.Port}: {e.Message}");
+        }
+
+        private void EthServer1_OnConnect(TcpServerConnection connection)
+        {
+            if (cfg.Logging) LogWriter.LogWrite($"POS connected: {connection.Socket.Client.RemoteEndPoint}, port {connection.Server.Port}");
+            lock (received) received[connection] = new List<byte>();
+            heartbeatTimer.Start();
+            ThreadPool.QueueUserWorkItem(_ =>
             {
-				client.SendData(EthServer1_GetBasicResponse(new byte[] { sender, 0x80, 0x00, rcv, to, 0x02, 0x00 }));
-				return null;
-            }
-			byte total_nozzel = fp.NozzleCount;
-			byte[] buff = new byte[14 + total_nozzel * 8];
-
-			buff[0] = Dca(fp.Id);
-
-			byte[] totrec = BytesLongToBytesArr(fp.VolumeTotal, 6);
-			buff[1] = totrec[0];
-			buff[2] = totrec[1];
-			buff[3] = totrec[2];
-			buff[4] = totrec[3];
-			buff[5] = totrec[4];
-			buff[6] = totrec[5];
-
-			byte[] totreq = BytesLongToBytesArr(fp.MoneyTotal, 6);
-			buff[7] = totreq[0];
-			buff[8] = totreq[1];
-			buff[9] = totreq[2];
-			buff[10] = totreq[3];
-			buff[11] = totreq[4];
-			buff[12] = totreq[5];
-
-			buff[13] = total_nozzel;
-            for (byte i = 0; i < fp.NozzleCount; i++)
-            {
-                if (fp.Options[i].GradeId <= 0) break;//если = 0, то не создавать рукав(не учитывать)
-				buff[14 + i*8] = (byte)(i+1);
-				buff[14 + i*8 +1] = fp.Options[i].GradeId;
-				byte[] pump_total = BytesLongToBytesArr(fp.Options[i].PumpTotal, 6);
-				buff[14 + i*8 +2] = pump_total[0];
-				buff[14 + i*8 +3] = pump_total[1];
-				buff[14 + i*8 +4] = pump_total[2];
-				buff[14 + i*8 +5] = pump_total[3];
-				buff[14 + i*8 +6] = pump_total[4];
-				buff[14 + i*8 +7] = pump_total[5];
-			}
-			return buff;
-		}
-
-		//функция анализирует пакет по SA, rcv, to и запускает другие функции
-        void AnalizeCommand(byte sender, byte action, byte rcv_r, byte to_r, byte[] data, tcpServer.TcpServerConnection client)
-         {
-            byte[] s = null;
-            byte[] cmd = null;
-
-            int rm = (action << 8) + rcv_r;
-            if (cfg.Logging) LogWriter.LogWrite($"ПРИНЯТО: SA = {sender}, {CommandName.Instance.Get(rm, to_r, sender)}, ({rm}, {to_r}), Данные = {BitConverter.ToString(FormatPayloadForLog(data))}");
-            try
-            {
-                if(action == 0)
+                try
                 {
-                    //если пришло подтверждение получения
-                    cdpHandlePacketCore(sender, rcv_r, to_r, data, client, true);
-					return;
+                    SendFpConfiguration();
+                    foreach (var fp in cfg.Fps) EthServer1_CommandReceived(connection, fp);
+                    foreach (var pp in cfg.Pps) EthServer1_CommandReceived(connection, pp);
+                    foreach (var tg in cfg.Tgs) EthServer1_CommandReceived(connection, tg);
+                    foreach (var ept in cfg.Epts) EthServer1_CommandReceived(connection, ept);
+                    foreach (var wp in cfg.Wps) EthServer1_CommandReceived(connection, wp);
                 }
-
-                int fuel_point = data.Length >= 2 ? (data[0] - 48) * 10 + (data[1] - 48) : -1;
-                switch (rm)
+                catch (Exception e)
                 {
-                    case 0x0401:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = new byte[] { Dca((byte)fuel_point) };
-						break;
-                    case 0x0101:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = new byte[] { Dca((byte)fuel_point) };
-						break;
-                    case 0x0103:
-						if(data.Length >= 6)
-						{
-							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-							cmd = FuelingPointDose(data);
-						}
-						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
-						break;
-                    case 0x0104:
-                        if (data.Length >= 2)
-                        {
-							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-							if (fuel_point != 0)
-							{
-								cmd = CheckWashPoint((byte)fuel_point);
-							}
-							else
-							{
-								foreach(WashPoint wp in cfg.Wps)
-								{
-									if (wp.MainState > MainState.Closed)//закрываем все открытые точки
-									{
-										CheckWashPoint(wp.Id);
-									}
-								}
-								cmd = new byte[] { Dca(0) };
-							}
-						}
-						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
-						break;
-					case 0x0105:
-						if (data.Length >= 2)
-						{
-							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-							if (fuel_point <= 0) break;
-							switch (to_r)
-							{
-								case 0x01:
-									cmd = NozzleSensorCheckDoms((byte)fuel_point, data);
-									break;
-								case 0x00:
-									cmd = NozzleSensorCheckStat((byte)fuel_point);
-									break;
-							}
-						}
-						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
-						break;
-					case 0x0110:
-						if(fuel_point < 0)
-						{
-							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
-							break;
-						}
-						else if(fuel_point>0)
-						{
-							s = new byte[] { sender, 0x00, 0x10, 0x81, to_r};
-							cmd = CreateWpDataComplete((byte)fuel_point);
-							if (cmd != null) break;
-                            else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
-						}
-						else
-						{
-							s = new byte[] { sender, 0x00, 0x7E, 0x80, 0x01 };
-							cmd = SendUnreadyDbduWithBacklog(sender, 0x10, 0x81, to_r, data, client);
-						}
-						break;
-					case 0x0111:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = GetPayload(data);
-						break;
-					case 0x0112:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = CancelWashPoint(data);
-						break;
-					case 0x0113:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = StopWashPoint(data);
-						break;
-					case 0x0114:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = ResumeWashPoint(data);
-						break;
-					case 0x0118:
-						if (fuel_point <= 0)
-						{
-							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
-							break;
-						}
-						s = new byte[] { sender, 0x00, 0x18, 0x81, to_r };
-						cmd = CheckLIU((byte)fuel_point);
-						if (cmd != null) break;
-                        else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
-						break;
-					case 0x060B:
-						if (fuel_point <= 0)
-						{
-							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
-							break;
-						}
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = new byte[] { Dca((byte)fuel_point) };
-						break;
-					case 0x0801:
-						byte point = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = new byte[] { Dca(point) };
-						break;
-					case 0x0702:
-						s = new byte[] { 0x01, 0x00, 0x02, 0x87, to_r };
-						byte fp_id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-						byte code_count = (byte)((data[2] - 48) * 10 + (data[3] - 48));
-						List<byte> list = new List<byte>();
-						list.AddRange(new byte[] { Dca(fp_id), Dca(code_count) });
-						for (int k = 0; k < code_count; k++)
-						{
-							byte code = (byte)((data[4 + k * 2] - 48) * 10 + (data[5 + k * 2] - 48));
-							list.Add(code);
-							if (code == 1)
-							{
-								list.AddRange(EncodeShort(2));
-								list.AddRange(new byte[2]);
-							}
-							else if (code == 2)
-							{
-								list.AddRange(EncodeShort(1));
-								list.AddRange(new byte[1]);
-							}
-							else if (code == 3)
-							{
-								list.AddRange(EncodeShort(5));
-								list.AddRange(new byte[] { 0, 0, 1, 1, 0 });
-							}
-							else if (code == 4)
-							{
-								FuellingPoint fpoint = cfg.GetFp(fp_id);
-								list.AddRange(EncodeShort((short)(fpoint.NozzleCount * 5 + 1)));
-								list.Add(fpoint.NozzleCount);
-								for (byte nozzle = 1; nozzle <= fpoint.NozzleCount; nozzle++)
-								{
-									Grade grade = fpoint.OptionGrade(nozzle);
-									if (grade != null)
-									{
-										list.Add(nozzle);
-										list.Add(grade.Id);
-										list.Add((byte)1);
-										list.Add(grade.Id);
-										list.Add((byte)1);
-									}
-								}
-							}
-						}
-						cmd = list.ToArray();
-						break;
-					default:
-						System.Windows.Forms.MessageBox.Show(string.Format("ОТВЕТНОЙ КОМАНДЫ НЕТ В СПИСКЕ! {0}, {1}, {2}", sender, rm, to_r));
-						break;
-				}
-                if (cmd == null) return;
-                if (cfg.Logging) LogWriter.LogWrite(CommandName.Instance.Get(rm, to_r, sender) + " запрос: данные = " + System.BitConverter.ToString(cmd) + ";");
-                client.SendData(EthServer1_GetBasicResponse(ConcatArrays(s, cmd)));
-			}
-            catch (Exception e)
+                    LogWriter.LogWrite("SendFpConfiguration: " + e.Message);
+                }
+            });
+        }
+
+        private void EthServer1_OnDisconnect(TcpServerConnection connection)
+        {
+            if (cfg.Logging) LogWriter.LogWrite($"POS disconnected, port {connection.Server.Port}");
+            lock (received) received.Remove(connection);
+        }
+
+        // reads what the POS has sent, splits it into frames and hands each message on
+        private void EthServer1_OnDataAvailable(TcpServerConnection connection)
+        {
+            var stream = connection.Socket.GetStream();
+            var chunk = new byte[connection.Socket.Available];
+            int n = stream.Read(chunk, 0, chunk.Length);
+            List<byte> buffer;
+            lock (received)
             {
-                LogWriter.LogWrite("НЕ УДАЛОСЬ ОБРАБОТАТЬ КОМАНДУ, ПРИЧИНА: " + e.Message);
+                if (!received.TryGetValue(connection, out buffer))
+                {
+                    buffer = received[connection] = new List<byte>();
+                }
+            }
+            buffer.AddRange(chunk.Take(n));
+            byte[] data;
+            while ((data = EthServer1_GetFrameData(buffer)) != null)
+            {
+                EthServer1_CommandReceived(connection, data);
             }
         }
 
-		byte[] NozzleSensorCheckDoms(byte fuel_point, byte[] data)
-		{
-			WashPoint wp = null;
-			wp = cfg.GetWp(fuel_point);
+        // The inverse of EthServer1_GetBasicResponse: takes the first whole frame out of the buffer and
+        // returns its data bytes (null: no whole frame yet). Bytes before a SOH and frames that are
+        // broken or fail the check sum are dropped.
+        private byte[] EthServer1_GetFrameData(List<byte> buffer)
+        {
+            while (true)
+            {
+                int start = buffer.IndexOf(0x01);
+                if (start < 0)
+                {
+                    buffer.Clear();
+                    return null;
+                }
+                buffer.RemoveRange(0, start);
+                if (buffer.Count < 13) return null;
+                int length = (Nibble(buffer[7]) << 12) | (Nibble(buffer[8]) << 8) | (Nibble(buffer[9]) << 4) | Nibble(buffer[10]);
+                int size = length * 2 + 13;
+                if (buffer[11] != 0x02)
+                {
+                    buffer.RemoveAt(0);
+                    continue;
+                }
+                if (buffer.Count < size) return null;
+                if (buffer[size - 1] != 0x03)
+                {
+                    buffer.RemoveAt(0);
+                    continue;
+                }
+                var data = new byte[length];
+                byte crc = 0;
+                for (int i = 0; i < length; i++)
+                {
+                    data[i] = (byte)((Nibble(buffer[12 + i * 2]) << 4) | Nibble(buffer[13 + i * 2]));
+                    crc ^= data[i];
+                }
+                byte frameCrc = (byte)((Nibble(buffer[5]) << 4) | Nibble(buffer[6]));
+                buffer.RemoveRange(0, size);
+                if (crc != frameCrc)
+                {
+                    LogWriter.LogWrite($"Frame dropped, check sum {frameCrc:X2} instead of {crc:X2}");
+                    continue;
+                }
+                return data;
+            }
+        }
 
-			byte nzl = (byte)((data[2] - 48) * 10 + (data[3] - 48));
-			if (wp != null)
-			{
-				if (data.Length == 4 + nzl * 2)
-				{
-					byte[] cod = new byte[nzl];
-					for (byte i = 0; i < nzl; i++)
-					{
-						cod[i] = (byte)((data[4 + i * 2] - 48) * 10 + 
-							(data[5 + i * 2] - 48));
-					}
-					byte[] allowed = new byte[] { 1, 2, 3 };
-					cod = cod.Where(x => allowed.Contains(x)).ToArray();
-					nzl = (byte)cod.Length;
-					List<byte> buf = new List<byte>();
+        private static int Nibble(byte c)
+        {
+            return (c - 0x30) & 0x0F;
+        }
 
-					buf.Add(fuel_point);
-					buf.Add(nzl);//count
-					for (int j = 0; j < nzl; j++)
-					{
-						buf.Add(cod[j]);
-						int val = 0;
-						switch (cod[j])
-						{
-							case 1:
-								val = wp.WashPrograms.Sum(x => x.TotalTypeCount);
-								break;
-							case 2:
-								val = wp.WashPrograms.Sum(x => x.TotalTypeWashUnits);
-								break;
-							case 3:
-								val = wp.WashPrograms.Sum(x => x.TotalTypeMoney);
-								break;
-						}
-						buf.AddRange(BytesLongToBytesArr(val, 6));
-						buf.Add((byte)wp.WashPrograms.Length);
-						foreach (WashProgram program in wp.WashPrograms)
-						{
-							buf.Add(program.Id);
-							buf.Add(program.Id);
-							int total = 0;
-							switch (cod[j])
-							{
-								case 1:
-									total = program.TotalTypeCount;
-									break;
-								case 2:
-									total = program.TotalTypeWashUnits;
-									break;
-								case 3:
-									total = program.TotalTypeMoney;
-									break;
-							}
-							buf.AddRange(BytesLongToBytesArr(total, 6));
-						}
-					}
-					return buf.ToArray();
-				}
-			}
-			return null;
-		}
+        // One message from a POS: POS ports have the header {APC, code, subcode}; the legacy port has the
+        // extended header {APC, 0x00, code, action, subcode}, action 0 for the POS commands and the
+        // others for the car wash. The data that follow stay in their hex digits, as the handlers read them.
+        private void EthServer1_CommandReceived(TcpServerConnection connection, byte[] data)
+        {
+            bool extended = connection.Server.Port == LegacyPort;
+            int headerLength = extended ? 5 : 3;
+            if (data.Length < headerLength)
+            {
+                // heartbeat from the POS
+                return;
+            }
+            byte[] payload = data.Skip(headerLength).SelectMany(b => new[] { Hex(b, 1), Hex(b, 0) }).ToArray();
+            if (extended)
+            {
+                AnalizeCommand(data[0], data[3], data[2], data[4], payload, connection);
+            }
+            else
+            {
+                cdpHandlePacketCore(data[0], data[1], data[2], payload, connection);
+            }
+        }
 
-		byte[] NozzleSensorCheckStat(byte fuel_point)
-		{
-			WashPoint wp = null;
-			wp = cfg.GetWp(fuel_point);
-			if (wp != null)
-			{
-				List<byte> buf = new List<byte>();
-				buf.Add(fuel_point);
-				buf.AddRange(BytesLongToBytesArr(wp.WashPrograms.Sum(x => x.TotalTypeCount), 6));
-				buf.Add((byte)wp.WashPrograms.Length);
-				foreach (WashProgram program in wp.WashPrograms)
-				{
-					buf.Add(program.Id);
-					buf.Add(program.Id);
-					buf.AddRange(BytesLongToBytesArr(program.TotalTypeCount, 6));
-				}
-				return buf.ToArray();
-			}
-			return null;
-		}
+        // sends a framed message to every connected POS
+        public void EthServer1_ReponseDataNeeded(byte[] data)
+        {
+            lock (c840dc18ffd48ddd7fbc67222bff222f8)
+            {
+                c819580ddda90e0804ccfe6499af4c1d8.Send(data, null);
+            }
+            c8fe9007804c1e4939ebc1dc8e87c60b0.Send(data, null);
+            ccd80dd142e4d15cbd4470314778f7c74.Send(data, null);
+        }
 
-		//закрытие точки
-		byte[] CheckWashPoint(byte id)
-		{
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
-			if (wp != null)
-			{
-				switch (wp.MainState)
-				{
-					case MainState.Unconfigured:
-					case MainState.Closed:
-						break;
-					default:
-						wp.MainState = MainState.Closed;
-						wp.StateChange();
-						break;
-				}
-				return new byte[] { Dca(wp.Id) };
-			}
-			return null;
-		}
+        // the fuelling point has a new transaction: every POS gets its transaction buffer status
+        public void BroadcastTransaction(FuellingPoint fp)
+        {
+            EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(ConcatArrays(new byte[] { 0x02, 0x96, 0x00 }, CreateSupTransBufStatus(fp))));
+        }
 
-		//открытие точки
-		byte[] FuelingPointDose(byte[] data)
-		{
-			if (data.Length < 6) return null;
-			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
-			if (wp != null)
-			{
-				if (wp.MainState == MainState.Closed)
-				{
-					wp.MainState = MainState.Idle;
-					wp.StateChange();
-				}
-				return new byte[] { Dca(wp.Id) };
-			}
-			return null;
-		}
+        // reply of a command that cannot be done (unknown command or device): Rejected (0x80) with the code
+        // and subcode of the command and the reject code 2, as SendDomsConnect answers a missing fuelling point
+        private void SendNak(TcpServerConnection conn, byte apc, byte code, byte subCode)
+        {
+            SendNak(conn, apc, 0, code, subCode);
+        }
 
-		//продолжение мойки после остановки
-		byte[] ResumeWashPoint(byte[] data)
-		{
-			if (data.Length < 4) return null;
-			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
-			if (wp != null)
-			{
-				if (wp.MainState == MainState.WashingStopped)
-				{
-					if (lock_id > 0 && wp.LockId > 0 && wp.LockId != lock_id) return null;
-					wp.MainState = MainState.Washing;
-					wp.SubStates &= ~SubStates.EmergencyStopped;
-					wp.SubStates &= ~SubStates.IsStopped;
-					wp.StateChange();
-				}
-				return new byte[] { Dca(wp.Id) };
-			}
-			return null;
-		}
+        private void SendNak(TcpServerConnection conn, byte apc, byte action, byte code, byte subCode)
+        {
+            conn.SendData(EthServer1_GetBasicResponse(new byte[] { apc, 0x80, action, code, subCode, 0x02, 0x00 }));
+        }
 
-		//остановка мойки
-		byte[] StopWashPoint(byte[] data)
-		{
-			if (data.Length < 4) return null;
-			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
-			if (wp != null)
-			{
-				if (wp.MainState == MainState.Washing)
-				{
-					if (lock_id > 0 && wp.LockId > 0 && wp.LockId != lock_id) return null;
-					wp.MainState = MainState.WashingStopped;
-					wp.SubStates |= SubStates.EmergencyStopped;
-					wp.SubStates |= SubStates.IsStopped;
-					wp.StateChange();
-				}
-				return new byte[] { Dca(wp.Id) };
-			}
-			return null;
-		}
+        // reply of a command that is known but not allowed now (missing data, wrong state): Rejected with the code 1
+        private void SendWarningResponse(TcpServerConnection conn, byte apc, byte code, byte subCode)
+        {
+            SendWarningResponse(conn, apc, 0, code, subCode);
+        }
 
-		//отмена вызова или авторизации
-		byte[] CancelWashPoint(byte[] data)
-		{
-			if (data.Length < 4) return null;
-			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
-			if (wp != null)
-			{
-				if (wp.MainState == MainState.Calling || wp.MainState == MainState.Authorized)
-				{
-					if (lock_id > 0 && wp.LockId > 0 && wp.LockId != lock_id) return null;
-					wp.MainState = MainState.Idle;
-					wp.SubStates &= ~(SubStates)1;
-				}
-				wp.StateChange();
-				return new byte[] { Dca(wp.Id) };
-			}
-			return null;
-		}
+        private void SendWarningResponse(TcpServerConnection conn, byte apc, byte action, byte code, byte subCode)
+        {
+            conn.SendData(EthServer1_GetBasicResponse(new byte[] { apc, 0x80, action, code, subCode, 0x01, 0x00 }));
+        }
 
-		//полное состояние точки мойки
-		byte[] CreateWpDataComplete(byte id)
-		{
-			WashPoint wp = cfg.GetWp(id);
-			if (wp == null) return null;
-			return new byte[] { Dca(wp.Id), Dca(wp.SmId), (byte)wp.MainState, (byte)wp.SubStates, Dca(wp.LockId), (byte)wp.SubStates2, wp.WashId, wp.GuidanceIndicator };
-		}
+        // reply of a car-wash command that cannot be analysed
+        private void AnalyzeCommandReply(TcpServerConnection conn, byte apc, byte action, byte code, byte subCode)
+        {
+            SendNak(conn, apc, action, code, subCode);
+        }
 
-		//состояние всех точек мойки одним сообщением
-		byte[] SendUnreadyDbduWithBacklog(byte sender, byte code, byte reply, byte subcode, byte[] data, tcpServer.TcpServerConnection client)
-		{
-			List<byte> buf = new List<byte> { 0x00, code, reply, subcode, (byte)cfg.Wps.Length };
-			foreach (WashPoint wp in cfg.Wps)
-			{
-				byte[] rec = CreateWpDataComplete(wp.Id);
-				buf.Add((byte)rec.Length);
-				buf.AddRange(rec);
-			}
-			return buf.ToArray();
-		}
+        // value as a binary number of <length> bytes, most significant first
+        private static byte[] BytesLongToBytesArr(long value, int length)
+        {
+            var r = new byte[length];
+            for (int i = length - 1; i >= 0; i--)
+            {
+                r[i] = (byte)(value & 0xFF);
+                value >>= 8;
+            }
+            return r;
+        }
 
-		//код и дата ошибки точки мойки
-		byte[] CheckLIU(byte id)
-		{
-			WashPoint wp = cfg.GetWp(id);
-			if (wp == null) return null;
-			List<byte> buf = new List<byte> { Dca(wp.Id), wp.ErrorCode };
-			buf.AddRange(GetPassDateTime(wp.ErrorDate));
-			return buf.ToArray();
-		}
+        // value as packed BCD of <length> bytes, most significant first (sign dropped)
+        private static byte[] ToBcd(int value, int length)
+        {
+            var r = new byte[length];
+            long v = Math.Abs((long)value);
+            for (int i = length - 1; i >= 0; i--)
+            {
+                r[i] = (byte)((v % 10) | ((v / 10 % 10) << 4));
+                v /= 100;
+            }
+            return r;
+        }
+
+        // the data of a message as the POS wrote them (hex digits) turned into bytes, for the log
+        private static byte[] FormatPayloadForLog(byte[] payload)
+        {
+            var r = new byte[(payload.Length + 1) / 2];
+            for (int i = 0; i < payload.Length; i++)
+            {
+                r[i / 2] |= (byte)(Nibble(payload[i]) << (i % 2 == 0 ? 4 : 0));
+            }
+            return r;
+        }
+
+        private byte[] CreateResetCountersResponse(byte deviceId1, byte deviceId2, byte deviceType, byte[] data)
+        {
+            var s = new byte[] { 0x01, 0, 0, 0, 0, 0, 0, 0 };
+            Array.Copy(GetPassDateTime(DateTime.Now), 0, s, 1, 7);
+
+            return s;
+        }
+
+        private byte[] CreateReadPriceSetResponse()
+        {
+            var s = new byte[16];
+            Array.Copy(GetPassDateTime(DateTime.Now), 0, s, 0, 7);
+            Array.Copy(GetPassDateTime(new DateTime(1980, 1, 1)), 0, s, 7, 7);
+            return s;
+        }
+
+        private byte[] CreateConnectionMonitorResponse(byte deviceId1, byte deviceId2, byte deviceType, byte[] data,
+            TcpServerConnection connection)
+        {
+            var ipa = new byte[4];
+            var p = new byte[2];
+            if (connection.Socket.Client.RemoteEndPoint is IPEndPoint ep)
+            {
+                ipa = ep.Address.GetAddressBytes();
+                p = EncodeShort((short)ep.Port);
+            }
+
+            return new byte[] { 0x01, 0x01, 0x02, ipa[3], ipa[2], ipa[1], ipa[0], p[0], p[1], 1 };
+        }
+
+        public void SendSiteDeliveryStatus()
+        {
+            EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(ConcatArrays(new byte[] { 0x02, 0xC6, 0x00 }, BuildSiteDeliveryStatus())));
+        }
+
+        private byte[] CreatePumpStateResponce1(FuellingPoint fp)
+        {
+            byte[] s = null;
+            switch (c756b49187da88f77bf06aacd7e69e1d4)
+            {
+                case 0:
+                    s = EthServer1_GetBasicResponse(new byte[]
+                    {
+                        0x02, 0x95, 0x00,
+                        Dca(fp.Id),
+                        Dca(fp.SmId),
+                        (byte)fp.MainState,
+                        (byte)fp.SubState,
+                        Dca(fp.LockId)
+                    });
+                    break;
+                case 1:
+                    s = EthServer1_GetBasicResponse(new byte[]
+                    {
+                        0x02, 0x95, 1,
+                        Dca(fp.Id),
+                        Dca(fp.SmId),
+                        (byte)fp.MainState,
+                        (byte)fp.SubState, Dca(fp.LockId),
+                        Dca(fp.GradeId)
+                    });
+                    break;
+                case 2:
+                    s = EthServer1_GetBasicResponse(new byte[]
+                    {
+                        0x02, 0x95, 2,
+                        Dca(fp.Id),
+                        Dca(fp.SmId),
+                        (byte)fp.MainState,
+                        (byte)fp.SubState, Dca(fp.LockId),
+                        Dca(0)
+                    });
+                    break;
+            }
+
+            return s;
+        }
+
+        public void StateChange(FuellingPoint fp)
+        {
+            if (fp != null)
+            {
+                var s = CreatePumpStateResponce1(fp);
+                EthServer1_ReponseDataNeeded(s);
+            }
+        }
+
+        public void StateChange(PricePole pp)
+        {
+            if (pp != null)
+            {
+                var s = EthServer1_GetBasicResponse(new byte[]
+                {
+                    0x02, 0xB8, 0x00, Dca(pp.Id), (byte)pp.MainState,
+                    (byte)pp.SubState
+                });
+                EthServer1_ReponseDataNeeded(s);
+            }
+        }
+
+        public void StateChange(TankGauge tg)
+        {
+            if (tg != null)
+            {
+                var s = EthServer1_GetBasicResponse(new byte[]
+                {
+                    0x02, 0xC2, 0x00, Dca(tg.Id), (byte)tg.MainStatus,
+                    (byte)tg.SubStatus, (byte)tg.AlarmStatus, (byte)((int)tg.AlarmStatus >> 8)
+                });
+                EthServer1_ReponseDataNeeded(s);
+            }
+        }
+
+        public void StateChange(EPT ept)
+        {
+            if (ept != null)
+            {
+                var s = EthServer1_GetBasicResponse(new byte[]
+                {
+                    0x02, 0xD7, 0x00, Dca(ept.Id), (byte)ept.MainState,
+                    (byte)ept.SubStates, (byte)ept.ErrorStates
+                });
+
+                EthServer1_ReponseDataNeeded(s);
+            }
+        }
+
+
+        public void StateChange(WashPoint wp)
+        {
+            if (wp != null)
+            {
+                var sData = CreateWpDataComplete(wp.Id);
+                if (sData != null)
+                {
+                    byte[] temp = new byte[] { 0x02, 0x00, 0x10, 0x81, 0x00 };
+
+                    EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(temp.Concat(sData).ToArray()));
+                }
+            }
+        }
+
+        private void EthServer1_CommandReceived(TcpServerConnection connection, FuellingPoint fp)
+        {
+            if (fp != null)
+            {
+                var s = CreatePumpStateResponce1(fp);
+                if (s != null)
+                {
+                    connection.SendData(s);
+                }
+            }
+        }
+
+        private void EthServer1_CommandReceived(TcpServerConnection connection, PricePole pp)
+        {
+            if (pp != null)
+            {
+                var s = EthServer1_GetBasicResponse(new byte[]
+                {
+                    0x02, 0xB8, 0x00, Dca(pp.Id), (byte)pp.MainState,
+                    (byte)pp.SubState
+                });
+                if (s != null)
+                {
+                    connection.SendData(s);
+                }
+            }
+        }
+
+        private void EthServer1_CommandReceived(TcpServerConnection connection, TankGauge tg)
+        {
+            if (tg != null)
+            {
+                var s = EthServer1_GetBasicResponse(new byte[]
+                {
+                    0x02, 0xC2, 0x00, Dca(tg.Id), (byte)tg.MainStatus,
+                    (byte)tg.SubStatus, (byte)tg.AlarmStatus, (byte)((int)tg.AlarmStatus >> 8)
+                });
+                if (s != null)
+                {
+                    connection.SendData(s);
+                }
+            }
+        }
+
+        private void EthServer1_CommandReceived(TcpServerConnection connection, EPT ept)
+        {
+            if (ept != null)
+            {
+                var s = EthServer1_GetBasicResponse(new byte[]
+                {
+                    0x02, 0xD7, 0x00, Dca(ept.Id), (byte)ept.MainState,
+                    (byte)ept.SubStates, (byte)ept.ErrorStates
+                });
+
+                if (s != null)
+                {
+                    connection.SendData(s);
+                }
+            }
+        }
+
+        private void EthServer1_CommandReceived(TcpServerConnection connection, WashPoint wp)
+        {
+            if (wp != null)
+            {
+                var sData = CreateWpDataComplete(wp.Id);
+                if (sData != null)
+                {
+                    var temp = new byte[]
+                        { 0x02, 0x00, 0x10, 0x81, 0x00 };
+
+                    connection.SendData(EthServer1_GetBasicResponse(temp.Concat(sData).ToArray()));
+                }
+            }
+        }
+
+        private static byte Hex(long value, int pos)
+        {
+            return (byte)(((value >> (pos * 4)) & 0x0F) + 0x30);
+        }
+
+        private static byte[] EncodeShort(short value)
+        {
+            var r = new byte[2];
+
+            r[0] = (byte)(value & 0x00FF);
+            r[1] = (byte)((value & 0xFF00) >> 8);
+
+            return r;
+        }
+
+        private static byte[] GetPassDateTime(DateTime dt)
+        {
+            var rez = new byte[7];
+
+            var b = FixLengthDecToHex(dt.Year, 2);
+            rez[0] = b[0];
+            rez[1] = b[1];
+            b = FixLengthDecToHex(dt.Month);
+            rez[2] = b[0];
+            b = FixLengthDecToHex(dt.Day);
+            rez[3] = b[0];
+            b = FixLengthDecToHex(dt.Hour);
+            rez[4] = b[0];
+            b = FixLengthDecToHex(dt.Minute);
+            rez[5] = b[0];
+            b = FixLengthDecToHex(dt.Second);
+            rez[6] = b[0];
+            return rez;
+        }
+
+        private static byte[] FixLengthDecToHex(int value, int size = 1)
+        {
+            var a = new byte[size];
+            var hexValue = value.ToString(string.Format("D{0}", size * 2));
+            // Split into groups of 2 digits
+            var hexList = Enumerable.Range(0, hexValue.Length / 2).Select(n => string.Concat(hexValue.Skip(n * 2).Take(2)));
+            int i = 0;
+            foreach (var s in hexList)
+            {
+                a[i++] = Convert.ToByte(s, 16);
+            }
+            return a;
+
+        }
+
+        byte[] EthServer1_GetBasicResponse(byte[] data)
+        {
+            var d = new byte[(data.Length * 2) + 13];
+            d[0] = 0x01;
+            d[1] = 0x30;
+            d[2] = 0x30;
+            d[3] = 0x30;
+            d[4] = 0x30;
+            d[7] = Hex(data.Length, 3);
+            d[8] = Hex(data.Length, 2);
+            d[9] = Hex(data.Length, 1);
+            d[10] = Hex(data.Length, 0);
+            d[11] = 0x02;
+            byte dataCrc = 0;
+            if (data.Length != 0)
+            {
+                dataCrc = data[0];
+            }
+            for (int i = 0; i < data.Length; i++)
+            {
+                if (i > 0)
+                {
+                    dataCrc ^= data[i];
+                }
+                d[12 + (i * 2)] = Hex(data[i], 1);
+                d[12 + (i * 2) + 1] = Hex(data[i], 0);
+            }
+            d[d.Length - 1] = 0x03;
+            d[5] = Hex(dataCrc, 1);
+            d[6] = Hex(dataCrc, 0);
+            return d;
+        }
+
+        public byte Dca(byte a)
+        {
+            if (a < 10) return a;
+            if (a < 20) return (byte)(a + 6);
+            if (a < 30) return (byte)(a + 12);
+            if (a < 40) return (byte)(a + 18);
+            if (a < 50) return (byte)(a + 24);
+            if (a < 60) return (byte)(a + 30);
+            if (a < 70) return (byte)(a + 36);
+            if (a < 80) return (byte)(a + 42);
+            if (a < 90) return (byte)(a + 48);
+            if (a < 100) return (byte)(a + 54);
+            return 0;
+        }
+
+        private void SendFpConfiguration()
+        {
+            Thread.Sleep(1000);
+            byte[] data = new byte[4 +
+                                   (cfg.FpCount > 0 ? cfg.FpCount + 4 : 0) +
+                                   (cfg.Pps.Length > 0 ? cfg.Pps.Length + 4 : 0) +
+                                   (cfg.Tgs.Length > 0 ? cfg.Tgs.Length + 4 : 0) +
+                                   (cfg.Wps.Length > 0 ? cfg.Wps.Length + 4 : 0) +
+                                   (cfg.Epts.Length > 0 ? cfg.Epts.Length + 4 : 0)];
+            data[0] = 0x02;
+            data[1] = 0x87;
+            data[2] = 0x01;
+            data[3] = (byte)((cfg.FpCount > 0 ? 1 : 0) +
+                             (cfg.Tgs.Length > 0 ? 1 : 0) +
+                             (cfg.Pps.Length > 0 ? 1 : 0) +
+                             (cfg.Wps.Length > 0 ? 1 : 0) +
+                             (cfg.Epts.Length > 0 ? 1 : 0));
+            int pos = 4;
+            if (cfg.Fps.Length > 0)
+            {
+                data[pos++] = 0xff;
+                data[pos++] = 0x10;
+                data[pos++] = 0x00;
+                data[pos++] = (byte)cfg.FpCount;
+                foreach (var pump in cfg.Fps)
+                {
+                    data[pos++] = Dca((byte)pump.Id);
+                }
+            }
+
+            if (cfg.Pps.Length > 0)
+            {
+                data[pos++] = 0xff;
+                data[pos++] = 0x37;
+                data[pos++] = 0x00;
+                data[pos++] = (byte)cfg.Pps.Length;
+                foreach (var pp in cfg.Pps)
+                {
+                    data[pos++] = Dca((byte)pp.Id);
+                }
+            }
+
+            if (cfg.Tgs.Length > 0)
+            {
+                data[pos++] = 0xff;
+                data[pos++] = 0x40;
+                data[pos++] = 0x00;
+                data[pos++] = (byte)cfg.Tgs.Length;
+                foreach (var tg in cfg.Tgs)
+                {
+                    data[pos++] = Dca((byte)tg.Id);
+                }
+            }
+            if (cfg.Epts.Length > 0)
+            {
+                data[pos++] = 0xff;
+                data[pos++] = 0x50;
+                data[pos++] = 0x00;
+                data[pos++] = (byte)cfg.Epts.Length;
+                foreach (var ept in cfg.Epts)
+                {
+                    data[pos++] = Dca((byte)ept.Id);
+                }
+            }
+            if (cfg.Wps.Length > 0)
+            {
+                data[pos++] = 0xff;
+                data[pos++] = 0x01;
+                data[pos++] = 0x01;
+                data[pos++] = (byte)cfg.Wps.Length;
+                foreach (var wp in cfg.Wps)
+                {
+                    data[pos++] = Dca((byte)wp.Id);
+                }
+            }
+
+            data = EthServer1_GetBasicResponse(data);
+            EthServer1_ReponseDataNeeded(data);
+        }
+
+        private void SendFpConfiguration2()
+        {
+            byte[] data = new byte[6 +
+                                   (cfg.FpCount > 0 ? cfg.FpCount + 2 : 0) +
+                                   (cfg.Pps.Length > 0 ? cfg.Pps.Length + 2 : 0) +
+                                   (cfg.Tgs.Length > 0 ? cfg.Tgs.Length + 2 : 0) +
+                                   (cfg.Epts.Length > 0 ? cfg.Epts.Length + 2 : 0)];
+            data[0] = 0x02;
+            data[1] = 0x87;
+            data[2] = 0x00;
+            data[3] = (byte)((cfg.FpCount > 0 ? 1 : 0) +
+                             (cfg.Tgs.Length > 0 ? 1 : 0) +
+                             (cfg.Pps.Length > 0 ? 1 : 0) +
+                             (cfg.Epts.Length > 0 ? 1 : 0));
+            int pos = 4;
+            if (cfg.Fps.Length > 0)
+            {
+                data[pos++] = 0x10;
+                data[pos++] = (byte)cfg.FpCount;
+                foreach (var pump in cfg.Fps)
+                {
+                    data[pos++] = Dca((byte)pump.Id);
+                }
+            }
+
+            if (cfg.Pps.Length > 0)
+            {
+                data[pos++] = 0x37;
+                data[pos++] = (byte)cfg.Pps.Length;
+                foreach (var pp in cfg.Pps)
+                {
+                    data[pos++] = Dca((byte)pp.Id);
+                }
+            }
+
+            if (cfg.Tgs.Length > 0)
+            {
+                data[pos++] = 0x40;
+                data[pos++] = (byte)cfg.Tgs.Length;
+                foreach (var tg in cfg.Tgs)
+                {
+                    data[pos++] = Dca((byte)tg.Id);
+                }
+            }
+            if (cfg.Epts.Length > 0)
+            {
+                data[pos++] = 0x50;
+                data[pos++] = (byte)cfg.Epts.Length;
+                foreach (var ept in cfg.Epts)
+                {
+                    data[pos++] = Dca((byte)ept.Id);
+                }
+            }
+
+            data = EthServer1_GetBasicResponse(data);
+            EthServer1_ReponseDataNeeded(data);
+        }
+
+        private void HeartbeatTimer_Tick(object sender, EventArgs e)
+        {
+            var s = new byte[]
+                { 0x01, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x02, 0x03 };
+            lock (c840dc18ffd48ddd7fbc67222bff222f8)
+            {
+                c819580ddda90e0804ccfe6499af4c1d8.Send(s, null);
+            }
+
+            EthServer1_ReponseDataNeeded(s);
+            c8fe9007804c1e4939ebc1dc8e87c60b0.Send(s, null);
+            ccd80dd142e4d15cbd4470314778f7c74.Send(s, null);
+        }
+
+
+        private byte[] DeTypterCommand(byte[] vs)
+        {
+            var s = new List<byte>();
+            for (int i = 0; i < vs.Length; i += 2)
+            {
+                s.Add((byte)(((vs[i] - 0x30) * 10) + (vs[i + 1] - 0x30)));
+            }
+
+            return s.ToArray();
+        }
     }
 }

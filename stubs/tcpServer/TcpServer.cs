@@ -1,7 +1,7 @@
 // Stand-in for the "tcpServer" component (TcpServer / TcpServerConnection) that EmuPSS was built
 // with and that no package registry serves. A small real TCP server: it listens on one port,
 // accepts several clients, and reports connects, incoming data and errors through the delegates
-// declared in src/2_EmuPSS.cs (tcpServerConnectionChanged, tcpServerError). One worker thread
+// declared in src/Enums.cs (tcpServerConnectionChanged, tcpServerError). One worker thread
 // accepts clients and polls them, so the data handlers of one server run one after another.
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,487 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Linq;
+using System.IO.Ports;
+using System.Data.SQLite;
+using System.Media;
+using System.Runtime.Remoting.Messaging;
+using Application = System.Windows.Forms.Application;
+using tcpServer;
+
+namespace EmuPSS
+{
+	public partial class DomsServer
+    {
+        //Извещение о точке подключения
+        byte[] SendDomsConnect(byte sender, byte rcv, byte to, byte[] data, tcpServer.TcpServerConnection client)
+		{
+            FuellingPoint fp = null;
+            fp = cfg.GetFp((byte)((data[0] - 48) * 10 + (data[1] - 48)));
+            if (fp == null)
+            {
+				client.SendData(EthServer1_GetBasicResponse(new byte[] { sender, 0x80, 0x00, rcv, to, 0x02, 0x00 }));
+				return null;
+            }
+			byte total_nozzel = fp.NozzleCount;
+			byte[] buff = new byte[14 + total_nozzel * 8];
+
+			buff[0] = Dca(fp.Id);
+
+			byte[] totrec = BytesLongToBytesArr(fp.VolumeTotal, 6);
+			buff[1] = totrec[0];
+			buff[2] = totrec[1];
+			buff[3] = totrec[2];
+			buff[4] = totrec[3];
+			buff[5] = totrec[4];
+			buff[6] = totrec[5];
+
+			byte[] totreq = BytesLongToBytesArr(fp.MoneyTotal, 6);
+			buff[7] = totreq[0];
+			buff[8] = totreq[1];
+			buff[9] = totreq[2];
+			buff[10] = totreq[3];
+			buff[11] = totreq[4];
+			buff[12] = totreq[5];
+
+			buff[13] = total_nozzel;
+            for (byte i = 0; i < fp.NozzleCount; i++)
+            {
+                if (fp.Options[i].GradeId <= 0) break;//если = 0, то не создавать рукав(не учитывать)
+				buff[14 + i*8] = (byte)(i+1);
+				buff[14 + i*8 +1] = fp.Options[i].GradeId;
+				byte[] pump_total = BytesLongToBytesArr(fp.Options[i].PumpTotal, 6);
+				buff[14 + i*8 +2] = pump_total[0];
+				buff[14 + i*8 +3] = pump_total[1];
+				buff[14 + i*8 +4] = pump_total[2];
+				buff[14 + i*8 +5] = pump_total[3];
+				buff[14 + i*8 +6] = pump_total[4];
+				buff[14 + i*8 +7] = pump_total[5];
+			}
+			return buff;
+		}
+
+		//функция анализирует пакет по SA, rcv, to и запускает другие функции
+        void AnalizeCommand(byte sender, byte action, byte rcv_r, byte to_r, byte[] data, tcpServer.TcpServerConnection client)
+         {
+            byte[] s = null;
+            byte[] cmd = null;
+
+            int rm = (action << 8) + rcv_r;
+            if (cfg.Logging) LogWriter.LogWrite($"ПРИНЯТО: SA = {sender}, {CommandName.Instance.Get(rm, to_r, sender)}, ({rm}, {to_r}), Данные = {BitConverter.ToString(FormatPayloadForLog(data))}");
+            try
+            {
+                if(action == 0)
+                {
+                    //если пришло подтверждение получения
+                    cdpHandlePacketCore(sender, rcv_r, to_r, data, client, true);
+					return;
+                }
+
+                int fuel_point = data.Length >= 2 ? (data[0] - 48) * 10 + (data[1] - 48) : -1;
+                switch (rm)
+                {
+                    case 0x0401:
+						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+						cmd = new byte[] { Dca((byte)fuel_point) };
+						break;
+                    case 0x0101:
+						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+						cmd = new byte[] { Dca((byte)fuel_point) };
+						break;
+                    case 0x0103:
+						if(data.Length >= 6)
+						{
+							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+							cmd = FuelingPointDose(data);
+						}
+						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						break;
+                    case 0x0104:
+                        if (data.Length >= 2)
+                        {
+							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+							if (fuel_point != 0)
+							{
+								cmd = CheckWashPoint((byte)fuel_point);
+							}
+							else
+							{
+								foreach(WashPoint wp in cfg.Wps)
+								{
+									if (wp.MainState > MainState.Closed)//закрываем все открытые точки
+									{
+										CheckWashPoint(wp.Id);
+									}
+								}
+								cmd = new byte[] { Dca(0) };
+							}
+						}
+						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						break;
+					case 0x0105:
+						if (data.Length >= 2)
+						{
+							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+							if (fuel_point <= 0) break;
+							switch (to_r)
+							{
+								case 0x01:
+									cmd = NozzleSensorCheckDoms((byte)fuel_point, data);
+									break;
+								case 0x00:
+									cmd = NozzleSensorCheckStat((byte)fuel_point);
+									break;
+							}
+						}
+						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						break;
+					case 0x0110:
+						if(fuel_point < 0)
+						{
+							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+							break;
+						}
+						else if(fuel_point>0)
+						{
+							s = new byte[] { sender, 0x00, 0x10, 0x81, to_r};
+							cmd = CreateWpDataComplete((byte)fuel_point);
+							if (cmd != null) break;
+                            else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						}
+						else
+						{
+							s = new byte[] { sender, 0x00, 0x7E, 0x80, 0x01 };
+							cmd = SendUnreadyDbduWithBacklog(sender, 0x10, 0x81, to_r, data, client);
+						}
+						break;
+					case 0x0111:
+						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+						cmd = GetPayload(data);
+						break;
+					case 0x0112:
+						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+						cmd = CancelWashPoint(data);
+						break;
+					case 0x0113:
+						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+						cmd = StopWashPoint(data);
+						break;
+					case 0x0114:
+						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+						cmd = ResumeWashPoint(data);
+						break;
+					case 0x0118:
+						if (fuel_point <= 0)
+						{
+							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+							break;
+						}
+						s = new byte[] { sender, 0x00, 0x18, 0x81, to_r };
+						cmd = CheckLIU((byte)fuel_point);
+						if (cmd != null) break;
+                        else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						break;
+					case 0x060B:
+						if (fuel_point <= 0)
+						{
+							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+							break;
+						}
+						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+						cmd = new byte[] { Dca((byte)fuel_point) };
+						break;
+					case 0x0801:
+						byte point = (byte)((data[0] - 48) * 10 + (data[1] - 48));
+						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
+						cmd = new byte[] { Dca(point) };
+						break;
+					case 0x0702:
+						s = new byte[] { 0x01, 0x00, 0x02, 0x87, to_r };
+						byte fp_id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
+						byte code_count = (byte)((data[2] - 48) * 10 + (data[3] - 48));
+						List<byte> list = new List<byte>();
+						list.AddRange(new byte[] { Dca(fp_id), Dca(code_count) });
+						for (int k = 0; k < code_count; k++)
+						{
+							byte code = (byte)((data[4 + k * 2] - 48) * 10 + (data[5 + k * 2] - 48));
+							list.Add(code);
+							if (code == 1)
+							{
+								list.AddRange(EncodeShort(2));
+								list.AddRange(new byte[2]);
+							}
+							else if (code == 2)
+							{
+								list.AddRange(EncodeShort(1));
+								list.AddRange(new byte[1]);
+							}
+							else if (code == 3)
+							{
+								list.AddRange(EncodeShort(5));
+								list.AddRange(new byte[] { 0, 0, 1, 1, 0 });
+							}
+							else if (code == 4)
+							{
+								FuellingPoint fpoint = cfg.GetFp(fp_id);
+								list.AddRange(EncodeShort((short)(fpoint.NozzleCount * 5 + 1)));
+								list.Add(fpoint.NozzleCount);
+								for (byte nozzle = 1; nozzle <= fpoint.NozzleCount; nozzle++)
+								{
+									Grade grade = fpoint.OptionGrade(nozzle);
+									if (grade != null)
+									{
+										list.Add(nozzle);
+										list.Add(grade.Id);
+										list.Add((byte)1);
+										list.Add(grade.Id);
+										list.Add((byte)1);
+									}
+								}
+							}
+						}
+						cmd = list.ToArray();
+						break;
+					default:
+						System.Windows.Forms.MessageBox.Show(string.Format("ОТВЕТНОЙ КОМАНДЫ НЕТ В СПИСКЕ! {0}, {1}, {2}", sender, rm, to_r));
+						break;
+				}
+                if (cmd == null) return;
+                if (cfg.Logging) LogWriter.LogWrite(CommandName.Instance.Get(rm, to_r, sender) + " запрос: данные = " + System.BitConverter.ToString(cmd) + ";");
+                client.SendData(EthServer1_GetBasicResponse(ConcatArrays(s, cmd)));
+			}
+            catch (Exception e)
+            {
+                LogWriter.LogWrite("НЕ УДАЛОСЬ ОБРАБОТАТЬ КОМАНДУ, ПРИЧИНА: " + e.Message);
+            }
+        }
+
+		byte[] NozzleSensorCheckDoms(byte fuel_point, byte[] data)
+		{
+			WashPoint wp = null;
+			wp = cfg.GetWp(fuel_point);
+
+			byte nzl = (byte)((data[2] - 48) * 10 + (data[3] - 48));
+			if (wp != null)
+			{
+				if (data.Length == 4 + nzl * 2)
+				{
+					byte[] cod = new byte[nzl];
+					for (byte i = 0; i < nzl; i++)
+					{
+						cod[i] = (byte)((data[4 + i * 2] - 48) * 10 + 
+							(data[5 + i * 2] - 48));
+					}
+					byte[] allowed = new byte[] { 1, 2, 3 };
+					cod = cod.Where(x => allowed.Contains(x)).ToArray();
+					nzl = (byte)cod.Length;
+					List<byte> buf = new List<byte>();
+
+					buf.Add(fuel_point);
+					buf.Add(nzl);//count
+					for (int j = 0; j < nzl; j++)
+					{
+						buf.Add(cod[j]);
+						int val = 0;
+						switch (cod[j])
+						{
+							case 1:
+								val = wp.WashPrograms.Sum(x => x.TotalTypeCount);
+								break;
+							case 2:
+								val = wp.WashPrograms.Sum(x => x.TotalTypeWashUnits);
+								break;
+							case 3:
+								val = wp.WashPrograms.Sum(x => x.TotalTypeMoney);
+								break;
+						}
+						buf.AddRange(BytesLongToBytesArr(val, 6));
+						buf.Add((byte)wp.WashPrograms.Length);
+						foreach (WashProgram program in wp.WashPrograms)
+						{
+							buf.Add(program.Id);
+							buf.Add(program.Id);
+							int total = 0;
+							switch (cod[j])
+							{
+								case 1:
+									total = program.TotalTypeCount;
+									break;
+								case 2:
+									total = program.TotalTypeWashUnits;
+									break;
+								case 3:
+									total = program.TotalTypeMoney;
+									break;
+							}
+							buf.AddRange(BytesLongToBytesArr(total, 6));
+						}
+					}
+					return buf.ToArray();
+				}
+			}
+			return null;
+		}
+
+		byte[] NozzleSensorCheckStat(byte fuel_point)
+		{
+			WashPoint wp = null;
+			wp = cfg.GetWp(fuel_point);
+			if (wp != null)
+			{
+				List<byte> buf = new List<byte>();
+				buf.Add(fuel_point);
+				buf.AddRange(BytesLongToBytesArr(wp.WashPrograms.Sum(x => x.TotalTypeCount), 6));
+				buf.Add((byte)wp.WashPrograms.Length);
+				foreach (WashProgram program in wp.WashPrograms)
+				{
+					buf.Add(program.Id);
+					buf.Add(program.Id);
+					buf.AddRange(BytesLongToBytesArr(program.TotalTypeCount, 6));
+				}
+				return buf.ToArray();
+			}
+			return null;
+		}
+
+		//закрытие точки
+		byte[] CheckWashPoint(byte id)
+		{
+			WashPoint wp = null;
+			wp = cfg.GetWp(id);
+			if (wp != null)
+			{
+				switch (wp.MainState)
+				{
+					case MainState.Unconfigured:
+					case MainState.Closed:
+						break;
+					default:
+						wp.MainState = MainState.Closed;
+						wp.StateChange();
+						break;
+				}
+				return new byte[] { Dca(wp.Id) };
+			}
+			return null;
+		}
+
+		//открытие точки
+		byte[] FuelingPointDose(byte[] data)
+		{
+			if (data.Length < 6) return null;
+			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
+			WashPoint wp = null;
+			wp = cfg.GetWp(id);
+			if (wp != null)
+			{
+				if (wp.MainState == MainState.Closed)
+				{
+					wp.MainState = MainState.Idle;
+					wp.StateChange();
+				}
+				return new byte[] { Dca(wp.Id) };
+			}
+			return null;
+		}
+
+		//продолжение мойки после остановки
+		byte[] ResumeWashPoint(byte[] data)
+		{
+			if (data.Length < 4) return null;
+			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
+			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
+			WashPoint wp = null;
+			wp = cfg.GetWp(id);
+			if (wp != null)
+			{
+				if (wp.MainState == MainState.WashingStopped)
+				{
+					if (lock_id > 0 && wp.LockId > 0 && wp.LockId != lock_id) return null;
+					wp.MainState = MainState.Washing;
+					wp.SubStates &= ~SubStates.EmergencyStopped;
+					wp.SubStates &= ~SubStates.IsStopped;
+					wp.StateChange();
+				}
+				return new byte[] { Dca(wp.Id) };
+			}
+			return null;
+		}
+
+		//остановка мойки
+		byte[] StopWashPoint(byte[] data)
+		{
+			if (data.Length < 4) return null;
+			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
+			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
+			WashPoint wp = null;
+			wp = cfg.GetWp(id);
+			if (wp != null)
+			{
+				if (wp.MainState == MainState.Washing)
+				{
+					if (lock_id > 0 && wp.LockId > 0 && wp.LockId != lock_id) return null;
+					wp.MainState = MainState.WashingStopped;
+					wp.SubStates |= SubStates.EmergencyStopped;
+					wp.SubStates |= SubStates.IsStopped;
+					wp.StateChange();
+				}
+				return new byte[] { Dca(wp.Id) };
+			}
+			return null;
+		}
+
+		//отмена вызова или авторизации
+		byte[] CancelWashPoint(byte[] data)
+		{
+			if (data.Length < 4) return null;
+			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
+			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
+			WashPoint wp = null;
+			wp = cfg.GetWp(id);
+			if (wp != null)
+			{
+				if (wp.MainState == MainState.Calling || wp.MainState == MainState.Authorized)
+				{
+					if (lock_id > 0 && wp.LockId > 0 && wp.LockId != lock_id) return null;
+					wp.MainState = MainState.Idle;
+					wp.SubStates &= ~(SubStates)1;
+				}
+				wp.StateChange();
+				return new byte[] { Dca(wp.Id) };
+			}
+			return null;
+		}
+
+		//полное состояние точки мойки
+		byte[] CreateWpDataComplete(byte id)
+		{
+			WashPoint wp = cfg.GetWp(id);
+			if (wp == null) return null;
+			return new byte[] { Dca(wp.Id), Dca(wp.SmId), (byte)wp.MainState, (byte)wp.SubStates, Dca(wp.LockId), (byte)wp.SubStates2, wp.WashId, wp.GuidanceIndicator };
+		}
+
+		//состояние всех точек мойки одним сообщением
+		byte[] SendUnreadyDbduWithBacklog(byte sender, byte code, byte reply, byte subcode, byte[] data, tcpServer.TcpServerConnection client)
+		{
+			List<byte> buf = new List<byte> { 0x00, code, reply, subcode, (byte)cfg.Wps.Length };
+			foreach (WashPoint wp in cfg.Wps)
+			{
+				byte[] rec = CreateWpDataComplete(wp.Id);
+				buf.Add((byte)rec.Length);
+				buf.AddRange(rec);
+			}
+			return buf.ToArray();
+		}
+
+		//код и дата ошибки точки мойки
+		byte[] CheckLIU(byte id)
+		{
+			WashPoint wp = cfg.GetWp(id);
+			if (wp == null) return null;
+			List<byte> buf = new List<byte> { Dca(wp.Id), wp.ErrorCode };
+			buf.AddRange(GetPassDateTime(wp.ErrorDate));
+			return buf.ToArray();
+		}
+    }
+}
