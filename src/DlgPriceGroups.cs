@@ -44,7 +44,7 @@ namespace EmuPSS
             listBox1.Items.Clear();
             foreach (var kv in NewPriceGroups)
             {
-                _ = listBox1.Items.Add(new ListItem(string.Format(Localization.DlgPriceGroups_Res006, kv.Key), kv.Key));
+                _ = listBox1.Items.Add(new ListItem(string.Format(Localization.GroupName, kv.Key), kv.Key));
             }
 
             foreach (var g in cfg.Grades.Values)
@@ -100,7 +100,7 @@ namespace EmuPSS
 
         private void ListBox1_DoubleClick(object sender, EventArgs e)
         {
-            var dlg = new DlgSelectByte(Localization.DlgPriceGroups_Res010, NewPriceGroups.Keys.ToArray(), NewPriceGroups.Count > 0 ? (byte)(NewPriceGroups.Keys.Max() + 1) : (byte)0, byte.MaxValue);
+            var dlg = new DlgSelectByte(Localization.MsgNewPriceGroup, NewPriceGroups.Keys.ToArray(), NewPriceGroups.Count > 0 ? (byte)(NewPriceGroups.Keys.Max() + 1) : (byte)0, byte.MaxValue);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 HasChanged = true;
@@ -115,7 +115,7 @@ namespace EmuPSS
                     }
                 }
 
-                listBox1.SelectedIndex = listBox1.Items.Add(new ListItem(string.Format(Localization.DlgPriceGroups_Res006, dlg.Result), dlg.Result));
+                listBox1.SelectedIndex = listBox1.Items.Add(new ListItem(string.Format(Localization.GroupName, dlg.Result), dlg.Result));
             }
         }
 
@@ -125,7 +125,7 @@ namespace EmuPSS
             {
                 if (listBox1.SelectedItem is ListItem li)
                 {
-                    if (MessageBox.Show(Localization.DlgPriceGroups_Res007, Localization.DlgPriceGroups_Res008, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (MessageBox.Show(Localization.MsgDeletePriceGroup, Localization.CapDeletePriceGroup, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         HasChanged = true;
                         var x = NewPriceGroups.Remove(li.Id);
@@ -141,7 +141,7 @@ namespace EmuPSS
             {
                 if (HasChanged)
                 {
-                    if (MessageBox.Show(Localization.DlgPriceGroups_Res011, Localization.DlgPriceGroups_Res012, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                    if (MessageBox.Show(Localization.MsgDiscardChanges, Localization.CapDiscardChanges, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                     {
                         e.Cancel = true;
                     }

@@ -71,7 +71,7 @@ namespace EmuPSS
             InitializeComponent();
 
             this.wp = wp;
-            this.Text = string.Format(Constants.Text_50136, wp.Id);
+            this.Text = string.Format(StringDecoder.Decode(50136), wp.Id);
             lboxPrograms.DataSource = wp.WashPrograms;
             cmbMainState.DataSource = System.Enum.GetValues(typeof(MainState));
             cmbMainState.SelectedItem = wp.MainState;
@@ -266,18 +266,16 @@ namespace EmuPSS
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            string test = Resources.Text_49023;
-
             byte[] idArray = wp.WashPrograms.Length == 0 ? new byte[0] : wp.WashPrograms.Select(c => c.Id)
                                                               .ToArray();
 
-            DlgSelectByte dlg = new DlgSelectByte(test, idArray, wp.WashPrograms.Length == 0 ? (byte)1 : (byte)(wp.WashPrograms.Max(c => c.Id + 1)), 99);
+            DlgSelectByte dlg = new DlgSelectByte(StringDecoder.Decode(49023), idArray, wp.WashPrograms.Length == 0 ? (byte)1 : (byte)(wp.WashPrograms.Max(c => c.Id + 1)), 99);
 
             if (dlg.ShowDialog(this.Owner) == DialogResult.OK)
             {
                 WashProgram program = new WashProgram();
                 program.Id = dlg.Result;
-                program.Name = string.Format(Constants.Text_49056, dlg.Result);
+                program.Name = string.Format(StringDecoder.Decode(49056), dlg.Result);
                 program.TimeSec = 30;
 
                 wp.AddWashProgram(program);
@@ -291,7 +289,7 @@ namespace EmuPSS
             WashProgram program = lboxPrograms.SelectedItem as WashProgram;
             if (program != null)
             {
-                if (MessageBox.Show(string.Format(Constants.Text_49073, program.Id), Constants.Text_49122,
+                if (MessageBox.Show(string.Format(StringDecoder.Decode(49073), program.Id), StringDecoder.Decode(49122),
                        MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     wp.RemoveWashProgram(program);
@@ -368,10 +366,10 @@ namespace EmuPSS
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(524, 317);
-            this.btnCancel.Name = Constants.Text_48055;
+            this.btnCancel.Name = StringDecoder.Decode(48055);
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 6;
-            this.btnCancel.Text = Constants.Text_48074;
+            this.btnCancel.Text = StringDecoder.Decode(48074);
             this.btnCancel.UseVisualStyleBackColor = true;
             // 
             // btnOk
@@ -379,10 +377,10 @@ namespace EmuPSS
             this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Location = new System.Drawing.Point(443, 317);
-            this.btnOk.Name = Constants.Text_48087;
+            this.btnOk.Name = StringDecoder.Decode(48087);
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 6;
-            this.btnOk.Text = Constants.Text_48098;
+            this.btnOk.Text = StringDecoder.Decode(48098);
             this.btnOk.UseVisualStyleBackColor = true;
             // 
             // tabState
@@ -396,11 +394,11 @@ namespace EmuPSS
             this.tabState.Controls.Add(this.lMainStateTip);
             this.tabState.Controls.Add(this.lMainState);
             this.tabState.Location = new System.Drawing.Point(4, 22);
-            this.tabState.Name = Constants.Text_49137;
+            this.tabState.Name = StringDecoder.Decode(49137);
             this.tabState.Padding = new System.Windows.Forms.Padding(3);
             this.tabState.Size = new System.Drawing.Size(579, 273);
             this.tabState.TabIndex = 1;
-            this.tabState.Text = Constants.Text_49156;
+            this.tabState.Text = StringDecoder.Decode(49156);
             this.tabState.UseVisualStyleBackColor = true;
             // 
             // gbGuidance
@@ -413,70 +411,70 @@ namespace EmuPSS
             this.gbGuidance.Controls.Add(this.rbtnGi1);
             this.gbGuidance.Controls.Add(this.rbtnGi0);
             this.gbGuidance.Location = new System.Drawing.Point(353, 88);
-            this.gbGuidance.Name = Constants.Text_48892;
+            this.gbGuidance.Name = StringDecoder.Decode(48892);
             this.gbGuidance.Size = new System.Drawing.Size(151, 179);
             this.gbGuidance.TabIndex = 13;
             this.gbGuidance.TabStop = false;
-            this.gbGuidance.Text = Constants.Text_49169;
+            this.gbGuidance.Text = StringDecoder.Decode(49169);
             // 
             // rbtnGi6
             // 
             this.rbtnGi6.AutoSize = true;
             this.rbtnGi6.Location = new System.Drawing.Point(15, 155);
-            this.rbtnGi6.Name = Constants.Text_49210;
+            this.rbtnGi6.Name = StringDecoder.Decode(49210);
             this.rbtnGi6.Size = new System.Drawing.Size(124, 17);
             this.rbtnGi6.TabIndex = 6;
-            this.rbtnGi6.Text = Constants.Text_49219;
+            this.rbtnGi6.Text = StringDecoder.Decode(49219);
             this.rbtnGi6.UseVisualStyleBackColor = true;
             // 
             // rbtnGi5
             // 
             this.rbtnGi5.AutoSize = true;
             this.rbtnGi5.Location = new System.Drawing.Point(15, 132);
-            this.rbtnGi5.Name = Constants.Text_49260;
+            this.rbtnGi5.Name = StringDecoder.Decode(49260);
             this.rbtnGi5.Size = new System.Drawing.Size(79, 17);
             this.rbtnGi5.TabIndex = 5;
-            this.rbtnGi5.Text = Constants.Text_49269;
+            this.rbtnGi5.Text = StringDecoder.Decode(49269);
             this.rbtnGi5.UseVisualStyleBackColor = true;
             // 
             // rbtnGi4
             // 
             this.rbtnGi4.AutoSize = true;
             this.rbtnGi4.Location = new System.Drawing.Point(15, 109);
-            this.rbtnGi4.Name = Constants.Text_49288;
+            this.rbtnGi4.Name = StringDecoder.Decode(49288);
             this.rbtnGi4.Size = new System.Drawing.Size(92, 17);
             this.rbtnGi4.TabIndex = 4;
-            this.rbtnGi4.Text = Constants.Text_49295;
+            this.rbtnGi4.Text = StringDecoder.Decode(49295);
             this.rbtnGi4.UseVisualStyleBackColor = true;
             // 
             // rbtnGi3
             // 
             this.rbtnGi3.AutoSize = true;
             this.rbtnGi3.Location = new System.Drawing.Point(15, 88);
-            this.rbtnGi3.Name = Constants.Text_49326;
+            this.rbtnGi3.Name = StringDecoder.Decode(49326);
             this.rbtnGi3.Size = new System.Drawing.Size(47, 17);
             this.rbtnGi3.TabIndex = 3;
-            this.rbtnGi3.Text = Constants.Text_49333;
+            this.rbtnGi3.Text = StringDecoder.Decode(49333);
             this.rbtnGi3.UseVisualStyleBackColor = true;
             // 
             // rbtnGi2
             // 
             this.rbtnGi2.AutoSize = true;
             this.rbtnGi2.Location = new System.Drawing.Point(15, 65);
-            this.rbtnGi2.Name = Constants.Text_49342;
+            this.rbtnGi2.Name = StringDecoder.Decode(49342);
             this.rbtnGi2.Size = new System.Drawing.Size(108, 17);
             this.rbtnGi2.TabIndex = 2;
-            this.rbtnGi2.Text = Constants.Text_49349;
+            this.rbtnGi2.Text = StringDecoder.Decode(49349);
             this.rbtnGi2.UseVisualStyleBackColor = true;
             // 
             // rbtnGi1
             // 
             this.rbtnGi1.AutoSize = true;
             this.rbtnGi1.Location = new System.Drawing.Point(15, 42);
-            this.rbtnGi1.Name = Constants.Text_49386;
+            this.rbtnGi1.Name = StringDecoder.Decode(49386);
             this.rbtnGi1.Size = new System.Drawing.Size(63, 17);
             this.rbtnGi1.TabIndex = 1;
-            this.rbtnGi1.Text = Constants.Text_49393;
+            this.rbtnGi1.Text = StringDecoder.Decode(49393);
             this.rbtnGi1.UseVisualStyleBackColor = true;
             // 
             // rbtnGi0
@@ -484,27 +482,27 @@ namespace EmuPSS
             this.rbtnGi0.AutoSize = true;
             this.rbtnGi0.Checked = true;
             this.rbtnGi0.Location = new System.Drawing.Point(15, 19);
-            this.rbtnGi0.Name = Constants.Text_49408;
+            this.rbtnGi0.Name = StringDecoder.Decode(49408);
             this.rbtnGi0.Size = new System.Drawing.Size(51, 17);
             this.rbtnGi0.TabIndex = 0;
             this.rbtnGi0.TabStop = true;
-            this.rbtnGi0.Text = Constants.Text_49415;
+            this.rbtnGi0.Text = StringDecoder.Decode(49415);
             this.rbtnGi0.UseVisualStyleBackColor = true;
             // 
             // lSubstates2
             // 
             this.lSubstates2.AutoSize = true;
             this.lSubstates2.Location = new System.Drawing.Point(185, 78);
-            this.lSubstates2.Name = Constants.Text_46169;
+            this.lSubstates2.Name = StringDecoder.Decode(46169);
             this.lSubstates2.Size = new System.Drawing.Size(66, 13);
             this.lSubstates2.TabIndex = 12;
-            this.lSubstates2.Text = Constants.Text_49424;
+            this.lSubstates2.Text = StringDecoder.Decode(49424);
             // 
             // clbSubstates2
             // 
             this.clbSubstates2.FormattingEnabled = true;
             this.clbSubstates2.Location = new System.Drawing.Point(188, 94);
-            this.clbSubstates2.Name = Constants.Text_49449;
+            this.clbSubstates2.Name = StringDecoder.Decode(49449);
             this.clbSubstates2.Size = new System.Drawing.Size(159, 139);
             this.clbSubstates2.TabIndex = 11;
             // 
@@ -512,16 +510,16 @@ namespace EmuPSS
             // 
             this.lSubstates.AutoSize = true;
             this.lSubstates.Location = new System.Drawing.Point(6, 78);
-            this.lSubstates.Name = Constants.Text_47347;
+            this.lSubstates.Name = StringDecoder.Decode(47347);
             this.lSubstates.Size = new System.Drawing.Size(57, 13);
             this.lSubstates.TabIndex = 9;
-            this.lSubstates.Text = Constants.Text_49472;
+            this.lSubstates.Text = StringDecoder.Decode(49472);
             // 
             // clbSubstates
             // 
             this.clbSubstates.FormattingEnabled = true;
             this.clbSubstates.Location = new System.Drawing.Point(9, 94);
-            this.clbSubstates.Name = Constants.Text_47621;
+            this.clbSubstates.Name = StringDecoder.Decode(47621);
             this.clbSubstates.Size = new System.Drawing.Size(173, 139);
             this.clbSubstates.TabIndex = 8;
             this.clbSubstates.MouseMove += new System.Windows.Forms.MouseEventHandler(this.clbSubstates_MouseMove);
@@ -531,22 +529,22 @@ namespace EmuPSS
             this.cmbMainState.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbMainState.FormattingEnabled = true;
             this.cmbMainState.Items.AddRange(new object[] {
-            Constants.Text_47642,
-            Constants.Text_47667,
-            Constants.Text_47680,
-            Constants.Text_47689,
-            Constants.Text_47700,
-            Constants.Text_47719,
-            Constants.Text_47748,
-            Constants.Text_47765,
-            Constants.Text_47796,
-            Constants.Text_47835,
-            Constants.Text_47852,
-            Constants.Text_47883,
-            Constants.Text_47922,
-            Constants.Text_47945});
+            StringDecoder.Decode(47642),
+            StringDecoder.Decode(47667),
+            StringDecoder.Decode(47680),
+            StringDecoder.Decode(47689),
+            StringDecoder.Decode(47700),
+            StringDecoder.Decode(47719),
+            StringDecoder.Decode(47748),
+            StringDecoder.Decode(47765),
+            StringDecoder.Decode(47796),
+            StringDecoder.Decode(47835),
+            StringDecoder.Decode(47852),
+            StringDecoder.Decode(47883),
+            StringDecoder.Decode(47922),
+            StringDecoder.Decode(47945)});
             this.cmbMainState.Location = new System.Drawing.Point(73, 26);
-            this.cmbMainState.Name = Constants.Text_47994;
+            this.cmbMainState.Name = StringDecoder.Decode(47994);
             this.cmbMainState.Size = new System.Drawing.Size(151, 21);
             this.cmbMainState.TabIndex = 7;
             this.cmbMainState.SelectedIndexChanged += new System.EventHandler(this.cmbMainState_SelectedIndexChanged);
@@ -555,26 +553,26 @@ namespace EmuPSS
             // 
             this.lMainStateTip.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
             this.lMainStateTip.Location = new System.Drawing.Point(230, 3);
-            this.lMainStateTip.Name = Constants.Text_49493;
+            this.lMainStateTip.Name = StringDecoder.Decode(49493);
             this.lMainStateTip.Size = new System.Drawing.Size(342, 75);
             this.lMainStateTip.TabIndex = 6;
-            this.lMainStateTip.Text = Constants.Text_48032;
+            this.lMainStateTip.Text = StringDecoder.Decode(48032);
             // 
             // lMainState
             // 
             this.lMainState.AutoSize = true;
             this.lMainState.Location = new System.Drawing.Point(6, 29);
-            this.lMainState.Name = Constants.Text_48017;
+            this.lMainState.Name = StringDecoder.Decode(48017);
             this.lMainState.Size = new System.Drawing.Size(56, 13);
             this.lMainState.TabIndex = 6;
-            this.lMainState.Text = Constants.Text_49522;
+            this.lMainState.Text = StringDecoder.Decode(49522);
             // 
             // pbCarwash
             // 
             this.pbCarwash.ErrorImage = null;
             this.pbCarwash.Image = Resources.carwash;
             this.pbCarwash.Location = new System.Drawing.Point(2, 313);
-            this.pbCarwash.Name = Constants.Text_49543;
+            this.pbCarwash.Name = StringDecoder.Decode(49543);
             this.pbCarwash.Size = new System.Drawing.Size(39, 37);
             this.pbCarwash.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pbCarwash.TabIndex = 10;
@@ -585,7 +583,7 @@ namespace EmuPSS
             this.tabControl.Controls.Add(this.tabPrograms);
             this.tabControl.Controls.Add(this.tabState);
             this.tabControl.Location = new System.Drawing.Point(12, 12);
-            this.tabControl.Name = Constants.Text_47286;
+            this.tabControl.Name = StringDecoder.Decode(47286);
             this.tabControl.SelectedIndex = 0;
             this.tabControl.Size = new System.Drawing.Size(587, 299);
             this.tabControl.TabIndex = 0;
@@ -610,36 +608,36 @@ namespace EmuPSS
             this.tabPrograms.Controls.Add(this.lTimeSec);
             this.tabPrograms.Controls.Add(this.lboxPrograms);
             this.tabPrograms.Location = new System.Drawing.Point(4, 22);
-            this.tabPrograms.Name = Constants.Text_49566;
+            this.tabPrograms.Name = StringDecoder.Decode(49566);
             this.tabPrograms.Padding = new System.Windows.Forms.Padding(3);
             this.tabPrograms.Size = new System.Drawing.Size(579, 273);
             this.tabPrograms.TabIndex = 0;
-            this.tabPrograms.Text = Constants.Text_49583;
+            this.tabPrograms.Text = StringDecoder.Decode(49583);
             this.tabPrograms.UseVisualStyleBackColor = true;
             // 
             // lPrograms
             // 
             this.lPrograms.AutoSize = true;
-            this.lPrograms.Font = new System.Drawing.Font(Constants.Text_48813, 8.25F);
+            this.lPrograms.Font = new System.Drawing.Font(StringDecoder.Decode(48813), 8.25F);
             this.lPrograms.Location = new System.Drawing.Point(17, 21);
-            this.lPrograms.Name = Constants.Text_49610;
+            this.lPrograms.Name = StringDecoder.Decode(49610);
             this.lPrograms.Size = new System.Drawing.Size(140, 14);
             this.lPrograms.TabIndex = 6;
-            this.lPrograms.Text = Constants.Text_49623;
+            this.lPrograms.Text = StringDecoder.Decode(49623);
             // 
             // lProgramId
             // 
             this.lProgramId.AutoSize = true;
             this.lProgramId.Location = new System.Drawing.Point(238, 78);
-            this.lProgramId.Name = Constants.Text_46430;
+            this.lProgramId.Name = StringDecoder.Decode(46430);
             this.lProgramId.Size = new System.Drawing.Size(59, 13);
             this.lProgramId.TabIndex = 1;
-            this.lProgramId.Text = Constants.Text_49662;
+            this.lProgramId.Text = StringDecoder.Decode(49662);
             // 
             // nudPId
             // 
             this.nudPId.Location = new System.Drawing.Point(328, 76);
-            this.nudPId.Name = Constants.Text_49681;
+            this.nudPId.Name = StringDecoder.Decode(49681);
             this.nudPId.Size = new System.Drawing.Size(70, 20);
             this.nudPId.TabIndex = 2;
             // 
@@ -647,46 +645,46 @@ namespace EmuPSS
             // 
             this.lProgramName.AutoSize = true;
             this.lProgramName.Location = new System.Drawing.Point(238, 53);
-            this.lProgramName.Name = Constants.Text_48432;
+            this.lProgramName.Name = StringDecoder.Decode(48432);
             this.lProgramName.Size = new System.Drawing.Size(80, 13);
             this.lProgramName.TabIndex = 1;
-            this.lProgramName.Text = Constants.Text_49698;
+            this.lProgramName.Text = StringDecoder.Decode(49698);
             // 
             // tbProgramName
             // 
             this.tbProgramName.Location = new System.Drawing.Point(328, 50);
             this.tbProgramName.MaxLength = 12;
-            this.tbProgramName.Name = Constants.Text_49725;
+            this.tbProgramName.Name = StringDecoder.Decode(49725);
             this.tbProgramName.Size = new System.Drawing.Size(198, 20);
             this.tbProgramName.TabIndex = 3;
             // 
             // btnAdd
             // 
             this.btnAdd.Location = new System.Drawing.Point(241, 16);
-            this.btnAdd.Name = Constants.Text_49738;
+            this.btnAdd.Name = StringDecoder.Decode(49738);
             this.btnAdd.Size = new System.Drawing.Size(75, 23);
             this.btnAdd.TabIndex = 4;
-            this.btnAdd.Text = Constants.Text_47150;
+            this.btnAdd.Text = StringDecoder.Decode(47150);
             this.btnAdd.UseVisualStyleBackColor = true;
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             // 
             // btnChange
             // 
             this.btnChange.Location = new System.Drawing.Point(465, 222);
-            this.btnChange.Name = Constants.Text_49765;
+            this.btnChange.Name = StringDecoder.Decode(49765);
             this.btnChange.Size = new System.Drawing.Size(75, 23);
             this.btnChange.TabIndex = 4;
-            this.btnChange.Text = Constants.Text_47079;
+            this.btnChange.Text = StringDecoder.Decode(47079);
             this.btnChange.UseVisualStyleBackColor = true;
             this.btnChange.Click += new System.EventHandler(this.btnChange_Click);
             // 
             // btnDel
             // 
             this.btnDel.Location = new System.Drawing.Point(328, 16);
-            this.btnDel.Name = Constants.Text_47092;
+            this.btnDel.Name = StringDecoder.Decode(47092);
             this.btnDel.Size = new System.Drawing.Size(75, 23);
             this.btnDel.TabIndex = 5;
-            this.btnDel.Text = Constants.Text_49798;
+            this.btnDel.Text = StringDecoder.Decode(49798);
             this.btnDel.UseVisualStyleBackColor = true;
             this.btnDel.Click += new System.EventHandler(this.btnDel_Click);
             // 
@@ -698,7 +696,7 @@ namespace EmuPSS
             232,
             0,
             0});
-            this.nudNect1.Name = Constants.Text_49811;
+            this.nudNect1.Name = StringDecoder.Decode(49811);
             this.nudNect1.Size = new System.Drawing.Size(198, 20);
             this.nudNect1.TabIndex = 2;
             // 
@@ -706,28 +704,28 @@ namespace EmuPSS
             // 
             this.lNect2.AutoSize = true;
             this.lNect2.Location = new System.Drawing.Point(233, 139);
-            this.lNect2.Name = Constants.Text_49836;
+            this.lNect2.Name = StringDecoder.Decode(49836);
             this.lNect2.Size = new System.Drawing.Size(65, 13);
             this.lNect2.TabIndex = 1;
-            this.lNect2.Text = Constants.Text_49849;
+            this.lNect2.Text = StringDecoder.Decode(49849);
             // 
             // lNect3
             // 
             this.lNect3.AutoSize = true;
             this.lNect3.Location = new System.Drawing.Point(233, 165);
-            this.lNect3.Name = Constants.Text_49874;
+            this.lNect3.Name = StringDecoder.Decode(49874);
             this.lNect3.Size = new System.Drawing.Size(92, 13);
             this.lNect3.TabIndex = 1;
-            this.lNect3.Text = Constants.Text_49887;
+            this.lNect3.Text = StringDecoder.Decode(49887);
             // 
             // lNect1
             // 
             this.lNect1.AutoSize = true;
             this.lNect1.Location = new System.Drawing.Point(233, 193);
-            this.lNect1.Name = Constants.Text_49922;
+            this.lNect1.Name = StringDecoder.Decode(49922);
             this.lNect1.Size = new System.Drawing.Size(69, 13);
             this.lNect1.TabIndex = 1;
-            this.lNect1.Text = Constants.Text_49935;
+            this.lNect1.Text = StringDecoder.Decode(49935);
             // 
             // nudNect3
             // 
@@ -737,7 +735,7 @@ namespace EmuPSS
             232,
             0,
             0});
-            this.nudNect3.Name = Constants.Text_49960;
+            this.nudNect3.Name = StringDecoder.Decode(49960);
             this.nudNect3.Size = new System.Drawing.Size(198, 20);
             this.nudNect3.TabIndex = 2;
             // 
@@ -749,14 +747,14 @@ namespace EmuPSS
             232,
             0,
             0});
-            this.nudNect2.Name = Constants.Text_49993;
+            this.nudNect2.Name = StringDecoder.Decode(49993);
             this.nudNect2.Size = new System.Drawing.Size(198, 20);
             this.nudNect2.TabIndex = 2;
             // 
             // nudTimeSec
             // 
             this.nudTimeSec.Location = new System.Drawing.Point(328, 102);
-            this.nudTimeSec.Name = Constants.Text_50018;
+            this.nudTimeSec.Name = StringDecoder.Decode(50018);
             this.nudTimeSec.Size = new System.Drawing.Size(70, 20);
             this.nudTimeSec.TabIndex = 2;
             // 
@@ -764,18 +762,18 @@ namespace EmuPSS
             // 
             this.lTimeSec.AutoSize = true;
             this.lTimeSec.Location = new System.Drawing.Point(237, 104);
-            this.lTimeSec.Name = Constants.Text_50039;
+            this.lTimeSec.Name = StringDecoder.Decode(50039);
             this.lTimeSec.Size = new System.Drawing.Size(76, 13);
             this.lTimeSec.TabIndex = 1;
-            this.lTimeSec.Text = Constants.Text_50052;
+            this.lTimeSec.Text = StringDecoder.Decode(50052);
             // 
             // lboxPrograms
             // 
-            this.lboxPrograms.Font = new System.Drawing.Font(Constants.Text_48813, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lboxPrograms.Font = new System.Drawing.Font(StringDecoder.Decode(48813), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lboxPrograms.FormattingEnabled = true;
             this.lboxPrograms.ItemHeight = 14;
             this.lboxPrograms.Location = new System.Drawing.Point(16, 37);
-            this.lboxPrograms.Name = Constants.Text_50083;
+            this.lboxPrograms.Name = StringDecoder.Decode(50083);
             this.lboxPrograms.Size = new System.Drawing.Size(164, 214);
             this.lboxPrograms.TabIndex = 0;
             this.lboxPrograms.SelectedIndexChanged += new System.EventHandler(this.lboxPrograms_SelectedIndexChanged);
@@ -791,10 +789,10 @@ namespace EmuPSS
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.tabControl);
             this.Controls.Add(this.pbCarwash);
-            this.Name = Constants.Text_50104;
+            this.Name = StringDecoder.Decode(50104);
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = Constants.Text_50115;
+            this.Text = StringDecoder.Decode(50115);
             this.tabState.ResumeLayout(false);
             this.tabState.PerformLayout();
             this.gbGuidance.ResumeLayout(false);

@@ -152,7 +152,7 @@ namespace EmuPSS
                 Nak(client, sender, dest, seq, legacyMode);
                 return (null);
             }
-            c756b49187da88f77bf06aacd7e69e1d4 = seq;
+            fpStatusSubCode = seq;
             return (CreateFpStatusData(fp, seq));
         }
 
@@ -164,7 +164,7 @@ namespace EmuPSS
                 Nak(client, sender, dest, seq, legacyMode);
                 return (null);
             }
-            c756b49187da88f77bf06aacd7e69e1d4 = seq;
+            fpStatusSubCode = seq;
             var reply = new List<byte>();
             if (legacyMode)
             {

@@ -30,12 +30,12 @@ namespace EmuPSS
         public readonly Config cfg;
 
         // FpStatus subcode (0, 1, 2) last asked by the POS, used for the status messages
-        private byte c756b49187da88f77bf06aacd7e69e1d4;
+        private byte fpStatusSubCode;
 
-        private readonly object c840dc18ffd48ddd7fbc67222bff222f8 = new object();
-        private readonly TcpServer c819580ddda90e0804ccfe6499af4c1d8;
-        private readonly TcpServer c8fe9007804c1e4939ebc1dc8e87c60b0;
-        private readonly TcpServer ccd80dd142e4d15cbd4470314778f7c74;
+        private readonly object sendLock = new object();
+        private readonly TcpServer posServer;
+        private readonly TcpServer posMessagesServer;
+        private readonly TcpServer legacyServer;
 
         private readonly System.Timers.Timer heartbeatTimer = new System.Timers.Timer(5000);
         private readonly Dictionary<TcpServerConnection, List<byte>> received = new Dictionary<TcpServerConnection, List<byte>>();
@@ -44,9 +44,9 @@ namespace EmuPSS
         {
             this.cfg = cfg;
             heartbeatTimer.Elapsed += HeartbeatTimer_Tick;
-            c819580ddda90e0804ccfe6499af4c1d8 = OpenServer(PosPort);
-            c8fe9007804c1e4939ebc1dc8e87c60b0 = OpenServer(PosMessagesPort);
-            ccd80dd142e4d15cbd4470314778f7c74 = OpenServer(LegacyPort);
+            posServer = OpenServer(PosPort);
+            posMessagesServer = OpenServer(PosMessagesPort);
+            legacyServer = OpenServer(LegacyPort);
         }
 
         private TcpServer OpenServer(int port)
@@ -63,9 +63,9 @@ namespace EmuPSS
         public void CloseServer()
         {
             heartbeatTimer.Stop();
-            c819580ddda90e0804ccfe6499af4c1d8.Close();
-            c8fe9007804c1e4939ebc1dc8e87c60b0.Close();
-            ccd80dd142e4d15cbd4470314778f7c74.Close();
+            posServer.Close();
+            posMessagesServer.Close();
+            legacyServer.Close();
         }
 
         private void EthServer1_OnError(TcpServer server, Exception e)
@@ -201,12 +201,12 @@ namespace EmuPSS
         // sends a framed message to every connected POS
         public void EthServer1_ReponseDataNeeded(byte[] data)
         {
-            lock (c840dc18ffd48ddd7fbc67222bff222f8)
+            lock (sendLock)
             {
-                c819580ddda90e0804ccfe6499af4c1d8.Send(data, null);
+                posServer.Send(data, null);
             }
-            c8fe9007804c1e4939ebc1dc8e87c60b0.Send(data, null);
-            ccd80dd142e4d15cbd4470314778f7c74.Send(data, null);
+            posMessagesServer.Send(data, null);
+            legacyServer.Send(data, null);
         }
 
         // the fuelling point has a new transaction: every POS gets its transaction buffer status
@@ -318,7 +318,7 @@ namespace EmuPSS
         private byte[] CreatePumpStateResponce1(FuellingPoint fp)
         {
             byte[] s = null;
-            switch (c756b49187da88f77bf06aacd7e69e1d4)
+            switch (fpStatusSubCode)
             {
                 case 0:
                     s = EthServer1_GetBasicResponse(new byte[]
@@ -738,14 +738,14 @@ namespace EmuPSS
         {
             var s = new byte[]
                 { 0x01, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x30, 0x02, 0x03 };
-            lock (c840dc18ffd48ddd7fbc67222bff222f8)
+            lock (sendLock)
             {
-                c819580ddda90e0804ccfe6499af4c1d8.Send(s, null);
+                posServer.Send(s, null);
             }
 
             EthServer1_ReponseDataNeeded(s);
-            c8fe9007804c1e4939ebc1dc8e87c60b0.Send(s, null);
-            ccd80dd142e4d15cbd4470314778f7c74.Send(s, null);
+            posMessagesServer.Send(s, null);
+            legacyServer.Send(s, null);
         }
 
 

@@ -108,7 +108,7 @@ namespace EmuPSS {
         }
 
         public void UpdatePrice( Int16 price ) {
-            string t = price.ToString( Properties.Resources.strings._3599 );
+            string t = price.ToString( Properties.Resources.PriceFormat );
             PriceDigitPictureBox3.Image = PriceDigitCharacterToBitmap( t[ 0 ] );
             PriceDigitPictureBox2.Image = PriceDigitCharacterToBitmap( t[ 1 ] );
             PriceDigitPictureBox1.Image = PriceDigitCharacterToBitmap( t[ 2 ] );

@@ -87,9 +87,9 @@ namespace EmuPSS
 			lblWaterUnits.Parent = picTank;
 			_tankGauge = tg;
 			_domsServer = doms;
-			lblTankId.Text = id.ToString(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(58127));
+			lblTankId.Text = id.ToString(StringDecoder.Decode(58127));
 			lblGrade.Text = gradeName;
-			System.Windows.Forms.MenuItem mainStateMenu = new System.Windows.Forms.MenuItem(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(72415));
+			System.Windows.Forms.MenuItem mainStateMenu = new System.Windows.Forms.MenuItem(StringDecoder.Decode(72415));
 			TgMainState[] mainStates = (TgMainState[])Enum.GetValues(typeof(TgMainState));
 			System.Windows.Forms.MenuItem subStateMenu;
 			System.Windows.Forms.MenuItem alarmStateMenu;
@@ -101,7 +101,7 @@ namespace EmuPSS
 				mainStateMenu.MenuItems[index].Tag = (int)mainStates[i];
 			}
 			int index2 = _contextMenu.MenuItems.Add(mainStateMenu);
-			subStateMenu = new System.Windows.Forms.MenuItem(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75110));
+			subStateMenu = new System.Windows.Forms.MenuItem(StringDecoder.Decode(75110));
 			for (int j = 0; j < TankGauge.SubStateStrings.Length; j++)
 			{
 				int index3 = subStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.SubStateStrings[j], OnSubStateClick));
@@ -109,7 +109,7 @@ namespace EmuPSS
 				subStateMenu.MenuItems[index3].Tag = j;
 			}
 			int index4 = _contextMenu.MenuItems.Add(subStateMenu);
-			alarmStateMenu = new System.Windows.Forms.MenuItem(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75129));
+			alarmStateMenu = new System.Windows.Forms.MenuItem(StringDecoder.Decode(75129));
 			for (int k = 0; k < TankGauge.AlarmStateStrings.Length; k++)
 			{
 				int index5 = alarmStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.AlarmStateStrings[k], OnAlarmStateClick));
@@ -117,7 +117,7 @@ namespace EmuPSS
 				alarmStateMenu.MenuItems[index5].Tag = k;
 			}
 			int index6 = _contextMenu.MenuItems.Add(alarmStateMenu);
-			int index7 = _contextMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(66081), OnEditTank));
+			int index7 = _contextMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(StringDecoder.Decode(66081), OnEditTank));
 			ContextMenu = _contextMenu;
 			ContextMenu.Popup += OnContextMenuPopup;
 			new Random();
@@ -228,8 +228,8 @@ namespace EmuPSS
 
 		public void UpdateStatus()
 		{
-			lblProduct.Text = string.Format(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74569), (object)_tankGauge.ProductLevelMM, (object)_tankGauge.GrossStdVolL, (object)_tankGauge.ProductMassKG);
-			lblWater.Text = string.Format(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74614), (object)_tankGauge.WaterLevelMM, (object)_tankGauge.WaterVolL);
+			lblProduct.Text = string.Format(StringDecoder.Decode(74569), (object)_tankGauge.ProductLevelMM, (object)_tankGauge.GrossStdVolL, (object)_tankGauge.ProductMassKG);
+			lblWater.Text = string.Format(StringDecoder.Decode(74614), (object)_tankGauge.WaterLevelMM, (object)_tankGauge.WaterVolL);
 			lblMainStatus.Text = _tankGauge.MainStatus.ToString() ?? "";
 			picTank.Refresh();
 		}
@@ -260,7 +260,7 @@ namespace EmuPSS
 		{
 			if (_tankGauge.SubStatus.HasFlag(TgSubState.DeliveryInProgress))
 			{
-				if (System.Windows.Forms.MessageBox.Show(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74643), string.Format(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74672), (object)_tankGauge.Id), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+				if (System.Windows.Forms.MessageBox.Show(StringDecoder.Decode(74643), string.Format(StringDecoder.Decode(74672), (object)_tankGauge.Id), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
 				{
 					return;
 				}
@@ -289,7 +289,7 @@ namespace EmuPSS
 			}
 			else
 			{
-				DlgSelectByte dlgSelectByte = new DlgSelectByte(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74713), new byte[2] { 0, 1 }, _defaultDeliveryRate, 10);
+				DlgSelectByte dlgSelectByte = new DlgSelectByte(StringDecoder.Decode(74713), new byte[2] { 0, 1 }, _defaultDeliveryRate, 10);
 				if (dlgSelectByte.ShowDialog() == DialogResult.OK)
 				{
 					_deliveredVolume = 0m;
@@ -328,7 +328,7 @@ namespace EmuPSS
 			{
 				_deliveredTotal += _deliveryStep;
 				_deliveredVolume += (decimal)_deliveryStep;
-				lblDelivered.Text = string.Format(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74772), _deliveredTotal / 1000.0);
+				lblDelivered.Text = string.Format(StringDecoder.Decode(74772), _deliveredTotal / 1000.0);
 				UpdateStatus();
 				Invalidate();
 			}
@@ -383,107 +383,107 @@ namespace EmuPSS
 			((System.ComponentModel.ISupportInitialize)picTank).BeginInit();
 			((Control)this).SuspendLayout();
 			((Control)lblGrade).BackColor = Color.Transparent;
-			((Control)lblGrade).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 11f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			((Control)lblGrade).Font = new Font(StringDecoder.Decode(50380), 11f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
 			this.lblGrade.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblGrade).Location = new System.Drawing.Point(120, 144);
-			((Control)lblGrade).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74787);
+			((Control)lblGrade).Name = StringDecoder.Decode(74787);
 			((Control)lblGrade).Size = new System.Drawing.Size(131, 17);
 			((Control)lblGrade).TabIndex = 0;
-			((Control)lblGrade).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74802);
+			((Control)lblGrade).Text = StringDecoder.Decode(74802);
 			this.lblGrade.TextAlign = ContentAlignment.MiddleCenter;
 			((Control)lblProduct).BackColor = Color.Transparent;
-			((Control)lblProduct).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
+			((Control)lblProduct).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
 			this.lblProduct.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblProduct).Location = new System.Drawing.Point(142, 42);
-			((Control)lblProduct).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74807);
+			((Control)lblProduct).Name = StringDecoder.Decode(74807);
 			((Control)lblProduct).Size = new System.Drawing.Size(80, 45);
 			((Control)lblProduct).TabIndex = 0;
-			((Control)lblProduct).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74826);
+			((Control)lblProduct).Text = StringDecoder.Decode(74826);
 			this.lblProduct.TextAlign = ContentAlignment.TopRight;
 			((Control)lblWater).BackColor = Color.Transparent;
-			((Control)lblWater).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
+			((Control)lblWater).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
 			this.lblWater.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblWater).Location = new System.Drawing.Point(141, 89);
-			((Control)lblWater).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74893);
+			((Control)lblWater).Name = StringDecoder.Decode(74893);
 			((Control)lblWater).Size = new System.Drawing.Size(80, 28);
 			((Control)lblWater).TabIndex = 0;
-			((Control)lblWater).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74908);
+			((Control)lblWater).Text = StringDecoder.Decode(74908);
 			this.lblWater.TextAlign = ContentAlignment.TopRight;
 			((Control)lblMainStatus).BackColor = Color.Transparent;
-			((Control)lblMainStatus).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			((Control)lblMainStatus).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
 			((Control)lblMainStatus).ForeColor = Color.DimGray;
 			this.lblMainStatus.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblMainStatus).Location = new System.Drawing.Point(71, 5);
-			((Control)lblMainStatus).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74939);
+			((Control)lblMainStatus).Name = StringDecoder.Decode(74939);
 			((Control)lblMainStatus).Size = new System.Drawing.Size(106, 15);
 			((Control)lblMainStatus).TabIndex = 0;
-			((Control)lblMainStatus).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74802);
+			((Control)lblMainStatus).Text = StringDecoder.Decode(74802);
 			this.lblMainStatus.TextAlign = ContentAlignment.MiddleLeft;
 			((Control)lblProductCaption).BackColor = Color.Transparent;
-			((Control)lblProductCaption).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
+			((Control)lblProductCaption).Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
 			this.lblProductCaption.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblProductCaption).Location = new System.Drawing.Point(120, 38);
-			((Control)lblProductCaption).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74956);
+			((Control)lblProductCaption).Name = StringDecoder.Decode(74956);
 			((Control)lblProductCaption).Size = new System.Drawing.Size(57, 15);
 			((Control)lblProductCaption).TabIndex = 0;
-			((Control)lblProductCaption).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74969);
+			((Control)lblProductCaption).Text = StringDecoder.Decode(74969);
 			((Control)lblWaterCaption).BackColor = Color.Transparent;
-			((Control)lblWaterCaption).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
+			((Control)lblWaterCaption).Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
 			this.lblWaterCaption.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblWaterCaption).Location = new System.Drawing.Point(120, 83);
-			((Control)lblWaterCaption).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74984);
+			((Control)lblWaterCaption).Name = StringDecoder.Decode(74984);
 			((Control)lblWaterCaption).Size = new System.Drawing.Size(44, 15);
 			((Control)lblWaterCaption).TabIndex = 0;
-			((Control)lblWaterCaption).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74995);
+			((Control)lblWaterCaption).Text = StringDecoder.Decode(74995);
 			((Control)lblProductUnits).BackColor = Color.Transparent;
-			((Control)lblProductUnits).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
+			((Control)lblProductUnits).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.lblProductUnits.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblProductUnits).Location = new System.Drawing.Point(223, 42);
-			((Control)lblProductUnits).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(46169);
+			((Control)lblProductUnits).Name = StringDecoder.Decode(46169);
 			((Control)lblProductUnits).Size = new System.Drawing.Size(23, 45);
 			((Control)lblProductUnits).TabIndex = 0;
-			((Control)lblProductUnits).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75006);
+			((Control)lblProductUnits).Text = StringDecoder.Decode(75006);
 			((Control)lblWaterUnits).BackColor = Color.Transparent;
-			((Control)lblWaterUnits).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
+			((Control)lblWaterUnits).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.lblWaterUnits.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblWaterUnits).Location = new System.Drawing.Point(223, 89);
-			((Control)lblWaterUnits).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(46430);
+			((Control)lblWaterUnits).Name = StringDecoder.Decode(46430);
 			((Control)lblWaterUnits).Size = new System.Drawing.Size(23, 28);
 			((Control)lblWaterUnits).TabIndex = 0;
-			((Control)lblWaterUnits).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75025);
+			((Control)lblWaterUnits).Text = StringDecoder.Decode(75025);
 			((Control)btnDelivery).BackColor = Color.White;
 			((ButtonBase)btnDelivery).FlatStyle = FlatStyle.Flat;
 			((ButtonBase)btnDelivery).Image = (Image)(object)Properties.Resources.tanker;
 			((Control)btnDelivery).Location = new System.Drawing.Point(237, 3);
-			((Control)btnDelivery).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75036);
+			((Control)btnDelivery).Name = StringDecoder.Decode(75036);
 			((Control)btnDelivery).Size = new System.Drawing.Size(31, 23);
 			((Control)btnDelivery).TabIndex = 2;
 			((ButtonBase)btnDelivery).UseVisualStyleBackColor = false;
 			((Control)btnDelivery).Click += new System.EventHandler(OnDeliveryClick);
 			((Control)lblTankId).BackColor = Color.Transparent;
-			((Control)lblTankId).Font = new Font(A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(50380), 12f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			((Control)lblTankId).Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
 			this.lblTankId.Image = (Image)(object)Properties.Resources.water_tank;
 			this.lblTankId.ImageAlign = ContentAlignment.MiddleLeft;
 			((Control)lblTankId).Location = new System.Drawing.Point(5, 4);
-			((Control)lblTankId).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75059);
+			((Control)lblTankId).Name = StringDecoder.Decode(75059);
 			((Control)lblTankId).Size = new System.Drawing.Size(41, 15);
 			((Control)lblTankId).TabIndex = 0;
-			((Control)lblTankId).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(74802);
+			((Control)lblTankId).Text = StringDecoder.Decode(74802);
 			this.lblTankId.TextAlign = ContentAlignment.MiddleRight;
 			((Control)picTank).BackColor = Color.Transparent;
 			((Control)picTank).Dock = DockStyle.Fill;
 			this.picTank.Image = (Image)(object)Properties.Resources.tank_background;
 			((Control)picTank).Location = new System.Drawing.Point(0, 0);
-			((Control)picTank).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(47157);
+			((Control)picTank).Name = StringDecoder.Decode(47157);
 			((Control)picTank).Size = new System.Drawing.Size(271, 161);
 			this.picTank.SizeMode = PictureBoxSizeMode.StretchImage;
 			this.picTank.TabIndex = 1;
 			this.picTank.TabStop = false;
 			((Control)lblDelivered).Location = new System.Drawing.Point(183, 3);
-			((Control)lblDelivered).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75068);
+			((Control)lblDelivered).Name = StringDecoder.Decode(75068);
 			((Control)lblDelivered).Size = new System.Drawing.Size(48, 23);
 			((Control)lblDelivered).TabIndex = 3;
-			((Control)lblDelivered).Text = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(43560);
+			((Control)lblDelivered).Text = StringDecoder.Decode(43560);
 			this.lblDelivered.TextAlign = ContentAlignment.TopRight;
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
@@ -501,7 +501,7 @@ namespace EmuPSS
 			((Control)this).Controls.Add((Control)(object)lblMainStatus);
 			((Control)this).Controls.Add((Control)(object)picTank);
 			base.MinimumSize = new System.Drawing.Size(120, 0);
-			((Control)this).Name = A.c500927c9ef2d8e1f20fe117d2d10c11c.c2e36a34084948e580db2197aed3c1efc(75091);
+			((Control)this).Name = StringDecoder.Decode(75091);
 			((Control)this).Size = new System.Drawing.Size(271, 161);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(OnPaintTank);
 			((System.ComponentModel.ISupportInitialize)picTank).EndInit();

@@ -381,15 +381,6 @@ namespace EmuPSS.Properties {
             }
         }
         
-        internal static string Text_49023 {
-            get {
-                return StringDecoder.Decode(49023);
-            }
-        }
-        
-        internal static class strings {
-            
-            internal const string _3599 = "0000";
-        }
+        internal const string PriceFormat = "0000";
     }
 }
