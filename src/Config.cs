@@ -302,19 +302,19 @@ namespace EmuPSS
                 sqLite_cmd.Parameters.Clear();
                 sqLite_cmd.Parameters.AddWithValue("@key", "Dp_Volume");
                 sqLite_cmd.Parameters.AddWithValue("@value", decimalVolume);
-                int argr = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
                 sqLite_cmd.Parameters.Clear();
                 sqLite_cmd.Parameters.AddWithValue("@key", "Dp_Money");
                 sqLite_cmd.Parameters.AddWithValue("@value", decimalMoney);
-                int ardg = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
                 sqLite_cmd.Parameters.Clear();
                 sqLite_cmd.Parameters.AddWithValue("@key", "defaultIdle");
                 sqLite_cmd.Parameters.AddWithValue("@value", (defidle) ? 1 : 0);
-                int effwe = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
                 sqLite_cmd.Parameters.Clear();
                 sqLite_cmd.Parameters.AddWithValue("@key", "ZeroTransToPos");
                 sqLite_cmd.Parameters.AddWithValue("@value", (zerotranstopos) ? 1 : 0);
-                int inserted = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -335,7 +335,7 @@ namespace EmuPSS
                 sqLite_cmd.Parameters.Clear();
                 sqLite_cmd.Parameters.AddWithValue("@key", "Delivery_Report_SeqNo");
                 sqLite_cmd.Parameters.AddWithValue("@value", DeliveryReportSeqNo);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -349,10 +349,10 @@ namespace EmuPSS
 
                 using (SQLiteCommand cmd = new SQLiteCommand("INSERT OR REPLACE INTO PriceGroupDetails (price_group_id, grade_id, price) VALUES (@price_group_id, @grade_id, @price)", sqLite))
                 {
-                    SQLiteParameter pgi = cmd.Parameters.AddWithValue("@price_group_id", item.Key);
+                    cmd.Parameters.AddWithValue("@price_group_id", item.Key);
                     cmd.Parameters.AddWithValue("@grade_id", gr.Id);
                     cmd.Parameters.AddWithValue("@price", prices[count]);
-                    int test = cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
                 }
                 count++;
             }
@@ -377,18 +377,17 @@ namespace EmuPSS
             // First clear table
             using (SQLiteCommand cmd = new SQLiteCommand("DELETE FROM PriceGroupDetails", sqLite))
             {
-                int test = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand cmd = new SQLiteCommand("INSERT OR REPLACE INTO PriceGroupDetails (price_group_id, grade_id, price) VALUES (@price_group_id, @grade_id, @price)", sqLite))
             {
                 foreach (var item in pg.Keys)
                 {
                     var pgi = item;
-                    var pd = new Dictionary<byte, short>();
                     foreach (var item2 in pg[pgi])
                     {
                         cmd.Parameters.Clear();
-                        SQLiteParameter _pgi = cmd.Parameters.AddWithValue("@price_group_id", pgi);
+                        cmd.Parameters.AddWithValue("@price_group_id", pgi);
                         cmd.Parameters.AddWithValue("@grade_id", item2.Key);
                         cmd.Parameters.AddWithValue("@price", item2.Value);
                         cmd.ExecuteNonQuery();
@@ -409,10 +408,10 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand((insert) ? "INSERT INTO Grades VALUES (@id, @name, @density, @tc)" : "UPDATE Grades SET name = @name, density = @density, temperature_coefficient = @tc WHERE id = @id", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@id", gr.Id);
-                SQLiteParameter name = sqLite_cmd.Parameters.AddWithValue("@name", gr.Name);
+                sqLite_cmd.Parameters.AddWithValue("@id", gr.Id);
+                sqLite_cmd.Parameters.AddWithValue("@name", gr.Name);
                 sqLite_cmd.Parameters.AddWithValue("@density", gr.Density);
-                SQLiteParameter tc = sqLite_cmd.Parameters.AddWithValue("@tc", gr.TC);
+                sqLite_cmd.Parameters.AddWithValue("@tc", gr.TC);
                 return (sqLite_cmd.ExecuteNonQuery() == 1);
             }
         }
@@ -421,7 +420,7 @@ namespace EmuPSS
         public void DeleteGrade(Grade gr)
         {
             byte gn = gr.Id;
-            bool fsfs = grades.Remove(gr.Id);
+            grades.Remove(gr.Id);
             foreach (FuellingPoint fp in Fps)
             {
                 // the nozzles of the grade go with it
@@ -431,17 +430,17 @@ namespace EmuPSS
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM FpGradeOptions WHERE grade_id = @gradeId", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM Dispensers WHERE grade_id = @gradeId", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
-                int test2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM TGProductSetting WHERE product_id = @gradeId", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM EPTFpProduct WHERE product_id = @gradeId", sqLite))
@@ -452,16 +451,16 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM EPTHoseProduct WHERE product_id = @gradeId", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
-                int test3 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM PriceGroupDetails WHERE grade_id = @gradeId", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM Grades WHERE id = @gradeId", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
                 sqLite_cmd.ExecuteNonQuery();
             }
         }
@@ -475,13 +474,13 @@ namespace EmuPSS
         {
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("UPDATE FuellingPoints SET main_state = @ms, sub_state = @ss, lock_id = @lockId, trans1_status = @t1, trans2_status = @t2, trans3_status = @t3 WHERE id = @id", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@id", fp.Id);
-                SQLiteParameter mstate = sqLite_cmd.Parameters.AddWithValue("@ms", fp.MainState);
-                SQLiteParameter sstate = sqLite_cmd.Parameters.AddWithValue("@ss", fp.SubState);
-                SQLiteParameter lockId = sqLite_cmd.Parameters.AddWithValue("@lockId", fp.LockId);
-                SQLiteParameter t1 = sqLite_cmd.Parameters.AddWithValue("@t1", fp.Trans1);
-                SQLiteParameter t2 = sqLite_cmd.Parameters.AddWithValue("@t2", fp.Trans2);
-                SQLiteParameter t3 = sqLite_cmd.Parameters.AddWithValue("@t3", fp.Trans3);
+                sqLite_cmd.Parameters.AddWithValue("@id", fp.Id);
+                sqLite_cmd.Parameters.AddWithValue("@ms", fp.MainState);
+                sqLite_cmd.Parameters.AddWithValue("@ss", fp.SubState);
+                sqLite_cmd.Parameters.AddWithValue("@lockId", fp.LockId);
+                sqLite_cmd.Parameters.AddWithValue("@t1", fp.Trans1);
+                sqLite_cmd.Parameters.AddWithValue("@t2", fp.Trans2);
+                sqLite_cmd.Parameters.AddWithValue("@t3", fp.Trans3);
                 return (sqLite_cmd.ExecuteNonQuery() == 1);
             }
         }
@@ -492,10 +491,10 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("UPDATE FpGradeOptions SET p1 = @p1, p2 = @p2, p3 = @p3, p4 = @p4, p5 = @p5 WHERE grade_id = @id", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@id", fp.Id);
-                SQLiteParameter p1 = sqLite_cmd.Parameters.AddWithValue("@p1", fp.Options[0]);
-                SQLiteParameter p2 = sqLite_cmd.Parameters.AddWithValue("@p2", fp.Options[1]);
-                SQLiteParameter p3 = sqLite_cmd.Parameters.AddWithValue("@p3", fp.Options[2]);
-                SQLiteParameter p4 = sqLite_cmd.Parameters.AddWithValue("@p4", fp.Options[3]);
+                sqLite_cmd.Parameters.AddWithValue("@p1", fp.Options[0]);
+                sqLite_cmd.Parameters.AddWithValue("@p2", fp.Options[1]);
+                sqLite_cmd.Parameters.AddWithValue("@p3", fp.Options[2]);
+                sqLite_cmd.Parameters.AddWithValue("@p4", fp.Options[3]);
                 sqLite_cmd.Parameters.AddWithValue("@p5", fp.Options[4]);
                 return (sqLite_cmd.ExecuteNonQuery() == 1);
             }
@@ -508,8 +507,8 @@ namespace EmuPSS
         {
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("UPDATE FuellingPoints SET main_state = @ms, sub_state = @ss WHERE id = @fpId", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@fpId", fp.Id);
-                SQLiteParameter mstate = sqLite_cmd.Parameters.AddWithValue("@ms", fp.MainState);
+                sqLite_cmd.Parameters.AddWithValue("@fpId", fp.Id);
+                sqLite_cmd.Parameters.AddWithValue("@ms", fp.MainState);
                 sqLite_cmd.Parameters.AddWithValue("@ss", fp.SubState);
                 return (sqLite_cmd.ExecuteNonQuery() == 1);
             }
@@ -521,9 +520,9 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM FuellingPoints WHERE id = @fpId", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@fpId", fp.Id);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
-            bool fs = fuellingPoints.Remove(fp.Id);
+            fuellingPoints.Remove(fp.Id);
         }
 
         #endregion
@@ -751,19 +750,19 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT OR REPLACE INTO Transactions VALUES(@id, @grade, @optionNo, @price, @money, @volume," +
                 " @date, @date)", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@id", transId);
+                sqLite_cmd.Parameters.AddWithValue("@id", transId);
                 sqLite_cmd.Parameters.AddWithValue("@grade", grade_id);
-                SQLiteParameter optionNo = sqLite_cmd.Parameters.AddWithValue("@optionNo", option_no);
-                SQLiteParameter prc = sqLite_cmd.Parameters.AddWithValue("@price", price);
-                SQLiteParameter mon = sqLite_cmd.Parameters.AddWithValue("@money", money);
-                SQLiteParameter vol = sqLite_cmd.Parameters.AddWithValue("@volume", volume);
-                SQLiteParameter date = sqLite_cmd.Parameters.AddWithValue("@date", start_time);
+                sqLite_cmd.Parameters.AddWithValue("@optionNo", option_no);
+                sqLite_cmd.Parameters.AddWithValue("@price", price);
+                sqLite_cmd.Parameters.AddWithValue("@money", money);
+                sqLite_cmd.Parameters.AddWithValue("@volume", volume);
+                sqLite_cmd.Parameters.AddWithValue("@date", start_time);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT OR REPLACE INTO Options VALUES('Trans_Id', @transid)", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@transid", transId);
-                int test2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@transid", transId);
+                sqLite_cmd.ExecuteNonQuery();
             }
             return transId;
         }
@@ -773,7 +772,7 @@ namespace EmuPSS
         {
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("SELECT grade_id, option_no, price, money, volume, start_time, last_update_time FROM Transactions WHERE id = @id", sqLite))
             {
-                SQLiteParameter param = sqLite_cmd.Parameters.AddWithValue("@id", id);
+                sqLite_cmd.Parameters.AddWithValue("@id", id);
                 using (SQLiteDataReader reader = sqLite_cmd.ExecuteReader())
                 {
                     if (reader.Read())
@@ -803,7 +802,7 @@ namespace EmuPSS
                 "key TEXT UNIQUE NOT NULL," +
                 "value INTEGER NOT NULL)", sql))
             {
-                int efvre = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             // Insert values to database
@@ -833,7 +832,7 @@ namespace EmuPSS
                         "last_update_time DATETIME NOT NULL" +
                     ")", sql))
             {
-                int fsdfv = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE Grades (" +
@@ -864,7 +863,7 @@ namespace EmuPSS
                         "options_json TEXT NOT NULL" +
                         ")", sql))
             {
-                int fgdfg = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE FpGradeOptions (" +
@@ -876,7 +875,7 @@ namespace EmuPSS
                         "p5 INTEGER NOT NULL" +
                         ")", sql))
             {
-                int fgo = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE TankGauges (" +
@@ -894,7 +893,7 @@ namespace EmuPSS
                                     "tank_height INTEGER NOT NULL," +
                                     "options_json TEXT NOT NULL)", sql))
             {
-                int ret = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE Dispensers (" +
@@ -903,7 +902,7 @@ namespace EmuPSS
                                     "tank_gauge_id INTEGER NOT NULL," +
                                     "option_no INTEGER NOT NULL)", sql))
             {
-                int trhr = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE TGProductSetting (" +
@@ -920,7 +919,7 @@ namespace EmuPSS
                                     "sub_state INTEGER NOT NULL," +
                                     "option_row TEXT NOT NULL)", sql))
             {
-                int var = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE PriceGroupDetails (" +
@@ -940,7 +939,7 @@ namespace EmuPSS
                                     "PRIMARY KEY (id)" +
                                     ")", sql))
             {
-                int ept = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE EPTFpProduct (" +
@@ -954,7 +953,7 @@ namespace EmuPSS
                         "hose_id INTEGER NOT NULL, " +
                         "product_id INTEGER NOT NULL)", sql))
             {
-                int fvfdv = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("CREATE TABLE WashPoints (" +
@@ -971,7 +970,7 @@ namespace EmuPSS
                         "options_json TEXT NULL ," +
                         "PRIMARY KEY (id))", sql))
             {
-                int tyt = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             switch (template)
@@ -1009,7 +1008,7 @@ namespace EmuPSS
             string pumpmodels, optionsjson;
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
-                int gr1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 1, 145)", sqLite))
@@ -1021,14 +1020,14 @@ namespace EmuPSS
             optionsjson = "[{\"Id\":1,\"GradeId\":1,\"TankId\":0,\"Total\":0,\"PumpTotal\":0}]";
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
-                SQLiteParameter jsonstr = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(1, 0, 0, 0, 0, 0)", sqLite))
             {
-                int fgo1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1038,12 +1037,12 @@ namespace EmuPSS
             string pumpmodels, optionsjson;
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
-                int gr1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 0.830, 0.00080)", sqLite))
             {
-                int gr2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 1, 145), (1, 2, 167)", sqLite))
@@ -1056,25 +1055,25 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
-                SQLiteParameter jsonstr1 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm2 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
-                SQLiteParameter jsonstr2 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(1, 0, 0, 0, 0, 0)", sqLite))
             {
-                int fdsf = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(2, 0, 0, 0, 0, 0)", sqLite))
             {
-                int tytr = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '[{\"Id\":1,\"GrId\":1,\"PgId\":1},{\"Id\":2,\"GrId\":2,\"PgId\":1}]')", sqLite))
@@ -1084,12 +1083,12 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 1, 1, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 2, 2, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1099,17 +1098,17 @@ namespace EmuPSS
             string pumpmodels, optionsjson;
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
-                int gr1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 0.830, 0.00080)", sqLite))
             {
-                int gr2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 0.780, 0.00097)", sqLite))
             {
-                int gr3 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 1, 145), (1, 2, 167), (1, 3, 177)", sqLite))
@@ -1121,45 +1120,45 @@ namespace EmuPSS
             optionsjson = "[{\"Id\":1,\"GradeId\":1,\"TankId\":1,\"Total\":0,\"PumpTotal\":0},{\"Id\":2,\"GradeId\":2,\"TankId\":2,\"Total\":0,\"PumpTotal\":0},{\"Id\":3,\"GradeId\":3,\"TankId\":3,\"Total\":0,\"PumpTotal\":0}]";
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm1 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
-                SQLiteParameter jsonstr1 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm2 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
-                SQLiteParameter jsonstr2 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm3 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
-                SQLiteParameter jsonstr3 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp3 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm4 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels);
                 sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(1, 0, 0, 0, 0, 0)", sqLite))
             {
-                int fgo1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(2, 0, 0, 0, 0, 0)", sqLite))
             {
-                int fgo2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(3, 0, 0, 0, 0, 0)", sqLite))
             {
-                int fgo3 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO EPT VALUES(1, 0, 0, 0)", sqLite))
@@ -1169,7 +1168,7 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 1, 1, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 2, 2, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
@@ -1179,12 +1178,12 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 3, 3, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg3 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO WashPoints VALUES(1, 0, 0, 0, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, '{\"GuidenceIndicator\":0,\"MainState\":0,\"SubState\":0,\"SubState2\":0,\"WashGuidenceIndicator\":0,\"WashId\":0}')", sqLite))
             {
-                int wp1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1194,12 +1193,12 @@ namespace EmuPSS
             string pumpmodels1, pumpmodels2, optionsjson;
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
-                int gr1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 0.830, 0.00080)", sqLite))
             {
-                int gr2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 0.780, 0.00097)", sqLite))
@@ -1209,7 +1208,7 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(4, 'Gas Oil', 0.840, 0.00080)", sqLite))
             {
-                int gr4 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             pumpmodels1 = "{\"1\":{\"11\":{\"Opmid\":1,\"SmId\":11,\"FmgId\":1,\"PgId\":1}}}";
@@ -1217,35 +1216,35 @@ namespace EmuPSS
             optionsjson = "[{\"Id\":1,\"GradeId\":1,\"TankId\":1,\"Total\":0,\"PumpTotal\":0},{\"Id\":2,\"GradeId\":2,\"TankId\":2,\"Total\":0,\"PumpTotal\":0},{\"Id\":3,\"GradeId\":3,\"TankId\":3,\"Total\":0,\"PumpTotal\":0},{\"Id\":4,\"GradeId\":4,\"TankId\":4,\"Total\":0,\"PumpTotal\":0}]";
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm1 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
-                SQLiteParameter jsonstr1 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm2 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
-                SQLiteParameter jsonstr2 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm3 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
-                SQLiteParameter jsonstr3 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm4 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
-                SQLiteParameter jsonstr4 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(1, 0, 0, 0, 0, 0)", sqLite))
             {
-                int fgo1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(2, 0, 0, 0, 0, 0)", sqLite))
@@ -1265,22 +1264,22 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 1, 145), (2, 1, 125)", sqLite))
             {
-                int pgd1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 2, 167), (2, 2, 147)", sqLite))
             {
-                int pgd2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 3, 177), (2, 3, 157)", sqLite))
             {
-                int pgd3 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails VALUES(1, 4, 182), (2, 4, 162)", sqLite))
             {
-                int pgd4 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '[{\"Id\":1,\"GrId\":1,\"PgId\":1},{\"Id\":2,\"GrId\":2,\"PgId\":1},{\"Id\":3,\"GrId\":3,\"PgId\":1},{\"Id\":4,\"GrId\":4,\"PgId\":1}]')", sqLite))
@@ -1290,27 +1289,27 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(2, 0, 0, '[{\"Id\":1,\"GrId\":1,\"PgId\":2},{\"Id\":2,\"GrId\":2,\"PgId\":2},{\"Id\":3,\"GrId\":3,\"PgId\":2},{\"Id\":4,\"GrId\":4,\"PgId\":2}]')", sqLite))
             {
-                int pp2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 1, 1, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 2, 2, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 3, 3, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg3 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(4, 0, 0, 0, 4, 4, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg4 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1320,17 +1319,17 @@ namespace EmuPSS
             string pumpmodels1, pumpmodels2, optionsjson;
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(1, 'Gasoline 91', 0.750, 0.00095)", sqLite))
             {
-                int gr1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(2, 'Diesel', 0.830, 0.00080)", sqLite))
             {
-                int gr2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(3, 'Premium', 0.780, 0.00097)", sqLite))
             {
-                int gr3 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO Grades VALUES(4, 'Gas Oil', 0.840, 0.00080)", sqLite))
@@ -1349,67 +1348,67 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(1, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
-                SQLiteParameter jsonstr1 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(2, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm2 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
-                SQLiteParameter jsonstr2 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(3, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm3 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
-                SQLiteParameter jsonstr3 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
                 sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(4, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm4 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
                 sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp4 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(5, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm5 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
-                SQLiteParameter jsonstr5 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp5 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(6, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm6 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
-                SQLiteParameter jsonstr6 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp6 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels1);
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(7, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
-                SQLiteParameter pm7 = sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
+                sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
                 sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp7 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FuellingPoints VALUES(8, 0, 1, 0, 0, 0, 1, 11, 1, 0, 0, 0, 1, @pumpmodels, @optionsjson)", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@pumpmodels", pumpmodels2);
-                SQLiteParameter jsonstr8 = sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
-                int fp8 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@optionsjson", optionsjson);
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(1, 0, 0, 0, 0, 0)", sqLite))
             {
-                int FDSG = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(2, 0, 0, 0, 0, 0)", sqLite))
             {
-                int fdgr = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(3, 0, 0, 0, 0, 0)", sqLite))
@@ -1419,22 +1418,22 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO FpGradeOptions VALUES(4, 0, 0, 0, 0, 0)", sqLite))
             {
-                int ghgdf = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PricePoles VALUES(1, 0, 0, '[{\"Id\":1,\"GrId\":1,\"PgId\":1},{\"Id\":2,\"GrId\":2,\"PgId\":1},{\"Id\":3,\"GrId\":3,\"PgId\":1},{\"Id\":4,\"GrId\":4,\"PgId\":1}]')", sqLite))
             {
-                int pp1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(1, 0, 0, 0, 1, 1, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(2, 0, 0, 0, 2, 2, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg2 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(3, 0, 0, 0, 3, 3, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
@@ -1444,7 +1443,7 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(4, 0, 0, 0, 4, 4, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
             {
-                int tg4 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO TankGauges VALUES(5, 0, 0, 0, 1, 5, 1000000, 0, 2000000, 200, CURRENT_TIMESTAMP, 20000, '{\"StartDateAndTime\":null,\"StopDateAndTime\":null,\"TgProductCode\":0,\"SeqNo\":0,\"DeliveryReportSeqNo\":0,\"StartProdVol\":0,\"StartWaterVol\":0,\"StartTemp\":0,\"StopProdVol\":0,\"StopWaterVol\":0,\"StopTemp\":0,\"TankDeliveredVol\":0}')", sqLite))
@@ -1454,7 +1453,7 @@ namespace EmuPSS
 
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO WashPoints VALUES(1, 0, 0, 0, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, '{\"GuidenceIndicator\":0,\"MainState\":0,\"SubState\":0,\"SubState2\":0,\"WashGuidenceIndicator\":0,\"WashId\":0}')", sqLite))
             {
-                int wp1 = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1465,13 +1464,13 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT OR REPLACE INTO Options VALUES('FcPriceSetId', @value)", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@key", "FcPriceSetId");
-                SQLiteParameter value = sqLite_cmd.Parameters.AddWithValue("@value", id);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@value", id);
+                sqLite_cmd.ExecuteNonQuery();
             }
             priceGroups = new Dictionary<byte, Dictionary<byte, short>>();
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM PriceGroupDetails", sqLite))
             {
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1484,10 +1483,10 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT INTO PriceGroupDetails (price_group_id, grade_id, price)" +
             " VALUES(@pgi, @fgi, @price)", sqLite))
             {
-                SQLiteParameter _pgi = sqLite_cmd.Parameters.AddWithValue("@pgi", pgi);
+                sqLite_cmd.Parameters.AddWithValue("@pgi", pgi);
                 sqLite_cmd.Parameters.AddWithValue("@fgi", fgi);
-                SQLiteParameter _price = sqLite_cmd.Parameters.AddWithValue("@price", price);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@price", price);
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1545,11 +1544,11 @@ namespace EmuPSS
         {
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT OR REPLACE INTO pricePoles VALUES(@ppId, @mstate, @sstate, @json)", sqLite))
             {
-                SQLiteParameter ppId = sqLite_cmd.Parameters.AddWithValue("@ppId", pp.Id);
+                sqLite_cmd.Parameters.AddWithValue("@ppId", pp.Id);
                 sqLite_cmd.Parameters.AddWithValue("@mstate", pp.MainState);
                 sqLite_cmd.Parameters.AddWithValue("@sstate", pp.SubState);
-                SQLiteParameter ojson = sqLite_cmd.Parameters.AddWithValue("@json", Newtonsoft.Json.JsonConvert.SerializeObject(pp.PPOptions));
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@json", Newtonsoft.Json.JsonConvert.SerializeObject(pp.PPOptions));
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1557,10 +1556,10 @@ namespace EmuPSS
         {
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM pricePoles WHERE id = @ppId", sqLite))
             {
-                SQLiteParameter ppId = sqLite_cmd.Parameters.AddWithValue("@ppId", pp.Id);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@ppId", pp.Id);
+                sqLite_cmd.ExecuteNonQuery();
             }
-            bool fds = pricePoles.Remove(pp.Id);
+            pricePoles.Remove(pp.Id);
         }
 
         internal void DeleteTankGauge(TankGauge tg)
@@ -1568,7 +1567,7 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM TankGauges WHERE id = @tgId", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@tgId", tg.Id);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
             tankGauges.Remove(tg.Id);
         }
@@ -1582,13 +1581,13 @@ namespace EmuPSS
         {
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("INSERT OR REPLACE INTO EPT VALUES(@eptId, @mstate, @sstate, @estate)", sqLite))
             {
-                SQLiteParameter eptId = sqLite_cmd.Parameters.AddWithValue("@eptId", ept.Id);
-                SQLiteParameter mstate = sqLite_cmd.Parameters.AddWithValue("@mstate", ept.MainState);
+                sqLite_cmd.Parameters.AddWithValue("@eptId", ept.Id);
+                sqLite_cmd.Parameters.AddWithValue("@mstate", ept.MainState);
                 sqLite_cmd.Parameters.AddWithValue("@sstate", ept.SubStates);
-                SQLiteParameter estate = sqLite_cmd.Parameters.AddWithValue("@estate", ept.ErrorStates); // Flags enum
+                sqLite_cmd.Parameters.AddWithValue("@estate", ept.ErrorStates); // Flags enum
                 sqLite_cmd.Parameters.AddWithValue("@estate2", ept.ErrorStates);
-                SQLiteParameter ojson = sqLite_cmd.Parameters.AddWithValue("@json", ept.OptionsJson);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@json", ept.OptionsJson);
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1601,7 +1600,7 @@ namespace EmuPSS
         {
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM EPT WHERE id = @eptId", sqLite))
             {
-                SQLiteParameter eptId = sqLite_cmd.Parameters.AddWithValue("@eptId", ept.Id);
+                sqLite_cmd.Parameters.AddWithValue("@eptId", ept.Id);
                 sqLite_cmd.ExecuteNonQuery();
             }
             epts.Remove(ept.Id);
@@ -1619,17 +1618,17 @@ namespace EmuPSS
                 " VALUES(@wpId, @mstate, @sstate, @ss2, @smId, @lockId, @washId, @gi, @error_code, @error_date, @json)", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@wpId", wp.Id);
-                SQLiteParameter mstate = sqLite_cmd.Parameters.AddWithValue("@mstate", wp.MainState);
-                SQLiteParameter sstate = sqLite_cmd.Parameters.AddWithValue("@sstate", wp.SubStates);
-                SQLiteParameter smId = sqLite_cmd.Parameters.AddWithValue("@smId", wp.SmId);
-                SQLiteParameter lockId = sqLite_cmd.Parameters.AddWithValue("@lockId", wp.LockId);
-                SQLiteParameter washId = sqLite_cmd.Parameters.AddWithValue("@washId", wp.WashId);
-                SQLiteParameter gi = sqLite_cmd.Parameters.AddWithValue("@gi", wp.GuidanceIndicator);
+                sqLite_cmd.Parameters.AddWithValue("@mstate", wp.MainState);
+                sqLite_cmd.Parameters.AddWithValue("@sstate", wp.SubStates);
+                sqLite_cmd.Parameters.AddWithValue("@smId", wp.SmId);
+                sqLite_cmd.Parameters.AddWithValue("@lockId", wp.LockId);
+                sqLite_cmd.Parameters.AddWithValue("@washId", wp.WashId);
+                sqLite_cmd.Parameters.AddWithValue("@gi", wp.GuidanceIndicator);
                 sqLite_cmd.Parameters.AddWithValue("@ss2", wp.SubStates2);
                 sqLite_cmd.Parameters.AddWithValue("@error_code", wp.ErrorCode);
-                SQLiteParameter error_date = sqLite_cmd.Parameters.AddWithValue("@error_date", wp.ErrorDate);
-                SQLiteParameter ojson = sqLite_cmd.Parameters.AddWithValue("@json", wp.OptionsJson);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@error_date", wp.ErrorDate);
+                sqLite_cmd.Parameters.AddWithValue("@json", wp.OptionsJson);
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1638,9 +1637,9 @@ namespace EmuPSS
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM WashPoints WHERE id = @wpId", sqLite))
             {
                 sqLite_cmd.Parameters.AddWithValue("@wpId", wp.Id);
-                int test = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.ExecuteNonQuery();
             }
-            bool fds = washPoints.Remove(wp.Id);
+            washPoints.Remove(wp.Id);
         }
 
         internal void AddWashPoint(WashPoint wp)
@@ -1654,20 +1653,20 @@ namespace EmuPSS
                 " price_board_group_id = @pbgid, grosstemp_group_id = @gtgid, gross_std_vol = @grosstandvol, gross_volume = @grossvol, net_volume = @netvol, density_probe_temp = @densitytemp," +
                 " data_last_update_Date_time = @date, tank_height = @tankheight, options_json = @deliveryData WHERE id = @id", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@id", tg.Id);
+                sqLite_cmd.Parameters.AddWithValue("@id", tg.Id);
                 sqLite_cmd.Parameters.AddWithValue("@mstate", tg.MainStatus);
-                SQLiteParameter sstate = sqLite_cmd.Parameters.AddWithValue("@sstate", tg.SubStatus);
-                SQLiteParameter alarmstatus = sqLite_cmd.Parameters.AddWithValue("@alarmstatus", tg.AlarmStatus);
-                SQLiteParameter pbgid = sqLite_cmd.Parameters.AddWithValue("@pbgid", tg.GradeId); // Grade
-                SQLiteParameter gtgid = sqLite_cmd.Parameters.AddWithValue("@gtgid", tg.TankId); // Tank
-                SQLiteParameter grosstandvol = sqLite_cmd.Parameters.AddWithValue("@grosstandvol", tg.GrossStdVol);
-                SQLiteParameter grossvol = sqLite_cmd.Parameters.AddWithValue("@grossvol", tg.WaterLevel); // Water level
-                SQLiteParameter netvol = sqLite_cmd.Parameters.AddWithValue("@netvol", tg.ShellCapacity); // Shell capacity
-                SQLiteParameter densitytemp = sqLite_cmd.Parameters.AddWithValue("@densitytemp", tg.DensityProbeTemp);
-                SQLiteParameter date = sqLite_cmd.Parameters.AddWithValue("@date", tg.DataLastUpdateDateAndTime);
+                sqLite_cmd.Parameters.AddWithValue("@sstate", tg.SubStatus);
+                sqLite_cmd.Parameters.AddWithValue("@alarmstatus", tg.AlarmStatus);
+                sqLite_cmd.Parameters.AddWithValue("@pbgid", tg.GradeId); // Grade
+                sqLite_cmd.Parameters.AddWithValue("@gtgid", tg.TankId); // Tank
+                sqLite_cmd.Parameters.AddWithValue("@grosstandvol", tg.GrossStdVol);
+                sqLite_cmd.Parameters.AddWithValue("@grossvol", tg.WaterLevel); // Water level
+                sqLite_cmd.Parameters.AddWithValue("@netvol", tg.ShellCapacity); // Shell capacity
+                sqLite_cmd.Parameters.AddWithValue("@densitytemp", tg.DensityProbeTemp);
+                sqLite_cmd.Parameters.AddWithValue("@date", tg.DataLastUpdateDateAndTime);
                 sqLite_cmd.Parameters.AddWithValue("@tankheight", tg.TankHeight);
-                SQLiteParameter ok = sqLite_cmd.Parameters.AddWithValue("@deliveryData", tg.DeliveryDataJson);
-                int settest = sqLite_cmd.ExecuteNonQuery();
+                sqLite_cmd.Parameters.AddWithValue("@deliveryData", tg.DeliveryDataJson);
+                sqLite_cmd.ExecuteNonQuery();
             }
         }
 
@@ -1678,21 +1677,21 @@ namespace EmuPSS
                 " op_id, sm_id, fm_gm_id, pg_id, options_json, op_modes_json)" +
                 " VALUES(@id, @ms, @ss, @lockId, @t1, @t2, @t3, @money, @gradeId, @opmId, @smId, @fmgId, @pgId, @json, @models)", sqLite))
             {
-                SQLiteParameter id = sqLite_cmd.Parameters.AddWithValue("@id", fp.Id);
+                sqLite_cmd.Parameters.AddWithValue("@id", fp.Id);
                 sqLite_cmd.Parameters.AddWithValue("@ms", fp.MainState);
                 sqLite_cmd.Parameters.AddWithValue("@ss", fp.SubState);
-                SQLiteParameter lockId = sqLite_cmd.Parameters.AddWithValue("@lockId", fp.LockId);
-                SQLiteParameter t1 = sqLite_cmd.Parameters.AddWithValue("@t1", fp.Trans1);
-                SQLiteParameter t2 = sqLite_cmd.Parameters.AddWithValue("@t2", fp.Trans2);
-                SQLiteParameter t3 = sqLite_cmd.Parameters.AddWithValue("@t3", fp.Trans3);
-                SQLiteParameter money = sqLite_cmd.Parameters.AddWithValue("@money", fp.MoneyTotal);
-                SQLiteParameter gradeId = sqLite_cmd.Parameters.AddWithValue("@gradeId", fp.GradeId);
-                SQLiteParameter opmid = sqLite_cmd.Parameters.AddWithValue("@opmId", fp.OpmId);
-                SQLiteParameter smId = sqLite_cmd.Parameters.AddWithValue("@smId", fp.SmId);
-                SQLiteParameter fmgId = sqLite_cmd.Parameters.AddWithValue("@fmgId", fp.FmgId);
-                SQLiteParameter pgId = sqLite_cmd.Parameters.AddWithValue("@pgId", fp.PgId);
-                SQLiteParameter json = sqLite_cmd.Parameters.AddWithValue("@json", fp.OptionsJson);
-                SQLiteParameter models = sqLite_cmd.Parameters.AddWithValue("@models", fp.OpModesJson);
+                sqLite_cmd.Parameters.AddWithValue("@lockId", fp.LockId);
+                sqLite_cmd.Parameters.AddWithValue("@t1", fp.Trans1);
+                sqLite_cmd.Parameters.AddWithValue("@t2", fp.Trans2);
+                sqLite_cmd.Parameters.AddWithValue("@t3", fp.Trans3);
+                sqLite_cmd.Parameters.AddWithValue("@money", fp.MoneyTotal);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", fp.GradeId);
+                sqLite_cmd.Parameters.AddWithValue("@opmId", fp.OpmId);
+                sqLite_cmd.Parameters.AddWithValue("@smId", fp.SmId);
+                sqLite_cmd.Parameters.AddWithValue("@fmgId", fp.FmgId);
+                sqLite_cmd.Parameters.AddWithValue("@pgId", fp.PgId);
+                sqLite_cmd.Parameters.AddWithValue("@json", fp.OptionsJson);
+                sqLite_cmd.Parameters.AddWithValue("@models", fp.OpModesJson);
                 fp.JsonOption = fp.OptionsJson;
                 fp.JsonOperationModes = fp.OpModesJson;
                 return (sqLite_cmd.ExecuteNonQuery() == 1);
