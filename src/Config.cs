@@ -419,48 +419,48 @@ namespace EmuPSS
         // Delete grade from database and remove from app
         public void DeleteGrade(Grade gr)
         {
-            byte gn = gr.Id;
+            byte gradeId = gr.Id;
             grades.Remove(gr.Id);
             foreach (FuellingPoint fp in Fps)
             {
                 // the nozzles of the grade go with it
                 for (int i = 0; i < fp.Options.Length; i++)
-                    if (fp.Options[i] != null && fp.Options[i].GradeId == gn) fp.Options[i] = null;
+                    if (fp.Options[i] != null && fp.Options[i].GradeId == gradeId) fp.Options[i] = null;
                 Save(fp);
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM FpGradeOptions WHERE grade_id = @gradeId", sqLite))
             {
-                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gradeId);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM Dispensers WHERE grade_id = @gradeId", sqLite))
             {
-                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gradeId);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM TGProductSetting WHERE product_id = @gradeId", sqLite))
             {
-                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gradeId);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM EPTFpProduct WHERE product_id = @gradeId", sqLite))
             {
-                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gradeId);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM EPTHoseProduct WHERE product_id = @gradeId", sqLite))
             {
-                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gradeId);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM PriceGroupDetails WHERE grade_id = @gradeId", sqLite))
             {
-                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gradeId);
                 sqLite_cmd.ExecuteNonQuery();
             }
             using (SQLiteCommand sqLite_cmd = new SQLiteCommand("DELETE FROM Grades WHERE id = @gradeId", sqLite))
             {
-                sqLite_cmd.Parameters.AddWithValue("@gradeId", gn);
+                sqLite_cmd.Parameters.AddWithValue("@gradeId", gradeId);
                 sqLite_cmd.ExecuteNonQuery();
             }
         }
@@ -629,13 +629,13 @@ namespace EmuPSS
                 {
                     while (reader.Read())
                     {
-                        var p = reader.GetByte(0);
-                        var g = reader.GetByte(1);
-                        var pr = (short)reader.GetInt32(2);
-                        if (!priceGroups.ContainsKey(p)) priceGroups[p] = new Dictionary<byte, short>();
-                        if (!priceGroups[p].ContainsKey(g))
+                        var pgId = reader.GetByte(0);
+                        var gradeId = reader.GetByte(1);
+                        var price = (short)reader.GetInt32(2);
+                        if (!priceGroups.ContainsKey(pgId)) priceGroups[pgId] = new Dictionary<byte, short>();
+                        if (!priceGroups[pgId].ContainsKey(gradeId))
                         {
-                            priceGroups[p].Add(g, pr);
+                            priceGroups[pgId].Add(gradeId, price);
                         }
                     }
                 }
@@ -1733,17 +1733,17 @@ namespace EmuPSS
             return System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol;
         }
 
-        internal TankGauge GetTankGauge(byte saiId)
+        internal TankGauge GetTankGauge(byte id)
         {
-            if (tankGauges.ContainsKey(saiId))
-                return tankGauges[saiId];
+            if (tankGauges.ContainsKey(id))
+                return tankGauges[id];
             return null;
         }
 
-        internal EPT GetEPT(byte saiId)
+        internal EPT GetEPT(byte id)
         {
-            if (epts.ContainsKey(saiId))
-                return epts[saiId];
+            if (epts.ContainsKey(id))
+                return epts[id];
             return null;
         }
 
