@@ -407,12 +407,12 @@ namespace EmuPSS
                 this.fpControl.Invoke(new MethodInvoker(() => this.fpControl.UpdateStatus()));
             if (this.dClient != null)
                 this.dClient.StateChange(this);
-            bool res = cfg.SaveFuellingPointState(this);
+            cfg.SaveFuellingPointState(this);
             return true;
         }
         public bool FpOpen()
         {
-            if ((int)this.mainState >= 6 && (int)this.mainState <= 11)
+            if (this.mainState >= FpMainState.Starting && this.mainState <= FpMainState.FuellingTerminated)
             {
                 return false;
             }
@@ -422,7 +422,7 @@ namespace EmuPSS
 
         public bool FpClose()
         {
-            if ((int)this.mainState >= 6 && (int)this.mainState <= 11)
+            if (this.mainState >= FpMainState.Starting && this.mainState <= FpMainState.FuellingTerminated)
             {
                 return false;
             }
@@ -511,7 +511,7 @@ namespace EmuPSS
 
         public bool DeAuthorize(byte posid)
         {
-            if (((int)this.mainState > 0x02 && this.lockID == posid) || posid == 0 || this.lockID == 0)
+            if ((this.mainState > FpMainState.Idle && this.lockID == posid) || posid == 0 || this.lockID == 0)
             {
                 FpMainState newstate = this.mainState;
                 FpSubState newsubstate = this.subState;
