@@ -11,7 +11,7 @@ namespace EmuPSS
         private EptSubStates subStates;
         private EptErrorStates errorStates;
         private EptControl eptControl;
-        private DomsServer dClient;
+        private DomsServer domsServer;
 
         public static readonly string[] MainStateStrings = { "Unconfigured", "Closed", "Error", "Idle", "Busy" };
         public static readonly string[] SubStateStrings = { "OpenForCards", "OpenForNotes", "Online", "Error", "Warning", "DoorOpen", "Alarm", "PaperLow" };
@@ -34,7 +34,7 @@ namespace EmuPSS
 
         public void SetDomsServer(DomsServer doms)
         {
-            this.dClient = doms;
+            this.domsServer = doms;
         }
 
         public void SetControl(EptControl control)
@@ -59,8 +59,8 @@ namespace EmuPSS
         {
             if (!SetState(mainState, subStates, errorStates))
                 return false;
-            if (this.dClient != null)
-                this.dClient.StateChange(this);
+            if (this.domsServer != null)
+                this.domsServer.StateChange(this);
             return true;
         }
 

@@ -14,7 +14,7 @@ namespace EmuPSS
         private FpMainState mainState;
         private FpSubState subState;
         private FpControl fpControl;
-        private DomsServer dClient;
+        private DomsServer domsServer;
         private byte lockID;
         private short trans1;
         private short trans2;
@@ -70,7 +70,7 @@ namespace EmuPSS
             this.cfg = cfg;
             this.mainState = orig_fp.mainState;
             this.subState = orig_fp.subState;
-            this.dClient = orig_fp.dClient;
+            this.domsServer = orig_fp.domsServer;
             this.jsonOption = orig_fp.jsonOption;
             this.jsonOperationModes = orig_fp.jsonOperationModes;
             this.opmID = orig_fp.opmID;
@@ -160,7 +160,7 @@ namespace EmuPSS
 
         public void SetDomsServer(DomsServer doms)
         {
-            this.dClient = doms;
+            this.domsServer = doms;
         }
         // option = Nozzle number, if selected 0 then deselect option
         public bool SetGradeOption (byte option)
@@ -232,11 +232,11 @@ namespace EmuPSS
                         }
                     }
                 }
-                else if (this.currentVolume > 0 && this.dClient != null)  // uncompleted fuelling add transaction 
+                else if (this.currentVolume > 0 && this.domsServer != null)  // uncompleted fuelling add transaction 
                 {
                     Grade gr = this.OptionGrade(this.gradeOption);
                     this.trans1 = cfg.AddTransaction(gr.Id, this.gradeOption, gr.Price(this.PgId), this.currentMoney, this.currentVolume, this.startTime);
-                    this.dClient.BroadcastTransaction(this);
+                    this.domsServer.BroadcastTransaction(this);
                     this.SetState(FpMainState.Unavailable, this.subState & (~FpSubState.PumpSwitch));
                     this.gradeOptions[this.gradeOption - 1].PumpTotal += this.currentVolume;
                     this.gradeOptions[this.gradeOption - 1].Total += this.currentVolume;
@@ -244,7 +244,7 @@ namespace EmuPSS
                     {
                         this.Lock(this.takeOwnershipPosId);
                         this.takeOwnershipPosId = 0;
-                        this.dClient.BroadcastTransaction(this);
+                        this.domsServer.BroadcastTransaction(this);
                     };
                     this.moneyTotal += this.currentMoney;
                     cfg.Save(this);
@@ -405,8 +405,8 @@ namespace EmuPSS
             this.subState = substate;
             if (this.fpControl != null)
                 this.fpControl.Invoke(new MethodInvoker(() => this.fpControl.UpdateStatus()));
-            if (this.dClient != null)
-                this.dClient.StateChange(this);
+            if (this.domsServer != null)
+                this.domsServer.StateChange(this);
             cfg.SaveFuellingPointState(this);
             return true;
         }
@@ -527,13 +527,13 @@ namespace EmuPSS
                 if (zeroTrans)
                 {
                     this.trans1 = this.cfg.AddTransaction(this.gradeID, this.gradeOption, 0, 0, 0, this.startTime);
-                    this.dClient.BroadcastTransaction(this);
+                    this.domsServer.BroadcastTransaction(this);
                     this.SetState(FpMainState.Unavailable, this.subState & (~FpSubState.PumpSwitch));
                     if (this.takeOwnershipPosId > 0)
                     {
                         this.Lock(this.takeOwnershipPosId);
                         this.takeOwnershipPosId = 0;
-                        this.dClient.BroadcastTransaction(this);
+                        this.domsServer.BroadcastTransaction(this);
                     }
                 }
                 this.presetGrade = null;

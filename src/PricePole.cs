@@ -11,7 +11,7 @@ namespace EmuPSS
         private PpMainState mainState;
         private PpSubState subState;
         private PpControl ppControl;
-        private DomsServer dClient;
+        private DomsServer domsServer;
         // Price positions as last saved to the config file (for reverting edits)
         private string optionRowJson;
         private List<PricePositionOption> ppOptions;
@@ -55,7 +55,7 @@ namespace EmuPSS
 
         public void SetDomsServer(DomsServer doms)
         {
-            this.dClient = doms;
+            this.domsServer = doms;
         }
 
         public void SetControl(PpControl control)
@@ -80,8 +80,8 @@ namespace EmuPSS
         {
             if (!SetState(mainState, subState))
                 return false;
-            if (this.dClient != null)
-                this.dClient.StateChange(this);
+            if (this.domsServer != null)
+                this.domsServer.StateChange(this);
             return true;
         }
 
