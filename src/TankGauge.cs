@@ -22,7 +22,7 @@ namespace EmuPSS
 		private decimal _shellCap;
 		private byte _gradeId;
 		private decimal _tankHeightMM;
-		private TankDeliveryData _isDelivering;
+		private TankDeliveryData _deliveryData;
 		private decimal _waterLevelMM = 10M;
 		private decimal _densityProbeTempC = 18.7M;
 		// Delivery state of the tank for the site delivery commands
@@ -48,10 +48,10 @@ namespace EmuPSS
 			DeliveryData = JsonConvert.DeserializeObject<TankDeliveryData>(deliveryDataJson) ?? new TankDeliveryData();
 		}
 
-		public TankGauge(Config cfg, byte result)
+		public TankGauge(Config cfg, byte id)
 		{
 			_config = cfg;
-			Id = result;
+			Id = id;
 			MainStatus = TgMainState.Operative;
 			SubStatus = TgSubState.IsOnline;
 			GradeId = cfg.Grades.Keys.FirstOrDefault();
@@ -170,7 +170,7 @@ namespace EmuPSS
 			}
 
 			// Update the database immediately.
-			bool update = SetStatusData(main, sub, alarm);
+			SetStatusData(main, sub, alarm);
 		}
 
 		private double WaterLevelToVol(double waterLevel)
@@ -185,16 +185,16 @@ namespace EmuPSS
 			return (r * r * Math.Acos((r - waterLevel) / r) - (r - waterLevel) * Math.Sqrt(2 * r * waterLevel - waterLevel * waterLevel)) * a * 1000;
 		}
 
-		internal bool SetStatusData(TgMainState newMain, TgSubState newSub, TgAlarmStatus newA)
+		internal bool SetStatusData(TgMainState newMain, TgSubState newSub, TgAlarmStatus newAlarm)
 		{
 			// No update.
-			if ((newMain == MainStatus) && (newSub == SubStatus) && (newA == AlarmStatus))
+			if ((newMain == MainStatus) && (newSub == SubStatus) && (newAlarm == AlarmStatus))
 				return false;
 
 			// Update and save, we had a change.
 			MainStatus = newMain;
 			SubStatus = newSub;
-			AlarmStatus = newA;
+			AlarmStatus = newAlarm;
 			_doms?.StateChange(this); // Sends the STATERSP
 			_config.UpdateTankGauge(this); // Saves in the database
 			_control?.Invoke(new MethodInvoker(() => _control.UpdateStatus()));
@@ -264,9 +264,9 @@ namespace EmuPSS
 			}
 		}
 
-		private double ProductVolToWaterLevel(double volume)
+		private double ProductVolToWaterLevel(double level)
 		{
-			return (double)TotalObservedVolL - WaterLevelToVol(volume);
+			return (double)TotalObservedVolL - WaterLevelToVol(level);
 		}
 
 		/// <summary>
@@ -996,8 +996,8 @@ namespace EmuPSS
 		/// </summary>
 		public TankDeliveryData DeliveryData
 		{
-			get { return _isDelivering; }
-			internal set { _isDelivering = value; }
+			get { return _deliveryData; }
+			internal set { _deliveryData = value; }
 		}
 		public string DeliveryDataJson
 		{
