@@ -119,9 +119,9 @@ namespace EmuPSS {
                     setDefaultConfig();
             }
         }
-        public WashPoint(Config cfg, byte result) {
+        public WashPoint(Config cfg, byte id) {
             mConfig = cfg;
-            mWpId = result;
+            mWpId = id;
             MainState = MainState.Idle;
             SubStates = SubStates.IsOnline | SubStates.HasFreeBuffer;
             SubStates2 = (SubStates2)0;
@@ -168,7 +168,7 @@ namespace EmuPSS {
 
         private void startWashing() => mControl.StartWashing();
 
-        internal void UpdateWashId(byte[] v) => mWashId = v;
+        internal void UpdateWashId(byte[] washId) => mWashId = washId;
 
         internal void SetPayment(byte? paymentMethod, int transAmountCents) {
             mPaymentMethod = paymentMethod.Value;
@@ -179,7 +179,7 @@ namespace EmuPSS {
 
         public void AddWashProgram(WashProgram program) => mWpConfig.WashPrograms.Add(program);
 
-        internal void RemoveWashProgram(WashProgram mSelProg) => mWpConfig.WashPrograms.Remove(mSelProg);
+        internal void RemoveWashProgram(WashProgram program) => mWpConfig.WashPrograms.Remove(program);
 
         // Authorization level sent with the authorize command: the POS that authorized the wash holds the wash point
         internal void SetLevel(byte level) => SetLockId(level);
