@@ -151,17 +151,17 @@ namespace EmuPSS
 
         private void UpdateAlarmToolTip()
         {
-            _attempts = clbAlarmStatus.IndexFromPoint(clbAlarmStatus.PointToClient(Control.MousePosition));
-            if (_attempts > -1)
+            _alarmTipIndex = clbAlarmStatus.IndexFromPoint(clbAlarmStatus.PointToClient(Control.MousePosition));
+            if (_alarmTipIndex > -1)
             {
-                Point point = base.PointToClient(Control.MousePosition);
-                toolTip1.SetToolTip(clbAlarmStatus, TankGauge.AlarmStateTips[_attempts].ToString());
+                base.PointToClient(Control.MousePosition);
+                toolTip1.SetToolTip(clbAlarmStatus, TankGauge.AlarmStateTips[_alarmTipIndex].ToString());
             }
         }
 
         private void AlarmList_MouseMove(object sender, MouseEventArgs e)
         {
-            if (_attempts != clbAlarmStatus.IndexFromPoint(e.Location))
+            if (_alarmTipIndex != clbAlarmStatus.IndexFromPoint(e.Location))
             {
                 UpdateAlarmToolTip();
             }
@@ -182,7 +182,6 @@ namespace EmuPSS
             {
                 capacity = 50000.0;
             }
-            double diameter = (double)numTankHeightMm.Value;
             double radius = (double)numTankHeightMm.Value * 0.001 * 0.5;
             double length = capacity * 0.001 / (Math.PI * radius * radius);
             return (radius * radius * Math.Acos((radius - level) / radius) - (radius - level) * Math.Sqrt(2.0 * radius * level - level * level)) * length * 1000.0;
@@ -199,7 +198,7 @@ namespace EmuPSS
 
         private void Recalculate(object sender, EventArgs e)
         {
-            numWaterVolume.Value = (decimal)VolumeAtLevel((double)(decimal)numWaterLevelMm.Value * 0.001);
+            numWaterVolume.Value = (decimal)VolumeAtLevel((double)numWaterLevelMm.Value * 0.001);
             numGrossObsVol.Value = (decimal.One + _tg.TC * (numDensityProbeTemp.Value - new decimal(15))) * numGrossStdVol.Value;
             numTcVolume.Value = numGrossObsVol.Value + numWaterVolume.Value;
             numMaxSafeFillCapacity.Value = numShellCapacity.Value * new decimal(95, 0, 0, false, 2);

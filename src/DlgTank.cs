@@ -8,7 +8,7 @@ namespace EmuPSS
 	public partial class DlgTank : Form
 	{
 		private TankGauge _tg;
-		private int _attempts = -1;
+		private int _alarmTipIndex = -1;
 		private Config _cfg;
 		private ToolTip tip;
 
@@ -323,7 +323,7 @@ namespace EmuPSS
 			get
 			{
 				TgMainState mstate;
-				bool success = Enum.TryParse<TgMainState>(cbMainStatus.SelectedValue.ToString(), out mstate);
+				Enum.TryParse<TgMainState>(cbMainStatus.SelectedValue.ToString(), out mstate);
 				return mstate;
 			}
 		}
