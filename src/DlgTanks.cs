@@ -24,12 +24,12 @@ namespace EmuPSS
 
         private void b_remove_Click(object sender, EventArgs e)
         {
-            TankGauge ss = lbTanks.SelectedItem as TankGauge;
-            if (ss != null)
+            TankGauge tg = lbTanks.SelectedItem as TankGauge;
+            if (tg != null)
             {
-                if (MessageBox.Show(string.Format(Language.MsgRemoveTank, ss), Language.CapDeleteTank, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                if (MessageBox.Show(string.Format(Language.MsgRemoveTank, tg), Language.CapDeleteTank, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    cConfig.DeleteTankGauge(ss);
+                    cConfig.DeleteTankGauge(tg);
                     this.lbTanks.DataSource = new BindingSource(cConfig.Tgs, null);
                     ControlsChanged = true;
                 }
@@ -61,17 +61,17 @@ namespace EmuPSS
 
         private void b_edit_Click(object sender, EventArgs e)
         {
-            TankGauge ss = lbTanks.SelectedItem as TankGauge;
-            if ((ss != null) && (ss is TankGauge tsr))
+            TankGauge selected = lbTanks.SelectedItem as TankGauge;
+            if ((selected != null) && (selected is TankGauge tsr))
             {
-                TgControl cmt = null;
+                TgControl tgControl = null;
                 foreach (object o in this.cFpControls)
                 {
-                    if (o is TgControl tss)
+                    if (o is TgControl control)
                     {
-                        if (((TgControl)o).Tg == tsr)
+                        if (control.Tg == tsr)
                         {
-                            cmt = tss;
+                            tgControl = control;
                         }
                     }
                 }
@@ -95,8 +95,8 @@ namespace EmuPSS
                         lbTanks.DataSource = new BindingSource(cConfig.Tgs, null);
                         lbTanks.SelectedItem = tsr;
                     }
-                    cmt?.ToInitialState();
-                    cmt?.UpdateStatus();
+                    tgControl?.ToInitialState();
+                    tgControl?.UpdateStatus();
                 }
             }
         }
