@@ -232,7 +232,7 @@ namespace EmuPSS
                 {
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        var pgId = (byte)_cfg.PriceGroups.Keys.Min();
+                        var pgId = _cfg.PriceGroups.Keys.Min();
                         _fp.AddOperationMode(dlg.Result, 11, 1, pgId);
                         lbOpmSettings.DataSource = new BindingSource(_fp.OperationModes, null);
                         lbSmOptions.DataSource = new BindingSource(kvp.Value, null);
@@ -319,11 +319,11 @@ namespace EmuPSS
 
         private void btnNozzleAdd_Click(object sender, EventArgs e)
         {
-            var tgs = _fp.Options;
+            var options = _fp.Options;
             using (var dlg = new DlgSelectByte(
                 "Select nozzle id",
-                tgs.Where(item => item != default(GradeOption)).Select(item => item.Id).ToArray(),
-                tgs.Any(item => item != default(GradeOption)) ? (byte)tgs.Where(item => item != default(GradeOption)).Max(item => item.Id + 1) : (byte)1,
+                options.Where(item => item != default(GradeOption)).Select(item => item.Id).ToArray(),
+                options.Any(item => item != default(GradeOption)) ? (byte)options.Where(item => item != default(GradeOption)).Max(item => item.Id + 1) : (byte)1,
                 8))
             {
                 if (dlg.ShowDialog(Owner) == DialogResult.OK)
@@ -400,7 +400,7 @@ namespace EmuPSS
                 {
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        var pgId = (byte)_cfg.PriceGroups.Keys.Min();
+                        var pgId = _cfg.PriceGroups.Keys.Min();
                         _fp.AddOperationMode(kvp.Key, dlg.Result, 1, pgId);
                         lbOpmSettings.DataSource = new BindingSource(_fp.OperationModes, null);
                         lbSmOptions.DataSource = new BindingSource(kvp.Value, null);
@@ -450,7 +450,7 @@ namespace EmuPSS
                                 MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                var removed = kvp.Value.Remove(mode.Key);
+                                kvp.Value.Remove(mode.Key);
                                 lbOpmSettings.DataSource = new BindingSource(_fp.OperationModes, null);
                                 _dirty = true;
                             }
@@ -480,13 +480,13 @@ namespace EmuPSS
 
         private void btnApplyFmgChanges_Click(object sender, EventArgs e)
         {
-            _fp.SelectFuellingModeGroup((byte)Convert.ToByte(cbOpmFmgId.Text));
+            _fp.SelectFuellingModeGroup(Convert.ToByte(cbOpmFmgId.Text));
             cbActiveFmgId.Text = _fp.FmgId.ToString();
         }
 
         private void btnApplyPgChanges_Click(object sender, EventArgs e)
         {
-            bool pgFound = _fp.SelectPriceGroup((byte)Convert.ToByte(cbOpmPgId.Text));
+            _fp.SelectPriceGroup(Convert.ToByte(cbOpmPgId.Text));
             cbActivePg.Text = _fp.PgId.ToString();
         }
 
