@@ -65,10 +65,10 @@ namespace EmuPSS
                     FpControl fpControl = null;
                     foreach (object item in fpControls)
                     {
-                        FpControl fpControl2 = item as FpControl;
-                        if (fpControl2 != null && fpControl2.Fp == fuellingPoint)
+                        FpControl control = item as FpControl;
+                        if (control != null && control.Fp == fuellingPoint)
                         {
-                            fpControl = fpControl2;
+                            fpControl = control;
                         }
                     }
                     using (DlgFuellingPoint dlgFuellingPoint = new DlgFuellingPoint(fuellingPoint, config, fpControl))
@@ -95,7 +95,7 @@ namespace EmuPSS
             FuellingPoint fuellingPoint = lstFps.SelectedItem as FuellingPoint;
             if (fuellingPoint != null)
             {
-                if (MessageBox.Show((string)StringDecoder.Decode(60922) + fuellingPoint.ToString() + (string)StringDecoder.Decode(46875), (string)StringDecoder.Decode(46984), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+                if (MessageBox.Show(StringDecoder.Decode(60922) + fuellingPoint.ToString() + StringDecoder.Decode(46875), StringDecoder.Decode(46984), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
                     config.Delete(fuellingPoint);
                     ControlsChanged = true;
@@ -126,28 +126,27 @@ namespace EmuPSS
             {
                 return;
             }
-            Graphics graphics = e.Graphics;
             int id = fuellingPoint.Id;
-            graphics.DrawString(string.Format((string)StringDecoder.Decode(60955), id), new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold), new SolidBrush(Color.Black), e.Bounds);
-            e.Graphics.DrawString((string)StringDecoder.Decode(57490), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 50, e.Bounds.Location.Y);
-            e.Graphics.DrawString((string)StringDecoder.Decode(60968), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 70, e.Bounds.Location.Y);
-            e.Graphics.DrawString((string)StringDecoder.Decode(60977), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 100, e.Bounds.Location.Y);
-            int num = 0;
-            while (num < fuellingPoint.NozzleCount)
+            e.Graphics.DrawString(string.Format(StringDecoder.Decode(60955), id), new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold), new SolidBrush(Color.Black), e.Bounds);
+            e.Graphics.DrawString(StringDecoder.Decode(57490), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 50, e.Bounds.Location.Y);
+            e.Graphics.DrawString(StringDecoder.Decode(60968), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 70, e.Bounds.Location.Y);
+            e.Graphics.DrawString(StringDecoder.Decode(60977), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 100, e.Bounds.Location.Y);
+            int index = 0;
+            while (index < fuellingPoint.NozzleCount)
             {
-                if (fuellingPoint.Options[num] != null)
+                if (fuellingPoint.Options[index] != null)
                 {
-                    e.Graphics.DrawString(string.Format((string)StringDecoder.Decode(57505), fuellingPoint.Options[num].Id), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 50, e.Bounds.Location.Y + (num + 1) * 16);
-                    e.Graphics.DrawString(string.Format((string)StringDecoder.Decode(57512), fuellingPoint.Options[num].TankId), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 70, e.Bounds.Location.Y + (num + 1) * 16);
-                    e.Graphics.DrawString(string.Format((string)StringDecoder.Decode(57525), fuellingPoint.Options[num].GradeId, config.Grades[fuellingPoint.Options[num].GradeId].Name), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 100, e.Bounds.Location.Y + (num + 1) * 16);
+                    e.Graphics.DrawString(string.Format(StringDecoder.Decode(57505), fuellingPoint.Options[index].Id), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 50, e.Bounds.Location.Y + (index + 1) * 16);
+                    e.Graphics.DrawString(string.Format(StringDecoder.Decode(57512), fuellingPoint.Options[index].TankId), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 70, e.Bounds.Location.Y + (index + 1) * 16);
+                    e.Graphics.DrawString(string.Format(StringDecoder.Decode(57525), fuellingPoint.Options[index].GradeId, config.Grades[fuellingPoint.Options[index].GradeId].Name), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 100, e.Bounds.Location.Y + (index + 1) * 16);
                 }
-                num++;
+                index++;
             }
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            DlgSelectByte dlgSelectByte = new DlgSelectByte((string)StringDecoder.Decode(60988), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255);
+            DlgSelectByte dlgSelectByte = new DlgSelectByte(StringDecoder.Decode(60988), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255);
             if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
             {
                 FuellingPoint fuellingPoint = new FuellingPoint(config, dlgSelectByte.Result);
@@ -167,15 +166,15 @@ namespace EmuPSS
                 FuellingPoint fuellingPoint = (FuellingPoint)lstFps.SelectedItem;
                 if (fuellingPoint != null)
                 {
-                    DlgSelectByte dlgSelectByte = new DlgSelectByte(string.Format((string)StringDecoder.Decode(61025), fuellingPoint.Id), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255);
+                    DlgSelectByte dlgSelectByte = new DlgSelectByte(string.Format(StringDecoder.Decode(61025), fuellingPoint.Id), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255);
                     if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
                     {
-                        FuellingPoint fuellingPoint2 = new FuellingPoint(dlgSelectByte.Result, config, fuellingPoint);
-                        fuellingPoint2.SetDomsServer(domsServer);
-                        config.Save(fuellingPoint2);
-                        config.AddFuellingPoint(fuellingPoint2);
+                        FuellingPoint copy = new FuellingPoint(dlgSelectByte.Result, config, fuellingPoint);
+                        copy.SetDomsServer(domsServer);
+                        config.Save(copy);
+                        config.AddFuellingPoint(copy);
                         lstFps.DataSource = new BindingSource(config.Fps, null);
-                        lstFps.SelectedItem = fuellingPoint2;
+                        lstFps.SelectedItem = copy;
                         ControlsChanged = true;
                     }
                 }
@@ -205,59 +204,59 @@ namespace EmuPSS
             btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnClose.DialogResult = DialogResult.Cancel;
             btnClose.Location = new Point(333, 258);
-            btnClose.Name = (string)StringDecoder.Decode(47032);
+            btnClose.Name = StringDecoder.Decode(47032);
             btnClose.Size = new Size(75, 23);
             btnClose.TabIndex = 1;
-            btnClose.Text = (string)StringDecoder.Decode(47049);
+            btnClose.Text = StringDecoder.Decode(47049);
             btnClose.UseVisualStyleBackColor = true;
             btnEdit.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnEdit.Location = new Point(333, 78);
-            btnEdit.Name = (string)StringDecoder.Decode(47060);
+            btnEdit.Name = StringDecoder.Decode(47060);
             btnEdit.Size = new Size(75, 23);
             btnEdit.TabIndex = 14;
-            btnEdit.Text = (string)StringDecoder.Decode(47079);
+            btnEdit.Text = StringDecoder.Decode(47079);
             btnEdit.UseVisualStyleBackColor = true;
             btnEdit.Click += btnEdit_Click;
             btnDelete.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnDelete.Location = new Point(333, 107);
-            btnDelete.Name = (string)StringDecoder.Decode(47092);
+            btnDelete.Name = StringDecoder.Decode(47092);
             btnDelete.Size = new Size(75, 23);
             btnDelete.TabIndex = 13;
-            btnDelete.Text = (string)StringDecoder.Decode(47111);
+            btnDelete.Text = StringDecoder.Decode(47111);
             btnDelete.UseVisualStyleBackColor = true;
             btnDelete.Click += btnDelete_Click;
             lstFps.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             lstFps.DrawMode = DrawMode.OwnerDrawVariable;
             lstFps.FormattingEnabled = true;
             lstFps.Location = new Point(12, 12);
-            lstFps.Name = (string)StringDecoder.Decode(61084);
+            lstFps.Name = StringDecoder.Decode(61084);
             lstFps.Size = new Size(304, 272);
             lstFps.TabIndex = 11;
             lstFps.DrawItem += lstFps_DrawItem;
             lstFps.MeasureItem += lstFps_MeasureItem;
             btnAdd.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnAdd.Location = new Point(333, 19);
-            btnAdd.Name = (string)StringDecoder.Decode(47137);
+            btnAdd.Name = StringDecoder.Decode(47137);
             btnAdd.Size = new Size(75, 23);
             btnAdd.TabIndex = 15;
-            btnAdd.Text = (string)StringDecoder.Decode(47150);
+            btnAdd.Text = StringDecoder.Decode(47150);
             btnAdd.UseVisualStyleBackColor = true;
             btnAdd.Click += btnAdd_Click;
             picDispenser.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             picDispenser.ErrorImage = null;
             picDispenser.Image = Properties.Resources.dispenser;
             picDispenser.Location = new Point(338, 146);
-            picDispenser.Name = (string)StringDecoder.Decode(47157);
+            picDispenser.Name = StringDecoder.Decode(47157);
             picDispenser.Size = new Size(64, 64);
             picDispenser.SizeMode = PictureBoxSizeMode.AutoSize;
             picDispenser.TabIndex = 17;
             picDispenser.TabStop = false;
             btnCopy.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnCopy.Location = new Point(333, 48);
-            btnCopy.Name = (string)StringDecoder.Decode(61095);
+            btnCopy.Name = StringDecoder.Decode(61095);
             btnCopy.Size = new Size(75, 23);
             btnCopy.TabIndex = 18;
-            btnCopy.Text = (string)StringDecoder.Decode(61112);
+            btnCopy.Text = StringDecoder.Decode(61112);
             btnCopy.UseVisualStyleBackColor = true;
             btnCopy.Click += btnCopy_Click;
             AcceptButton = btnClose;
@@ -275,11 +274,11 @@ namespace EmuPSS
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = (string)StringDecoder.Decode(61123);
+            Name = StringDecoder.Decode(61123);
             ShowIcon = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = (string)StringDecoder.Decode(61158);
+            Text = StringDecoder.Decode(61158);
             ((ISupportInitialize)picDispenser).EndInit();
             ResumeLayout(false);
             PerformLayout();
