@@ -194,7 +194,7 @@ namespace EmuPSS
             get
             {
                 MainState rv;
-                bool isOk = Enum.TryParse(cmbMainState.SelectedValue.ToString(), out rv);
+                Enum.TryParse(cmbMainState.SelectedValue.ToString(), out rv);
                 return rv;
             }
         }
@@ -207,7 +207,7 @@ namespace EmuPSS
             tipIndex = clbSubstates.IndexFromPoint(clbSubstates.PointToClient(Control.MousePosition));
             if (tipIndex > -1)
             {
-                Point tipPoint = this.PointToClient(Control.MousePosition);
+                this.PointToClient(Control.MousePosition);
 
                 wpToolTip.SetToolTip(this.clbSubstates, WashPoint.SubStateTips[tipIndex].ToString());
             }
