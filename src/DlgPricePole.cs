@@ -48,8 +48,8 @@ namespace EmuPSS {
             _subStateCheckedListBox.Items.AddRange(PricePole.SubStateStrings);
             base.Text = string.Format("Настройки колонки {0}", pp.Id);
             _mainStateComboBox.SelectedIndex = (int)pp.MainState;
-            _subStateCheckedListBox.SetItemChecked(0, ((int)pp.SubState & 1) > 0);
-            _subStateCheckedListBox.SetItemChecked(1, ((int)pp.SubState & 2) > 0);
+            _subStateCheckedListBox.SetItemChecked(0, ((int)pp.SubState & (int)PpSubState.IsOnline) > 0);
+            _subStateCheckedListBox.SetItemChecked(1, ((int)pp.SubState & (int)PpSubState.ErrorActive) > 0);
         }
 
         public PpMainState MainState {
@@ -84,29 +84,29 @@ namespace EmuPSS {
         private void _addPpoButton_Click(object sender, EventArgs e) {
             DlgSelectByte dlg = new DlgSelectByte("Выберите ID топлива", pp_.PPOptions.Select((PricePole.PricePositionOption o) => o.Id).ToArray(), (pp_.PPOptions.Length != 0) ? ((byte)pp_.PPOptions.Max((PricePole.PricePositionOption o) => o.Id + 1)) : ((byte)1), byte.MaxValue);
             if (dlg.ShowDialog(base.Owner) == DialogResult.OK) {
-                bool isEdited = pp_.AddFuel(dlg.Result);
+                pp_.AddFuel(dlg.Result);
                 _ppOptionsListBox.DataSource = new BindingSource(pp_.PPOptions, null);
             }
         }
 
         private void _removePpoButton_Click(object sender, EventArgs e) {
-            PricePole.PricePositionOption pp = _ppOptionsListBox.SelectedItem as PricePole.PricePositionOption;
-            if (pp != null) {
-                DialogResult dr = MessageBox.Show(string.Format("Удалить ID {0}", pp.Id), "Удаление ID", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+            PricePole.PricePositionOption ppo = _ppOptionsListBox.SelectedItem as PricePole.PricePositionOption;
+            if (ppo != null) {
+                DialogResult dr = MessageBox.Show(string.Format("Удалить ID {0}", ppo.Id), "Удаление ID", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                 if (dr == DialogResult.Yes) {
-                    pp_.RemoveFuel(pp);
+                    pp_.RemoveFuel(ppo);
                     _ppOptionsListBox.DataSource = new BindingSource(pp_.PPOptions, null);
                 }
             }
         }
 
         private void _setPpoButton_Click(object sender, EventArgs e) {
-            PricePole.PricePositionOption pp = _ppOptionsListBox.SelectedItem as PricePole.PricePositionOption;
-            if (pp != null) {
+            PricePole.PricePositionOption ppo = _ppOptionsListBox.SelectedItem as PricePole.PricePositionOption;
+            if (ppo != null) {
                 byte pgId;
                 if (_priceGroupsComboBox.SelectedItem != null && byte.TryParse(_priceGroupsComboBox.SelectedItem.ToString(), out pgId)) {
                     if (_ppGroupsComboBox.SelectedValue is byte) {
-                        pp.SetFuel(pgId, (byte)_ppGroupsComboBox.SelectedValue);
+                        ppo.SetFuel(pgId, (byte)_ppGroupsComboBox.SelectedValue);
                         _ppOptionsListBox.DataSource = new BindingSource(pp_.PPOptions, null);
                     }
                 }
