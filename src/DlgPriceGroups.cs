@@ -11,7 +11,7 @@ namespace EmuPSS
     {
         private bool HasChanged;
         public readonly Dictionary<byte, Dictionary<byte, short>> NewPriceGroups = new Dictionary<byte, Dictionary<byte, short>>();
-        private readonly Config c;
+        private readonly Config config;
 
         private IContainer components;
         private ListBox listBox1;
@@ -29,7 +29,7 @@ namespace EmuPSS
         {
             InitializeComponent();
 
-            c = cfg;
+            config = cfg;
 
             foreach (var groupKey in cfg.PriceGroups.Keys)
             {
@@ -49,15 +49,15 @@ namespace EmuPSS
 
             foreach (var g in cfg.Grades.Values)
             {
-                var e = new NumericUpDown
+                var priceBox = new NumericUpDown
                 {
                     Maximum = new decimal(new int[] { 9999, 0, 0, 0 }),
                     Minimum = new decimal(new int[] { 0, 0, 0, 0 }),
                     Width = 60
                 };
-                toolTip1.SetToolTip(e, g.Name);
-                e.Tag = g.Id;
-                flowLayoutPanel1.Controls.Add(e);
+                toolTip1.SetToolTip(priceBox, g.Name);
+                priceBox.Tag = g.Id;
+                flowLayoutPanel1.Controls.Add(priceBox);
             }
             if (listBox1.Items.Count > 0)
             {
@@ -128,7 +128,7 @@ namespace EmuPSS
                     if (MessageBox.Show(Localization.MsgDeletePriceGroup, Localization.CapDeletePriceGroup, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         HasChanged = true;
-                        var x = NewPriceGroups.Remove(li.Id);
+                        NewPriceGroups.Remove(li.Id);
                         listBox1.Items.Remove(listBox1.SelectedItem);
                     }
                 }
