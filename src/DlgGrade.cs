@@ -71,7 +71,7 @@ namespace EmuPSS
             { this.DialogResult = DialogResult.OK; }
         }
 
-        private void tbGrinding_TextChanged(object sender, EventArgs e)
+        private void GradeInput_TextChanged(object sender, EventArgs e)
         {
             this.btnOk.Enabled = (this.mtbPrices.MaskCompleted && this.tbGrade.Text.Trim().Length > 0);
         }
@@ -153,7 +153,7 @@ namespace EmuPSS
             this.tbGrade.Name = "tbGrade";
             this.tbGrade.Size = new System.Drawing.Size(295, 20);
             this.tbGrade.TabIndex = 7;
-            this.tbGrade.TextChanged += new EventHandler(this.tbGrinding_TextChanged);
+            this.tbGrade.TextChanged += new EventHandler(this.GradeInput_TextChanged);
             // 
             // mtbPrices
             // 
@@ -165,7 +165,7 @@ namespace EmuPSS
             this.mtbPrices.Name = "mtbPrices";
             this.mtbPrices.Size = new System.Drawing.Size(367, 18);
             this.mtbPrices.TabIndex = 9;
-            this.mtbPrices.TextChanged += new EventHandler(this.tbGrinding_TextChanged);
+            this.mtbPrices.TextChanged += new EventHandler(this.GradeInput_TextChanged);
             // 
             // lblCurrency
             // 
