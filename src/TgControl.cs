@@ -153,7 +153,7 @@ namespace EmuPSS
 		{
 			System.Windows.Forms.MenuItem menuItem = sender as System.Windows.Forms.MenuItem;
 			TgAlarmStatus tgAlarmStatus = _tankGauge.AlarmStatus;
-			switch ((int)((Menu)menuItem).Tag)
+			switch ((int)menuItem.Tag)
 			{
 			case 0:
 				tgAlarmStatus ^= TgAlarmStatus.HighLevelAlarm;
@@ -193,43 +193,43 @@ namespace EmuPSS
 		{
 			foreach (System.Windows.Forms.MenuItem item in _contextMenu.MenuItems[0].MenuItems)
 			{
-				item.Checked = (int)((Menu)item).Tag == (int)_tankGauge.MainStatus;
+				item.Checked = (int)item.Tag == (int)_tankGauge.MainStatus;
 			}
 			for (int i = 0; i < 8; i++)
 			{
-				((Menu)_contextMenu.MenuItems[1]).MenuItems[i].Checked = _tankGauge.SubStatus.HasFlag((TgSubState)(1 << i));
+				_contextMenu.MenuItems[1].MenuItems[i].Checked = _tankGauge.SubStatus.HasFlag((TgSubState)(1 << i));
 			}
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[0].Checked = ((int)_tankGauge.AlarmStatus & 1) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[1].Checked = ((int)_tankGauge.AlarmStatus & 2) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[2].Checked = ((int)_tankGauge.AlarmStatus & 4) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[3].Checked = ((int)_tankGauge.AlarmStatus & 8) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[4].Checked = ((int)_tankGauge.AlarmStatus & 0x10) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[5].Checked = ((int)_tankGauge.AlarmStatus & 0x20) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[6].Checked = ((int)_tankGauge.AlarmStatus & 0x40) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[7].Checked = ((int)_tankGauge.AlarmStatus & 0x2000) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[8].Checked = ((int)_tankGauge.AlarmStatus & 0x4000) > 0;
-			((Menu)_contextMenu.MenuItems[2]).MenuItems[9].Checked = ((int)_tankGauge.AlarmStatus & 0x8000) > 0;
+			_contextMenu.MenuItems[2].MenuItems[0].Checked = ((int)_tankGauge.AlarmStatus & 1) > 0;
+			_contextMenu.MenuItems[2].MenuItems[1].Checked = ((int)_tankGauge.AlarmStatus & 2) > 0;
+			_contextMenu.MenuItems[2].MenuItems[2].Checked = ((int)_tankGauge.AlarmStatus & 4) > 0;
+			_contextMenu.MenuItems[2].MenuItems[3].Checked = ((int)_tankGauge.AlarmStatus & 8) > 0;
+			_contextMenu.MenuItems[2].MenuItems[4].Checked = ((int)_tankGauge.AlarmStatus & 0x10) > 0;
+			_contextMenu.MenuItems[2].MenuItems[5].Checked = ((int)_tankGauge.AlarmStatus & 0x20) > 0;
+			_contextMenu.MenuItems[2].MenuItems[6].Checked = ((int)_tankGauge.AlarmStatus & 0x40) > 0;
+			_contextMenu.MenuItems[2].MenuItems[7].Checked = ((int)_tankGauge.AlarmStatus & 0x2000) > 0;
+			_contextMenu.MenuItems[2].MenuItems[8].Checked = ((int)_tankGauge.AlarmStatus & 0x4000) > 0;
+			_contextMenu.MenuItems[2].MenuItems[9].Checked = ((int)_tankGauge.AlarmStatus & 0x8000) > 0;
 		}
 
 		private void OnMainStateClick(object sender, EventArgs e)
 		{
 			System.Windows.Forms.MenuItem menuItem = sender as System.Windows.Forms.MenuItem;
-			bool flag = _tankGauge.SetStatusData((TgMainState)(int)((Menu)menuItem).Tag, _tankGauge.SubStatus, _tankGauge.AlarmStatus);
+			bool flag = _tankGauge.SetStatusData((TgMainState)(int)menuItem.Tag, _tankGauge.SubStatus, _tankGauge.AlarmStatus);
 		}
 
 		private void OnSubStateClick(object sender, EventArgs e)
 		{
 			System.Windows.Forms.MenuItem menuItem = sender as System.Windows.Forms.MenuItem;
 			TgSubState tgSubState = _tankGauge.SubStatus;
-			TgSubState toggledState = (TgSubState)(1 << (int)((Menu)menuItem).Tag);
+			TgSubState toggledState = (TgSubState)(1 << (int)menuItem.Tag);
 			tgSubState ^= toggledState;
 			bool flag = _tankGauge.SetStatusData(_tankGauge.MainStatus, tgSubState, _tankGauge.AlarmStatus);
 		}
 
 		public void UpdateStatus()
 		{
-			lblProduct.Text = string.Format(StringDecoder.Decode(74569), (object)_tankGauge.ProductLevelMM, (object)_tankGauge.GrossStdVolL, (object)_tankGauge.ProductMassKG);
-			lblWater.Text = string.Format(StringDecoder.Decode(74614), (object)_tankGauge.WaterLevelMM, (object)_tankGauge.WaterVolL);
+			lblProduct.Text = string.Format(StringDecoder.Decode(74569), _tankGauge.ProductLevelMM, _tankGauge.GrossStdVolL, _tankGauge.ProductMassKG);
+			lblWater.Text = string.Format(StringDecoder.Decode(74614), _tankGauge.WaterLevelMM, _tankGauge.WaterVolL);
 			lblMainStatus.Text = _tankGauge.MainStatus.ToString() ?? "";
 			picTank.Refresh();
 		}
@@ -260,7 +260,7 @@ namespace EmuPSS
 		{
 			if (_tankGauge.SubStatus.HasFlag(TgSubState.DeliveryInProgress))
 			{
-				if (System.Windows.Forms.MessageBox.Show(StringDecoder.Decode(74643), string.Format(StringDecoder.Decode(74672), (object)_tankGauge.Id), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+				if (System.Windows.Forms.MessageBox.Show(StringDecoder.Decode(74643), string.Format(StringDecoder.Decode(74672), _tankGauge.Id), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
 				{
 					return;
 				}
@@ -381,132 +381,132 @@ namespace EmuPSS
 			this.picTank = new System.Windows.Forms.PictureBox();
 			this.lblDelivered = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)picTank).BeginInit();
-			((Control)this).SuspendLayout();
-			((Control)lblGrade).BackColor = Color.Transparent;
-			((Control)lblGrade).Font = new Font(StringDecoder.Decode(50380), 11f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			this.SuspendLayout();
+			this.lblGrade.BackColor = Color.Transparent;
+			this.lblGrade.Font = new Font(StringDecoder.Decode(50380), 11f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
 			this.lblGrade.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblGrade).Location = new System.Drawing.Point(120, 144);
-			((Control)lblGrade).Name = StringDecoder.Decode(74787);
-			((Control)lblGrade).Size = new System.Drawing.Size(131, 17);
-			((Control)lblGrade).TabIndex = 0;
-			((Control)lblGrade).Text = StringDecoder.Decode(74802);
+			this.lblGrade.Location = new System.Drawing.Point(120, 144);
+			this.lblGrade.Name = StringDecoder.Decode(74787);
+			this.lblGrade.Size = new System.Drawing.Size(131, 17);
+			this.lblGrade.TabIndex = 0;
+			this.lblGrade.Text = StringDecoder.Decode(74802);
 			this.lblGrade.TextAlign = ContentAlignment.MiddleCenter;
-			((Control)lblProduct).BackColor = Color.Transparent;
-			((Control)lblProduct).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
+			this.lblProduct.BackColor = Color.Transparent;
+			this.lblProduct.Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
 			this.lblProduct.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblProduct).Location = new System.Drawing.Point(142, 42);
-			((Control)lblProduct).Name = StringDecoder.Decode(74807);
-			((Control)lblProduct).Size = new System.Drawing.Size(80, 45);
-			((Control)lblProduct).TabIndex = 0;
-			((Control)lblProduct).Text = StringDecoder.Decode(74826);
+			this.lblProduct.Location = new System.Drawing.Point(142, 42);
+			this.lblProduct.Name = StringDecoder.Decode(74807);
+			this.lblProduct.Size = new System.Drawing.Size(80, 45);
+			this.lblProduct.TabIndex = 0;
+			this.lblProduct.Text = StringDecoder.Decode(74826);
 			this.lblProduct.TextAlign = ContentAlignment.TopRight;
-			((Control)lblWater).BackColor = Color.Transparent;
-			((Control)lblWater).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
+			this.lblWater.BackColor = Color.Transparent;
+			this.lblWater.Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel);
 			this.lblWater.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblWater).Location = new System.Drawing.Point(141, 89);
-			((Control)lblWater).Name = StringDecoder.Decode(74893);
-			((Control)lblWater).Size = new System.Drawing.Size(80, 28);
-			((Control)lblWater).TabIndex = 0;
-			((Control)lblWater).Text = StringDecoder.Decode(74908);
+			this.lblWater.Location = new System.Drawing.Point(141, 89);
+			this.lblWater.Name = StringDecoder.Decode(74893);
+			this.lblWater.Size = new System.Drawing.Size(80, 28);
+			this.lblWater.TabIndex = 0;
+			this.lblWater.Text = StringDecoder.Decode(74908);
 			this.lblWater.TextAlign = ContentAlignment.TopRight;
-			((Control)lblMainStatus).BackColor = Color.Transparent;
-			((Control)lblMainStatus).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
-			((Control)lblMainStatus).ForeColor = Color.DimGray;
+			this.lblMainStatus.BackColor = Color.Transparent;
+			this.lblMainStatus.Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			this.lblMainStatus.ForeColor = Color.DimGray;
 			this.lblMainStatus.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblMainStatus).Location = new System.Drawing.Point(71, 5);
-			((Control)lblMainStatus).Name = StringDecoder.Decode(74939);
-			((Control)lblMainStatus).Size = new System.Drawing.Size(106, 15);
-			((Control)lblMainStatus).TabIndex = 0;
-			((Control)lblMainStatus).Text = StringDecoder.Decode(74802);
+			this.lblMainStatus.Location = new System.Drawing.Point(71, 5);
+			this.lblMainStatus.Name = StringDecoder.Decode(74939);
+			this.lblMainStatus.Size = new System.Drawing.Size(106, 15);
+			this.lblMainStatus.TabIndex = 0;
+			this.lblMainStatus.Text = StringDecoder.Decode(74802);
 			this.lblMainStatus.TextAlign = ContentAlignment.MiddleLeft;
-			((Control)lblProductCaption).BackColor = Color.Transparent;
-			((Control)lblProductCaption).Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
+			this.lblProductCaption.BackColor = Color.Transparent;
+			this.lblProductCaption.Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
 			this.lblProductCaption.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblProductCaption).Location = new System.Drawing.Point(120, 38);
-			((Control)lblProductCaption).Name = StringDecoder.Decode(74956);
-			((Control)lblProductCaption).Size = new System.Drawing.Size(57, 15);
-			((Control)lblProductCaption).TabIndex = 0;
-			((Control)lblProductCaption).Text = StringDecoder.Decode(74969);
-			((Control)lblWaterCaption).BackColor = Color.Transparent;
-			((Control)lblWaterCaption).Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
+			this.lblProductCaption.Location = new System.Drawing.Point(120, 38);
+			this.lblProductCaption.Name = StringDecoder.Decode(74956);
+			this.lblProductCaption.Size = new System.Drawing.Size(57, 15);
+			this.lblProductCaption.TabIndex = 0;
+			this.lblProductCaption.Text = StringDecoder.Decode(74969);
+			this.lblWaterCaption.BackColor = Color.Transparent;
+			this.lblWaterCaption.Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Regular, GraphicsUnit.Pixel, (byte)0);
 			this.lblWaterCaption.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblWaterCaption).Location = new System.Drawing.Point(120, 83);
-			((Control)lblWaterCaption).Name = StringDecoder.Decode(74984);
-			((Control)lblWaterCaption).Size = new System.Drawing.Size(44, 15);
-			((Control)lblWaterCaption).TabIndex = 0;
-			((Control)lblWaterCaption).Text = StringDecoder.Decode(74995);
-			((Control)lblProductUnits).BackColor = Color.Transparent;
-			((Control)lblProductUnits).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
+			this.lblWaterCaption.Location = new System.Drawing.Point(120, 83);
+			this.lblWaterCaption.Name = StringDecoder.Decode(74984);
+			this.lblWaterCaption.Size = new System.Drawing.Size(44, 15);
+			this.lblWaterCaption.TabIndex = 0;
+			this.lblWaterCaption.Text = StringDecoder.Decode(74995);
+			this.lblProductUnits.BackColor = Color.Transparent;
+			this.lblProductUnits.Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.lblProductUnits.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblProductUnits).Location = new System.Drawing.Point(223, 42);
-			((Control)lblProductUnits).Name = StringDecoder.Decode(46169);
-			((Control)lblProductUnits).Size = new System.Drawing.Size(23, 45);
-			((Control)lblProductUnits).TabIndex = 0;
-			((Control)lblProductUnits).Text = StringDecoder.Decode(75006);
-			((Control)lblWaterUnits).BackColor = Color.Transparent;
-			((Control)lblWaterUnits).Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
+			this.lblProductUnits.Location = new System.Drawing.Point(223, 42);
+			this.lblProductUnits.Name = StringDecoder.Decode(46169);
+			this.lblProductUnits.Size = new System.Drawing.Size(23, 45);
+			this.lblProductUnits.TabIndex = 0;
+			this.lblProductUnits.Text = StringDecoder.Decode(75006);
+			this.lblWaterUnits.BackColor = Color.Transparent;
+			this.lblWaterUnits.Font = new Font(StringDecoder.Decode(50380), 10f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.lblWaterUnits.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblWaterUnits).Location = new System.Drawing.Point(223, 89);
-			((Control)lblWaterUnits).Name = StringDecoder.Decode(46430);
-			((Control)lblWaterUnits).Size = new System.Drawing.Size(23, 28);
-			((Control)lblWaterUnits).TabIndex = 0;
-			((Control)lblWaterUnits).Text = StringDecoder.Decode(75025);
-			((Control)btnDelivery).BackColor = Color.White;
-			((ButtonBase)btnDelivery).FlatStyle = FlatStyle.Flat;
-			((ButtonBase)btnDelivery).Image = (Image)(object)Properties.Resources.tanker;
-			((Control)btnDelivery).Location = new System.Drawing.Point(237, 3);
-			((Control)btnDelivery).Name = StringDecoder.Decode(75036);
-			((Control)btnDelivery).Size = new System.Drawing.Size(31, 23);
-			((Control)btnDelivery).TabIndex = 2;
-			((ButtonBase)btnDelivery).UseVisualStyleBackColor = false;
-			((Control)btnDelivery).Click += new System.EventHandler(OnDeliveryClick);
-			((Control)lblTankId).BackColor = Color.Transparent;
-			((Control)lblTankId).Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
-			this.lblTankId.Image = (Image)(object)Properties.Resources.water_tank;
+			this.lblWaterUnits.Location = new System.Drawing.Point(223, 89);
+			this.lblWaterUnits.Name = StringDecoder.Decode(46430);
+			this.lblWaterUnits.Size = new System.Drawing.Size(23, 28);
+			this.lblWaterUnits.TabIndex = 0;
+			this.lblWaterUnits.Text = StringDecoder.Decode(75025);
+			this.btnDelivery.BackColor = Color.White;
+			this.btnDelivery.FlatStyle = FlatStyle.Flat;
+			this.btnDelivery.Image = Properties.Resources.tanker;
+			this.btnDelivery.Location = new System.Drawing.Point(237, 3);
+			this.btnDelivery.Name = StringDecoder.Decode(75036);
+			this.btnDelivery.Size = new System.Drawing.Size(31, 23);
+			this.btnDelivery.TabIndex = 2;
+			this.btnDelivery.UseVisualStyleBackColor = false;
+			this.btnDelivery.Click += new System.EventHandler(OnDeliveryClick);
+			this.lblTankId.BackColor = Color.Transparent;
+			this.lblTankId.Font = new Font(StringDecoder.Decode(50380), 12f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);
+			this.lblTankId.Image = Properties.Resources.water_tank;
 			this.lblTankId.ImageAlign = ContentAlignment.MiddleLeft;
-			((Control)lblTankId).Location = new System.Drawing.Point(5, 4);
-			((Control)lblTankId).Name = StringDecoder.Decode(75059);
-			((Control)lblTankId).Size = new System.Drawing.Size(41, 15);
-			((Control)lblTankId).TabIndex = 0;
-			((Control)lblTankId).Text = StringDecoder.Decode(74802);
+			this.lblTankId.Location = new System.Drawing.Point(5, 4);
+			this.lblTankId.Name = StringDecoder.Decode(75059);
+			this.lblTankId.Size = new System.Drawing.Size(41, 15);
+			this.lblTankId.TabIndex = 0;
+			this.lblTankId.Text = StringDecoder.Decode(74802);
 			this.lblTankId.TextAlign = ContentAlignment.MiddleRight;
-			((Control)picTank).BackColor = Color.Transparent;
-			((Control)picTank).Dock = DockStyle.Fill;
-			this.picTank.Image = (Image)(object)Properties.Resources.tank_background;
-			((Control)picTank).Location = new System.Drawing.Point(0, 0);
-			((Control)picTank).Name = StringDecoder.Decode(47157);
-			((Control)picTank).Size = new System.Drawing.Size(271, 161);
+			this.picTank.BackColor = Color.Transparent;
+			this.picTank.Dock = DockStyle.Fill;
+			this.picTank.Image = Properties.Resources.tank_background;
+			this.picTank.Location = new System.Drawing.Point(0, 0);
+			this.picTank.Name = StringDecoder.Decode(47157);
+			this.picTank.Size = new System.Drawing.Size(271, 161);
 			this.picTank.SizeMode = PictureBoxSizeMode.StretchImage;
 			this.picTank.TabIndex = 1;
 			this.picTank.TabStop = false;
-			((Control)lblDelivered).Location = new System.Drawing.Point(183, 3);
-			((Control)lblDelivered).Name = StringDecoder.Decode(75068);
-			((Control)lblDelivered).Size = new System.Drawing.Size(48, 23);
-			((Control)lblDelivered).TabIndex = 3;
-			((Control)lblDelivered).Text = StringDecoder.Decode(43560);
+			this.lblDelivered.Location = new System.Drawing.Point(183, 3);
+			this.lblDelivered.Name = StringDecoder.Decode(75068);
+			this.lblDelivered.Size = new System.Drawing.Size(48, 23);
+			this.lblDelivered.TabIndex = 3;
+			this.lblDelivered.Text = StringDecoder.Decode(43560);
 			this.lblDelivered.TextAlign = ContentAlignment.TopRight;
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			this.BackgroundImageLayout = ImageLayout.Stretch;
-			((Control)this).Controls.Add((Control)(object)lblDelivered);
-			((Control)this).Controls.Add((Control)(object)btnDelivery);
-			((Control)this).Controls.Add((Control)(object)lblWater);
-			((Control)this).Controls.Add((Control)(object)lblWaterUnits);
-			((Control)this).Controls.Add((Control)(object)lblProductUnits);
-			((Control)this).Controls.Add((Control)(object)lblProduct);
-			((Control)this).Controls.Add((Control)(object)lblProductCaption);
-			((Control)this).Controls.Add((Control)(object)lblWaterCaption);
-			((Control)this).Controls.Add((Control)(object)lblGrade);
-			((Control)this).Controls.Add((Control)(object)lblTankId);
-			((Control)this).Controls.Add((Control)(object)lblMainStatus);
-			((Control)this).Controls.Add((Control)(object)picTank);
+			this.Controls.Add(this.lblDelivered);
+			this.Controls.Add(this.btnDelivery);
+			this.Controls.Add(this.lblWater);
+			this.Controls.Add(this.lblWaterUnits);
+			this.Controls.Add(this.lblProductUnits);
+			this.Controls.Add(this.lblProduct);
+			this.Controls.Add(this.lblProductCaption);
+			this.Controls.Add(this.lblWaterCaption);
+			this.Controls.Add(this.lblGrade);
+			this.Controls.Add(this.lblTankId);
+			this.Controls.Add(this.lblMainStatus);
+			this.Controls.Add(this.picTank);
 			base.MinimumSize = new System.Drawing.Size(120, 0);
-			((Control)this).Name = StringDecoder.Decode(75091);
-			((Control)this).Size = new System.Drawing.Size(271, 161);
+			this.Name = StringDecoder.Decode(75091);
+			this.Size = new System.Drawing.Size(271, 161);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(OnPaintTank);
 			((System.ComponentModel.ISupportInitialize)picTank).EndInit();
-			((Control)this).ResumeLayout(false);
-			((Control)this).PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }
