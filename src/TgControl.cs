@@ -100,27 +100,26 @@ namespace EmuPSS
 				mainStateMenu.MenuItems[index].Checked = mainStates[i] == Tg.MainStatus;
 				mainStateMenu.MenuItems[index].Tag = (int)mainStates[i];
 			}
-			int index2 = _contextMenu.MenuItems.Add(mainStateMenu);
+			_contextMenu.MenuItems.Add(mainStateMenu);
 			subStateMenu = new System.Windows.Forms.MenuItem(StringDecoder.Decode(75110));
 			for (int j = 0; j < TankGauge.SubStateStrings.Length; j++)
 			{
-				int index3 = subStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.SubStateStrings[j], OnSubStateClick));
-				subStateMenu.MenuItems[index3].Checked = j == (int)_tankGauge.SubStatus;
-				subStateMenu.MenuItems[index3].Tag = j;
+				int index = subStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.SubStateStrings[j], OnSubStateClick));
+				subStateMenu.MenuItems[index].Checked = j == (int)_tankGauge.SubStatus;
+				subStateMenu.MenuItems[index].Tag = j;
 			}
-			int index4 = _contextMenu.MenuItems.Add(subStateMenu);
+			_contextMenu.MenuItems.Add(subStateMenu);
 			alarmStateMenu = new System.Windows.Forms.MenuItem(StringDecoder.Decode(75129));
 			for (int k = 0; k < TankGauge.AlarmStateStrings.Length; k++)
 			{
-				int index5 = alarmStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.AlarmStateStrings[k], OnAlarmStateClick));
-				alarmStateMenu.MenuItems[index5].Checked = k == (int)_tankGauge.AlarmStatus;
-				alarmStateMenu.MenuItems[index5].Tag = k;
+				int index = alarmStateMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(TankGauge.AlarmStateStrings[k], OnAlarmStateClick));
+				alarmStateMenu.MenuItems[index].Checked = k == (int)_tankGauge.AlarmStatus;
+				alarmStateMenu.MenuItems[index].Tag = k;
 			}
-			int index6 = _contextMenu.MenuItems.Add(alarmStateMenu);
-			int index7 = _contextMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(StringDecoder.Decode(66081), OnEditTank));
+			_contextMenu.MenuItems.Add(alarmStateMenu);
+			_contextMenu.MenuItems.Add(new System.Windows.Forms.MenuItem(StringDecoder.Decode(66081), OnEditTank));
 			ContextMenu = _contextMenu;
 			ContextMenu.Popup += OnContextMenuPopup;
-			new Random();
 			RefreshPrices();
 			UpdateStatus();
 		}
@@ -214,7 +213,7 @@ namespace EmuPSS
 		private void OnMainStateClick(object sender, EventArgs e)
 		{
 			System.Windows.Forms.MenuItem menuItem = sender as System.Windows.Forms.MenuItem;
-			bool flag = _tankGauge.SetStatusData((TgMainState)(int)menuItem.Tag, _tankGauge.SubStatus, _tankGauge.AlarmStatus);
+			_tankGauge.SetStatusData((TgMainState)(int)menuItem.Tag, _tankGauge.SubStatus, _tankGauge.AlarmStatus);
 		}
 
 		private void OnSubStateClick(object sender, EventArgs e)
@@ -223,7 +222,7 @@ namespace EmuPSS
 			TgSubState tgSubState = _tankGauge.SubStatus;
 			TgSubState toggledState = (TgSubState)(1 << (int)menuItem.Tag);
 			tgSubState ^= toggledState;
-			bool flag = _tankGauge.SetStatusData(_tankGauge.MainStatus, tgSubState, _tankGauge.AlarmStatus);
+			_tankGauge.SetStatusData(_tankGauge.MainStatus, tgSubState, _tankGauge.AlarmStatus);
 		}
 
 		public void UpdateStatus()
@@ -265,12 +264,10 @@ namespace EmuPSS
 					return;
 				}
 				btnDelivery.BackColor = Color.Gray;
-				TankGauge tankGauge = _tankGauge;
 				TgMainState mainStatus = _tankGauge.MainStatus;
-				TankGauge tankGauge2 = _tankGauge;
-				TgSubState subStatus = (TgSubState)((int)tankGauge2.SubStatus & -33);
+				TgSubState subStatus = (TgSubState)((int)_tankGauge.SubStatus & -33);
 				TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
-				bool flag = tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
+				_tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
 				_domsServer.SendSiteDeliveryStatus();
 				_tankGauge.DeliveryData.Stop(_tankGauge, _deliveredVolume);
 				if (_domsServer.cfg.DeliveryMarked)
@@ -278,12 +275,10 @@ namespace EmuPSS
 					btnDelivery.Enabled = false;
 				}
 				_deliveryTimer.Stop();
-				TankGauge tankGauge3 = _tankGauge;
-				TgMainState mainStatus2 = _tankGauge.MainStatus;
-				TankGauge tankGauge4 = _tankGauge;
-				subStatus = (TgSubState)((int)tankGauge4.SubStatus | 0x40);
+				mainStatus = _tankGauge.MainStatus;
+				subStatus = (TgSubState)((int)_tankGauge.SubStatus | 0x40);
 				alarmStatus = _tankGauge.AlarmStatus;
-				flag = tankGauge3.SetStatusData(mainStatus2, subStatus, alarmStatus);
+				_tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
 				btnDelivery.BackColor = Color.White;
 				_domsServer.cfg.Save(_tankGauge);
 			}
@@ -296,12 +291,10 @@ namespace EmuPSS
 					btnDelivery.BackColor = Color.Green;
 					_deliveryStep = (double)dlgSelectByte.Result * 1000.0 / 60.0;
 					_deliveryTimer.Start();
-					TankGauge tankGauge5 = _tankGauge;
-					TgMainState mainStatus3 = _tankGauge.MainStatus;
-					TankGauge tankGauge6 = _tankGauge;
-					TgSubState subStatus = (TgSubState)((int)tankGauge6.SubStatus | 0x20);
+					TgMainState mainStatus = _tankGauge.MainStatus;
+					TgSubState subStatus = (TgSubState)((int)_tankGauge.SubStatus | 0x20);
 					TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
-					bool flag = tankGauge5.SetStatusData(mainStatus3, subStatus, alarmStatus);
+					_tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
 					if (!_domsServer.cfg.DeliveryMarked)
 					{
 						_domsServer.cfg.SetDeliveryReportSeqNo(0);
