@@ -198,16 +198,16 @@ namespace EmuPSS
 			{
 				_contextMenu.MenuItems[1].MenuItems[i].Checked = _tankGauge.SubStatus.HasFlag((TgSubState)(1 << i));
 			}
-			_contextMenu.MenuItems[2].MenuItems[0].Checked = ((int)_tankGauge.AlarmStatus & 1) > 0;
-			_contextMenu.MenuItems[2].MenuItems[1].Checked = ((int)_tankGauge.AlarmStatus & 2) > 0;
-			_contextMenu.MenuItems[2].MenuItems[2].Checked = ((int)_tankGauge.AlarmStatus & 4) > 0;
-			_contextMenu.MenuItems[2].MenuItems[3].Checked = ((int)_tankGauge.AlarmStatus & 8) > 0;
-			_contextMenu.MenuItems[2].MenuItems[4].Checked = ((int)_tankGauge.AlarmStatus & 0x10) > 0;
-			_contextMenu.MenuItems[2].MenuItems[5].Checked = ((int)_tankGauge.AlarmStatus & 0x20) > 0;
-			_contextMenu.MenuItems[2].MenuItems[6].Checked = ((int)_tankGauge.AlarmStatus & 0x40) > 0;
-			_contextMenu.MenuItems[2].MenuItems[7].Checked = ((int)_tankGauge.AlarmStatus & 0x2000) > 0;
-			_contextMenu.MenuItems[2].MenuItems[8].Checked = ((int)_tankGauge.AlarmStatus & 0x4000) > 0;
-			_contextMenu.MenuItems[2].MenuItems[9].Checked = ((int)_tankGauge.AlarmStatus & 0x8000) > 0;
+			_contextMenu.MenuItems[2].MenuItems[0].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.HighLevelAlarm) > 0;
+			_contextMenu.MenuItems[2].MenuItems[1].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.HighHighLevelAlarm) > 0;
+			_contextMenu.MenuItems[2].MenuItems[2].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.LowLevelAlarm) > 0;
+			_contextMenu.MenuItems[2].MenuItems[3].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.LowLowLevelAlarm) > 0;
+			_contextMenu.MenuItems[2].MenuItems[4].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.HighWaterAlarm) > 0;
+			_contextMenu.MenuItems[2].MenuItems[5].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.TankLeakAlarm) > 0;
+			_contextMenu.MenuItems[2].MenuItems[6].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.TankDataMissingAlarm) > 0;
+			_contextMenu.MenuItems[2].MenuItems[7].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.TicketedDeliveryDataLost) > 0;
+			_contextMenu.MenuItems[2].MenuItems[8].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.DeliveryDataLost) > 0;
+			_contextMenu.MenuItems[2].MenuItems[9].Checked = ((int)_tankGauge.AlarmStatus & (int)TgAlarmStatus.OtherAlarm) > 0;
 		}
 
 		private void OnMainStateClick(object sender, EventArgs e)
@@ -246,8 +246,8 @@ namespace EmuPSS
 			int top = 41;
 			int bottom = 152;
 			int height = bottom - top;
-			int productTop = 41 + height * (int)(new decimal(100) * (_tankGauge.TankHeightMM - _tankGauge.ProductLevelMM) / _tankGauge.TankHeightMM) / 100;
-			int waterTop = 41 + height * (int)(new decimal(100) * (_tankGauge.TankHeightMM - _tankGauge.WaterLevelMM) / _tankGauge.TankHeightMM) / 100;
+			int productTop = top + height * (int)(new decimal(100) * (_tankGauge.TankHeightMM - _tankGauge.ProductLevelMM) / _tankGauge.TankHeightMM) / 100;
+			int waterTop = top + height * (int)(new decimal(100) * (_tankGauge.TankHeightMM - _tankGauge.WaterLevelMM) / _tankGauge.TankHeightMM) / 100;
 			e.Graphics.FillRectangle(Brushes.Black, new Rectangle(20, top, 100, productTop - top));
 			e.Graphics.FillRectangle(Brushes.DarkSeaGreen, new Rectangle(20, productTop, 100, waterTop - productTop));
 			e.Graphics.FillRectangle(Brushes.WhiteSmoke, new Rectangle(57, productTop - 6, 12, 6));
@@ -265,7 +265,7 @@ namespace EmuPSS
 				}
 				btnDelivery.BackColor = Color.Gray;
 				TgMainState mainStatus = _tankGauge.MainStatus;
-				TgSubState subStatus = (TgSubState)((int)_tankGauge.SubStatus & -33);
+				TgSubState subStatus = (TgSubState)((int)_tankGauge.SubStatus & ~(int)TgSubState.DeliveryInProgress);
 				TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
 				_tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
 				_domsServer.SendSiteDeliveryStatus();
@@ -276,7 +276,7 @@ namespace EmuPSS
 				}
 				_deliveryTimer.Stop();
 				mainStatus = _tankGauge.MainStatus;
-				subStatus = (TgSubState)((int)_tankGauge.SubStatus | 0x40);
+				subStatus = (TgSubState)((int)_tankGauge.SubStatus | (int)TgSubState.DeliveryDataReady);
 				alarmStatus = _tankGauge.AlarmStatus;
 				_tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
 				btnDelivery.BackColor = Color.White;
@@ -292,7 +292,7 @@ namespace EmuPSS
 					_deliveryStep = (double)dlgSelectByte.Result * 1000.0 / 60.0;
 					_deliveryTimer.Start();
 					TgMainState mainStatus = _tankGauge.MainStatus;
-					TgSubState subStatus = (TgSubState)((int)_tankGauge.SubStatus | 0x20);
+					TgSubState subStatus = (TgSubState)((int)_tankGauge.SubStatus | (int)TgSubState.DeliveryInProgress);
 					TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
 					_tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
 					if (!_domsServer.cfg.DeliveryMarked)
