@@ -57,52 +57,52 @@ namespace EmuPSS
             fp.SetControl(this);
             UpdateStatus();
 
-            Point menuLocation = new Point(6, 4);
+            Point hoseLocation = new Point(6, 4);
             picHose1.Parent = picHoseMount0;
-            picHose1.Location = menuLocation;
+            picHose1.Location = hoseLocation;
 
             picHose2.Parent = picHoseMount1;
-            picHose2.Location = menuLocation;
+            picHose2.Location = hoseLocation;
 
             picHose3.Parent = picHoseMount2;
-            picHose3.Location = menuLocation;
+            picHose3.Location = hoseLocation;
 
             picHose4.Parent = picHoseMount3;
-            picHose4.Location = menuLocation;
+            picHose4.Location = hoseLocation;
 
             picHose5.Parent = picHoseMount4;
-            picHose5.Location = menuLocation;
+            picHose5.Location = hoseLocation;
 
             picHose6.Parent = picHoseMount5;
-            picHose6.Location = menuLocation;
+            picHose6.Location = hoseLocation;
 
             picHose7.Parent = picHoseMount6;
-            picHose7.Location = menuLocation;
+            picHose7.Location = hoseLocation;
 
             picHose8.Parent = picHoseMount7;
-            picHose8.Location = menuLocation;
+            picHose8.Location = hoseLocation;
 
-            MenuItem mi1 = new MenuItem("FpMainState");
+            MenuItem mainStateMenu = new MenuItem("FpMainState");
             for (int i = 0; i < FuellingPoint.MainStateStrings.Length; i++)
             {
-                int x = mi1.MenuItems.Add(new MenuItem(FuellingPoint.MainStateStrings[i].Replace("&", "&&"), new EventHandler(miFpMainState_Click)));
-                mi1.MenuItems[x].RadioCheck = true;
-                mi1.MenuItems[x].Checked = (i == (int)mFp.MainState);
-                mi1.MenuItems[x].Tag = i;
+                int index = mainStateMenu.MenuItems.Add(new MenuItem(FuellingPoint.MainStateStrings[i].Replace("&", "&&"), new EventHandler(miFpMainState_Click)));
+                mainStateMenu.MenuItems[index].RadioCheck = true;
+                mainStateMenu.MenuItems[index].Checked = (i == (int)mFp.MainState);
+                mainStateMenu.MenuItems[index].Tag = i;
             }
-            mMenu.MenuItems.Add(mi1);
+            mMenu.MenuItems.Add(mainStateMenu);
 
-            MenuItem mi2 = new MenuItem("FpSubState");
+            MenuItem subStateMenu = new MenuItem("FpSubState");
 
             for (int i = 0; i < FuellingPoint.SubStateStrings.Length; i++)
             {
-                int x = mi2.MenuItems.Add(new MenuItem(FuellingPoint.SubStateStrings[i], new EventHandler(miFpSubState_Click)));
-                mi2.MenuItems[x].Checked = (i == (int)mFp.SubState);
-                mi2.MenuItems[x].Tag = i;
+                int index = subStateMenu.MenuItems.Add(new MenuItem(FuellingPoint.SubStateStrings[i], new EventHandler(miFpSubState_Click)));
+                subStateMenu.MenuItems[index].Checked = (i == (int)mFp.SubState);
+                subStateMenu.MenuItems[index].Tag = i;
             }
-            mMenu.MenuItems.Add(mi2);
+            mMenu.MenuItems.Add(subStateMenu);
 
-            int j = mMenu.MenuItems.Add(new MenuItem("edit", new EventHandler(miEdit_Click)));
+            mMenu.MenuItems.Add(new MenuItem("edit", new EventHandler(miEdit_Click)));
             
             this.ContextMenu = mMenu;
             this.ContextMenu.Popup += ContextMenu_Popup;
@@ -120,7 +120,7 @@ namespace EmuPSS
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     mFp.SetState((FpMainState)dlg.MainState, (FpSubState)dlg.SubState);
-                    bool ok = mDoms.cfg.Save(mFp);
+                    mDoms.cfg.Save(mFp);
                     UpdateStatus();
                 }
                 else
@@ -149,7 +149,7 @@ namespace EmuPSS
         private void miFpMainState_Click(object sender, EventArgs e)
         {
             MenuItem mi = sender as MenuItem;
-            bool ok = mFp.SetState((FpMainState)(int)mi.Tag, mFp.SubState);
+            mFp.SetState((FpMainState)(int)mi.Tag, mFp.SubState);
             UpdateStatus();
         }
 
@@ -169,7 +169,7 @@ namespace EmuPSS
                 case 7: state ^= FpSubState.IsPreset; break;
             }
 
-            bool ok = mFp.SetState(mFp.MainState, state);
+            mFp.SetState(mFp.MainState, state);
             UpdateStatus();
         }
 
@@ -409,49 +409,49 @@ namespace EmuPSS
                             picHose7.Cursor = Cursors.Default;
                             picHose8.Cursor = Cursors.Default;
 
-                            byte x = 0;
+                            byte option = 0;
                             if (pic == picHose1)
                             {
                                 picHoseMount0.Cursor = Cursors.Hand;
-                                x = 1;
+                                option = 1;
                             }
                             if (pic == picHose2)
                             {
                                 picHoseMount1.Cursor = Cursors.Hand;
-                                x = 2;
+                                option = 2;
                             }
                             if (pic == picHose3)
                             {
                                 picHoseMount2.Cursor = Cursors.Hand;
-                                x = 3;
+                                option = 3;
                             }
                             if (pic == picHose4)
                             {
                                 picHoseMount3.Cursor = Cursors.Hand;
-                                x = 4;
+                                option = 4;
                             }
                             if (pic == picHose5)
                             {
                                 picHoseMount4.Cursor = Cursors.Hand;
-                                x = 5;
+                                option = 5;
                             }
                             if (pic == picHose6)
                             {
                                 picHoseMount5.Cursor = Cursors.Hand;
-                                x = 6;
+                                option = 6;
                             }
                             if (pic == picHose7)
                             {
                                 picHoseMount6.Cursor = Cursors.Hand;
-                                x = 7;
+                                option = 7;
                             }
                             if (pic == picHose8)
                             {
                                 picHoseMount7.Cursor = Cursors.Hand;
-                                x = 8;
+                                option = 8;
                             }
 
-                            if (!mFp.SetGradeOption(x))
+                            if (!mFp.SetGradeOption(option))
                             {
                                 System.Windows.Forms.MessageBox.Show("This ni nice, but do what?");
                             }
