@@ -115,7 +115,7 @@ namespace EmuPSS
 		private void ctxMain_Click(Object sender, EventArgs e)
 		{
 			MenuItem itm = sender as MenuItem;
-			bool ret = ept.SetStates(
+			ept.SetStates(
 				(EptMainState)((int)itm.Tag),
 				ept.SubStates,
 				ept.ErrorStates);
@@ -139,7 +139,7 @@ namespace EmuPSS
 
 			s ^= flag;
 
-			bool ret = ept.SetStates(ept.MainState, ept.SubStates, s);
+			ept.SetStates(ept.MainState, ept.SubStates, s);
 		}
 
 		public void UpdateStatus()

@@ -86,8 +86,6 @@ namespace EmuPSS
 
 			ContextMenu.Popup += OnContextPopup;
 
-			Random r = new Random();
-
 			SetPpPriceComponents();
 			UpdateStatus();
 			
@@ -132,7 +130,7 @@ namespace EmuPSS
 
 		private void On_MainStateMenuItem_Click(object sender, EventArgs e)
 		{
-			var o = pp.ChangeMainState((PpMainState)(int)((MenuItem)sender).Tag, pp.SubState);
+			pp.ChangeMainState((PpMainState)(int)((MenuItem)sender).Tag, pp.SubState);
 		}
 
 		private void On_SubStateMenuItem_Click(object sender, EventArgs e)
@@ -150,7 +148,7 @@ namespace EmuPSS
 					break;
 			}
 
-			var o = pp.ChangeMainState(pp.MainState, subState);
+			pp.ChangeMainState(pp.MainState, subState);
 		}
 		#endregion
 
