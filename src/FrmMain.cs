@@ -194,9 +194,9 @@ namespace EmuPSS
                 cpnlControls.Controls.Add(tgc);
             }
             FlowBreak();
-            foreach (EPT epts in cfg.Epts)
+            foreach (EPT ept in cfg.Epts)
             {
-                EptControl eptc = new EptControl(epts.Id, epts, doms, cfg.DpPrice);
+                EptControl eptc = new EptControl(ept.Id, ept, doms, cfg.DpPrice);
                 eptc.Name = "NAME";
                 cpnlControls.Controls.Add(eptc);
             }
@@ -272,7 +272,7 @@ namespace EmuPSS
         private void CmiAbout_Click(object sender, EventArgs e)
         {
             DlgAbout dlg = new DlgAbout();
-            DialogResult dr = dlg.ShowDialog();
+            dlg.ShowDialog();
         }
 
         private void CmiSaveAs_Click(object sender, EventArgs e)
@@ -321,7 +321,7 @@ namespace EmuPSS
 
         private void CmiUsedDoc_Click(object sender, EventArgs e)
         {
-            Process prc = Process.Start("https://www.vendor.example/emupss/emupss3.html");
+            Process.Start("https://www.vendor.example/emupss/emupss3.html");
         }
 
         private void CmiCreateNew_Click(object sender, EventArgs e)
@@ -340,8 +340,8 @@ namespace EmuPSS
                         if (sfd.ShowDialog() == DialogResult.OK)
                         {
                             cfg.CloseDb();
-                            bool r = Config.CreateConfigFile(sfd.FileName, tn);
-                            bool l = cfg.LoadFromFile(sfd.FileName);
+                            Config.CreateConfigFile(sfd.FileName, tn);
+                            cfg.LoadFromFile(sfd.FileName);
                             UpdateCaption(sfd.FileName);
                             CreateControls();
                             cfg.SetDomsToFuelllingPoints(doms);
@@ -366,7 +366,7 @@ namespace EmuPSS
         {
             using (DlgPricePoles dlg = new DlgPricePoles(cfg, cpnlControls.Controls, doms))
             {
-                DialogResult dr = dlg.ShowDialog();
+                dlg.ShowDialog();
                 if (dlg.ControlsChanged)
                 {
                     CreateControls();
@@ -378,7 +378,7 @@ namespace EmuPSS
         {
             using (DlgTanks dlg = new DlgTanks(cfg, cpnlControls.Controls, doms))
             {
-                DialogResult dr = dlg.ShowDialog();
+                dlg.ShowDialog();
                 if (dlg.ControlsChanged)
                 {
                     CreateControls();
@@ -390,7 +390,7 @@ namespace EmuPSS
         {
             using (DlgEPTs dlg = new DlgEPTs(cfg, cpnlControls.Controls, doms))
             {
-                DialogResult dr = dlg.ShowDialog();
+                dlg.ShowDialog();
                 if (dlg.ControlsChanged)
                 {
                     CreateControls();
@@ -402,7 +402,7 @@ namespace EmuPSS
         {
             using (DlgWps dlg = new DlgWps(cfg, cpnlControls.Controls, doms))
             {
-                DialogResult dr = dlg.ShowDialog();
+                dlg.ShowDialog();
                 if (dlg.ControlsChanged)
                 {
                     CreateControls();
@@ -462,7 +462,7 @@ namespace EmuPSS
         {
             using (DlgFuellingPoints dlg = new DlgFuellingPoints(cfg, cpnlControls.Controls, doms))
             {
-                DialogResult dr = dlg.ShowDialog();
+                dlg.ShowDialog();
                 if (dlg.ControlsChanged)
                 {
                     CreateControls();
@@ -474,7 +474,7 @@ namespace EmuPSS
         {
             using (DlgGrades dlg = new DlgGrades(cfg))
             {
-                DialogResult dr = dlg.ShowDialog();
+                dlg.ShowDialog();
             }
             foreach (var ctr in this.cpnlControls.Controls)
             {
