@@ -619,10 +619,10 @@ namespace EmuPSS
                 data[pos++] = 0xff;
                 data[pos++] = 0x10;
                 data[pos++] = 0x00;
-                data[pos++] = (byte)cfg.FpCount;
+                data[pos++] = cfg.FpCount;
                 foreach (var pump in cfg.Fps)
                 {
-                    data[pos++] = Dca((byte)pump.Id);
+                    data[pos++] = Dca(pump.Id);
                 }
             }
 
@@ -634,7 +634,7 @@ namespace EmuPSS
                 data[pos++] = (byte)cfg.Pps.Length;
                 foreach (var pp in cfg.Pps)
                 {
-                    data[pos++] = Dca((byte)pp.Id);
+                    data[pos++] = Dca(pp.Id);
                 }
             }
 
@@ -646,7 +646,7 @@ namespace EmuPSS
                 data[pos++] = (byte)cfg.Tgs.Length;
                 foreach (var tg in cfg.Tgs)
                 {
-                    data[pos++] = Dca((byte)tg.Id);
+                    data[pos++] = Dca(tg.Id);
                 }
             }
             if (cfg.Epts.Length > 0)
@@ -657,7 +657,7 @@ namespace EmuPSS
                 data[pos++] = (byte)cfg.Epts.Length;
                 foreach (var ept in cfg.Epts)
                 {
-                    data[pos++] = Dca((byte)ept.Id);
+                    data[pos++] = Dca(ept.Id);
                 }
             }
             if (cfg.Wps.Length > 0)
@@ -668,7 +668,7 @@ namespace EmuPSS
                 data[pos++] = (byte)cfg.Wps.Length;
                 foreach (var wp in cfg.Wps)
                 {
-                    data[pos++] = Dca((byte)wp.Id);
+                    data[pos++] = Dca(wp.Id);
                 }
             }
 
@@ -694,10 +694,10 @@ namespace EmuPSS
             if (cfg.Fps.Length > 0)
             {
                 data[pos++] = 0x10;
-                data[pos++] = (byte)cfg.FpCount;
+                data[pos++] = cfg.FpCount;
                 foreach (var pump in cfg.Fps)
                 {
-                    data[pos++] = Dca((byte)pump.Id);
+                    data[pos++] = Dca(pump.Id);
                 }
             }
 
@@ -707,7 +707,7 @@ namespace EmuPSS
                 data[pos++] = (byte)cfg.Pps.Length;
                 foreach (var pp in cfg.Pps)
                 {
-                    data[pos++] = Dca((byte)pp.Id);
+                    data[pos++] = Dca(pp.Id);
                 }
             }
 
@@ -717,7 +717,7 @@ namespace EmuPSS
                 data[pos++] = (byte)cfg.Tgs.Length;
                 foreach (var tg in cfg.Tgs)
                 {
-                    data[pos++] = Dca((byte)tg.Id);
+                    data[pos++] = Dca(tg.Id);
                 }
             }
             if (cfg.Epts.Length > 0)
@@ -726,7 +726,7 @@ namespace EmuPSS
                 data[pos++] = (byte)cfg.Epts.Length;
                 foreach (var ept in cfg.Epts)
                 {
-                    data[pos++] = Dca((byte)ept.Id);
+                    data[pos++] = Dca(ept.Id);
                 }
             }
 
