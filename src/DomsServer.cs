@@ -83,11 +83,11 @@ namespace EmuPSS
                 try
                 {
                     SendFpConfiguration();
-                    foreach (var fp in cfg.Fps) EthServer1_CommandReceived(connection, fp);
-                    foreach (var pp in cfg.Pps) EthServer1_CommandReceived(connection, pp);
-                    foreach (var tg in cfg.Tgs) EthServer1_CommandReceived(connection, tg);
-                    foreach (var ept in cfg.Epts) EthServer1_CommandReceived(connection, ept);
-                    foreach (var wp in cfg.Wps) EthServer1_CommandReceived(connection, wp);
+                    foreach (var fp in cfg.Fps) SendState(connection, fp);
+                    foreach (var pp in cfg.Pps) SendState(connection, pp);
+                    foreach (var tg in cfg.Tgs) SendState(connection, tg);
+                    foreach (var ept in cfg.Epts) SendState(connection, ept);
+                    foreach (var wp in cfg.Wps) SendState(connection, wp);
                 }
                 catch (Exception e)
                 {
@@ -299,15 +299,15 @@ namespace EmuPSS
         private byte[] CreateConnectionMonitorResponse(byte deviceId1, byte deviceId2, byte deviceType, byte[] data,
             TcpServerConnection connection)
         {
-            var ipa = new byte[4];
-            var p = new byte[2];
+            var address = new byte[4];
+            var port = new byte[2];
             if (connection.Socket.Client.RemoteEndPoint is IPEndPoint ep)
             {
-                ipa = ep.Address.GetAddressBytes();
-                p = EncodeShort((short)ep.Port);
+                address = ep.Address.GetAddressBytes();
+                port = EncodeShort((short)ep.Port);
             }
 
-            return new byte[] { 0x01, 0x01, 0x02, ipa[3], ipa[2], ipa[1], ipa[0], p[0], p[1], 1 };
+            return new byte[] { 0x01, 0x01, 0x02, address[3], address[2], address[1], address[0], port[0], port[1], 1 };
         }
 
         public void SendSiteDeliveryStatus()
@@ -315,7 +315,7 @@ namespace EmuPSS
             EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(ConcatArrays(new byte[] { 0x02, 0xC6, 0x00 }, BuildSiteDeliveryStatus())));
         }
 
-        private byte[] CreatePumpStateResponce1(FuellingPoint fp)
+        private byte[] CreateFpStatusMessage(FuellingPoint fp)
         {
             byte[] s = null;
             switch (fpStatusSubCode)
@@ -362,7 +362,7 @@ namespace EmuPSS
         {
             if (fp != null)
             {
-                var s = CreatePumpStateResponce1(fp);
+                var s = CreateFpStatusMessage(fp);
                 EthServer1_ReponseDataNeeded(s);
             }
         }
@@ -415,18 +415,18 @@ namespace EmuPSS
                 var sData = CreateWpDataComplete(wp.Id);
                 if (sData != null)
                 {
-                    byte[] temp = new byte[] { 0x02, 0x00, 0x10, 0x81, 0x00 };
+                    byte[] header = new byte[] { 0x02, 0x00, 0x10, 0x81, 0x00 };
 
-                    EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(temp.Concat(sData).ToArray()));
+                    EthServer1_ReponseDataNeeded(EthServer1_GetBasicResponse(header.Concat(sData).ToArray()));
                 }
             }
         }
 
-        private void EthServer1_CommandReceived(TcpServerConnection connection, FuellingPoint fp)
+        private void SendState(TcpServerConnection connection, FuellingPoint fp)
         {
             if (fp != null)
             {
-                var s = CreatePumpStateResponce1(fp);
+                var s = CreateFpStatusMessage(fp);
                 if (s != null)
                 {
                     connection.SendData(s);
@@ -434,7 +434,7 @@ namespace EmuPSS
             }
         }
 
-        private void EthServer1_CommandReceived(TcpServerConnection connection, PricePole pp)
+        private void SendState(TcpServerConnection connection, PricePole pp)
         {
             if (pp != null)
             {
@@ -450,7 +450,7 @@ namespace EmuPSS
             }
         }
 
-        private void EthServer1_CommandReceived(TcpServerConnection connection, TankGauge tg)
+        private void SendState(TcpServerConnection connection, TankGauge tg)
         {
             if (tg != null)
             {
@@ -466,7 +466,7 @@ namespace EmuPSS
             }
         }
 
-        private void EthServer1_CommandReceived(TcpServerConnection connection, EPT ept)
+        private void SendState(TcpServerConnection connection, EPT ept)
         {
             if (ept != null)
             {
@@ -483,17 +483,17 @@ namespace EmuPSS
             }
         }
 
-        private void EthServer1_CommandReceived(TcpServerConnection connection, WashPoint wp)
+        private void SendState(TcpServerConnection connection, WashPoint wp)
         {
             if (wp != null)
             {
                 var sData = CreateWpDataComplete(wp.Id);
                 if (sData != null)
                 {
-                    var temp = new byte[]
+                    var header = new byte[]
                         { 0x02, 0x00, 0x10, 0x81, 0x00 };
 
-                    connection.SendData(EthServer1_GetBasicResponse(temp.Concat(sData).ToArray()));
+                    connection.SendData(EthServer1_GetBasicResponse(header.Concat(sData).ToArray()));
                 }
             }
         }
