@@ -3,7 +3,7 @@ using tcpServer; namespace EmuPSS { public partial class DomsServer{
 private void cdpHandlePacketCore(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode = false){
     byte[] hdr = Array.Empty<byte>();
     byte[] respBodyBytes = null;
-    byte transAmount = payload.Length >= 2 ? (byte)((payload[0] - '0') * 10 + (payload[1] - '0')) : (byte)0;
+    byte firstDataByte = payload.Length >= 2 ? (byte)((payload[0] - '0') * 10 + (payload[1] - '0')) : (byte)0;
     if (cfg.Logging) LogWriter.LogWrite($"TankGauge {sender}: command: {CommandName.Instance.Get(dest, seq, sender)} ({dest} {seq}), payload: {BitConverter.ToString(FormatPayloadForLog(payload))}");
     try{  switch(dest){
 case 1:
@@ -92,7 +92,7 @@ case 43:
         hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = new byte[]{ 0x01, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x20, 0x20, 0x20, 0x20, 0x20, 0x20 };
 break;
 case 44:
-        hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = new byte[]{ transAmount };
+        hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = new byte[]{ firstDataByte };
 break;
 case 45:
         hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = HandleCommand45(sender, dest, seq, payload, client, legacyMode);
@@ -134,7 +134,7 @@ case 71:
         if (cfg.Tgs.Any(x => x.status.Value != SiteState.SiteIdle) || cfg.DeliveryMarked){if(legacyMode){SendWarningResponse(client, sender, (byte)0, dest, seq);} else {SendWarningResponse(client, sender, dest, seq);}} else{hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };cfg.SetDeliveryReportSeqNo(0);
 cfg.DeliveryMarkedIds.Clear();
 cfg.SiteDeliveryStatus = SiteDeliveryStatus.SiteDeliveryStartingMarked;cfg.DeliveryMarked = true;
-respBodyBytes = new byte[]{ transAmount ,cfg.DeliveryReportSeqNo };
+respBodyBytes = new byte[]{ firstDataByte ,cfg.DeliveryReportSeqNo };
 SendSiteDeliveryStatus();}
 break;
 case 72:
@@ -153,7 +153,7 @@ break;
 case 74:
         hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = new byte[1];
 break;
-case 87:if(payload.Length < 2){if(legacyMode){SendWarningResponse(client, sender, (byte)0, dest, seq);} else {SendWarningResponse(client, sender, dest, seq);}} else if (transAmount > 0) { hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = HandleCommand87Single(sender, dest, seq, payload, client, legacyMode); } else { hdr = legacyMode ? new byte[] { sender, 0x00, 126, 0x80, 0x01} : new byte[] {sender, (byte)(128+dest), seq};respBodyBytes = HandleCommand87All(sender, dest, seq, payload, client, legacyMode);}
+case 87:if(payload.Length < 2){if(legacyMode){SendWarningResponse(client, sender, (byte)0, dest, seq);} else {SendWarningResponse(client, sender, dest, seq);}} else if (firstDataByte > 0) { hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = HandleCommand87Single(sender, dest, seq, payload, client, legacyMode); } else { hdr = legacyMode ? new byte[] { sender, 0x00, 126, 0x80, 0x01} : new byte[] {sender, (byte)(128+dest), seq};respBodyBytes = HandleCommand87All(sender, dest, seq, payload, client, legacyMode);}
 break;
 case 90:
         hdr = legacyMode ? new byte[] { sender, 0x00, dest, (byte)(0x80), seq } : new byte[] { sender, (byte)(0x80 + dest), seq };respBodyBytes = HandleCommand90(sender, dest, seq, payload, client, legacyMode);
