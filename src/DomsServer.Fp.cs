@@ -537,7 +537,7 @@ namespace EmuPSS
         {
             if (legacyMode)
             {
-                SendWarningResponse(client, sender, (byte)0, dest, seq);
+                SendWarningResponse(client, sender, 0, dest, seq);
             }
             else
             {
