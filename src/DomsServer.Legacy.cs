@@ -93,7 +93,7 @@ namespace EmuPSS
 						if(data.Length >= 6)
 						{
 							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-							cmd = FuelingPointDose(data);
+							cmd = OpenWashPoint(data);
 						}
 						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
 						break;
@@ -103,7 +103,7 @@ namespace EmuPSS
 							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
 							if (fuel_point != 0)
 							{
-								cmd = CheckWashPoint((byte)fuel_point);
+								cmd = CloseWashPoint((byte)fuel_point);
 							}
 							else
 							{
@@ -111,7 +111,7 @@ namespace EmuPSS
 								{
 									if (wp.MainState > MainState.Closed)//закрываем все открытые точки
 									{
-										CheckWashPoint(wp.Id);
+										CloseWashPoint(wp.Id);
 									}
 								}
 								cmd = new byte[] { Dca(0) };
@@ -127,10 +127,10 @@ namespace EmuPSS
 							switch (to_r)
 							{
 								case 0x01:
-									cmd = NozzleSensorCheckDoms((byte)fuel_point, data);
+									cmd = CreateWpTotals((byte)fuel_point, data);
 									break;
 								case 0x00:
-									cmd = NozzleSensorCheckStat((byte)fuel_point);
+									cmd = CreateWpCountTotals((byte)fuel_point);
 									break;
 							}
 						}
@@ -152,12 +152,12 @@ namespace EmuPSS
 						else
 						{
 							s = new byte[] { sender, 0x00, 0x7E, 0x80, 0x01 };
-							cmd = SendUnreadyDbduWithBacklog(sender, 0x10, 0x81, to_r, data, client);
+							cmd = CreateWpDataCompleteAll(sender, 0x10, 0x81, to_r, data, client);
 						}
 						break;
 					case 0x0111:
 						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = GetPayload(data);
+						cmd = AuthorizeWashPoint(data);
 						break;
 					case 0x0112:
 						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
@@ -178,7 +178,7 @@ namespace EmuPSS
 							break;
 						}
 						s = new byte[] { sender, 0x00, 0x18, 0x81, to_r };
-						cmd = CheckLIU((byte)fuel_point);
+						cmd = CreateWpError((byte)fuel_point);
 						if (cmd != null) break;
                         else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
 						break;
@@ -256,7 +256,7 @@ namespace EmuPSS
             }
         }
 
-		byte[] NozzleSensorCheckDoms(byte fuel_point, byte[] data)
+		byte[] CreateWpTotals(byte fuel_point, byte[] data)
 		{
 			WashPoint wp = null;
 			wp = cfg.GetWp(fuel_point);
@@ -323,7 +323,7 @@ namespace EmuPSS
 			return null;
 		}
 
-		byte[] NozzleSensorCheckStat(byte fuel_point)
+		byte[] CreateWpCountTotals(byte fuel_point)
 		{
 			WashPoint wp = null;
 			wp = cfg.GetWp(fuel_point);
@@ -345,7 +345,7 @@ namespace EmuPSS
 		}
 
 		//закрытие точки
-		byte[] CheckWashPoint(byte id)
+		byte[] CloseWashPoint(byte id)
 		{
 			WashPoint wp = null;
 			wp = cfg.GetWp(id);
@@ -367,7 +367,7 @@ namespace EmuPSS
 		}
 
 		//открытие точки
-		byte[] FuelingPointDose(byte[] data)
+		byte[] OpenWashPoint(byte[] data)
 		{
 			if (data.Length < 6) return null;
 			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
@@ -462,7 +462,7 @@ namespace EmuPSS
 		}
 
 		//состояние всех точек мойки одним сообщением
-		byte[] SendUnreadyDbduWithBacklog(byte sender, byte code, byte reply, byte subcode, byte[] data, tcpServer.TcpServerConnection client)
+		byte[] CreateWpDataCompleteAll(byte sender, byte code, byte reply, byte subcode, byte[] data, tcpServer.TcpServerConnection client)
 		{
 			List<byte> buf = new List<byte> { 0x00, code, reply, subcode, (byte)cfg.Wps.Length };
 			foreach (WashPoint wp in cfg.Wps)
@@ -475,7 +475,7 @@ namespace EmuPSS
 		}
 
 		//код и дата ошибки точки мойки
-		byte[] CheckLIU(byte id)
+		byte[] CreateWpError(byte id)
 		{
 			WashPoint wp = cfg.GetWp(id);
 			if (wp == null) return null;

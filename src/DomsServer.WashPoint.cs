@@ -9,7 +9,7 @@ namespace EmuPSS
 {
     public partial class DomsServer
     {
-        private byte[] GetPayload(byte[] bytes)
+        private byte[] AuthorizeWashPoint(byte[] bytes)
         {
             if (bytes.Length < 6) return null;
             byte Id = (byte)((bytes[0] - 48) * 10 + (bytes[1] - 48));
