@@ -12,14 +12,14 @@ namespace EmuPSS
         private byte[] AuthorizeWashPoint(byte[] bytes)
         {
             if (bytes.Length < 6) return null;
-            byte Id = (byte)((bytes[0] - 48) * 10 + (bytes[1] - 48));
+            byte id = (byte)((bytes[0] - 48) * 10 + (bytes[1] - 48));
             byte level = (byte)((bytes[2] - 48) * 10 + (bytes[3] - 48));
-            byte N = (byte)((bytes[4] - 48) * 10 + (bytes[5] - 48));
-            byte[] t_made = null;
+            byte count = (byte)((bytes[4] - 48) * 10 + (bytes[5] - 48));
+            byte[] washId = null;
             byte? dose = null;
             int volume = 0;
             int ptr = 6;
-            for (int i = 0; i < N; i++)
+            for (int i = 0; i < count; i++)
             {
                 if (bytes.Length - ptr < 2) return null;
                 int type = (byte)((bytes[ptr] - 48) * 10 + (bytes[ptr + 1] - 48));
@@ -30,10 +30,10 @@ namespace EmuPSS
                         if (bytes.Length - ptr < 2) return null;
                         int str_len = (byte)((bytes[ptr++] - 48) * 10 + (bytes[ptr++] - 48));
                         if (bytes.Length - ptr < str_len * 2) return null;
-                        t_made = new byte[str_len];
+                        washId = new byte[str_len];
                         for (int j = 0; j < str_len; j++)
                         {
-                            t_made[j] = (byte)((bytes[ptr++] - 48) * 10 + (bytes[ptr++] - 48));
+                            washId[j] = (byte)((bytes[ptr++] - 48) * 10 + (bytes[ptr++] - 48));
                         }
                         break;
                     case 5:
@@ -49,9 +49,9 @@ namespace EmuPSS
 
                 }
             }
-            var wp = cfg.GetWp(Id);
+            var wp = cfg.GetWp(id);
             if (wp == null) return null;
-            if (t_made != null) wp.UpdateWashId(t_made);
+            if (washId != null) wp.UpdateWashId(washId);
             if (dose != null) wp.SetPayment(dose, volume);
             if (level > 0) wp.SetLevel(level);
             if (wp.MainState == MainState.Calling)
