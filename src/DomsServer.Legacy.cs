@@ -23,28 +23,28 @@ namespace EmuPSS
 				client.SendData(EthServer1_GetBasicResponse(new byte[] { sender, 0x80, 0x00, rcv, to, 0x02, 0x00 }));
 				return null;
             }
-			byte total_nozzel = fp.NozzleCount;
-			byte[] buff = new byte[14 + total_nozzel * 8];
+			byte nozzleCount = fp.NozzleCount;
+			byte[] buff = new byte[14 + nozzleCount * 8];
 
 			buff[0] = Dca(fp.Id);
 
-			byte[] totrec = BytesLongToBytesArr(fp.VolumeTotal, 6);
-			buff[1] = totrec[0];
-			buff[2] = totrec[1];
-			buff[3] = totrec[2];
-			buff[4] = totrec[3];
-			buff[5] = totrec[4];
-			buff[6] = totrec[5];
+			byte[] volumeTotal = BytesLongToBytesArr(fp.VolumeTotal, 6);
+			buff[1] = volumeTotal[0];
+			buff[2] = volumeTotal[1];
+			buff[3] = volumeTotal[2];
+			buff[4] = volumeTotal[3];
+			buff[5] = volumeTotal[4];
+			buff[6] = volumeTotal[5];
 
-			byte[] totreq = BytesLongToBytesArr(fp.MoneyTotal, 6);
-			buff[7] = totreq[0];
-			buff[8] = totreq[1];
-			buff[9] = totreq[2];
-			buff[10] = totreq[3];
-			buff[11] = totreq[4];
-			buff[12] = totreq[5];
+			byte[] moneyTotal = BytesLongToBytesArr(fp.MoneyTotal, 6);
+			buff[7] = moneyTotal[0];
+			buff[8] = moneyTotal[1];
+			buff[9] = moneyTotal[2];
+			buff[10] = moneyTotal[3];
+			buff[11] = moneyTotal[4];
+			buff[12] = moneyTotal[5];
 
-			buff[13] = total_nozzel;
+			buff[13] = nozzleCount;
             for (byte i = 0; i < fp.NozzleCount; i++)
             {
                 if (fp.Options[i].GradeId <= 0) break;//если = 0, то не создавать рукав(не учитывать)
@@ -62,48 +62,48 @@ namespace EmuPSS
 		}
 
 		//функция анализирует пакет по SA, rcv, to и запускает другие функции
-        void AnalizeCommand(byte sender, byte action, byte rcv_r, byte to_r, byte[] data, tcpServer.TcpServerConnection client)
+        void AnalizeCommand(byte sender, byte action, byte exCode, byte subCode, byte[] data, tcpServer.TcpServerConnection client)
          {
-            byte[] s = null;
-            byte[] cmd = null;
+            byte[] header = null;
+            byte[] reply = null;
 
-            int rm = (action << 8) + rcv_r;
-            if (cfg.Logging) LogWriter.LogWrite($"ПРИНЯТО: SA = {sender}, {CommandName.Instance.Get(rm, to_r, sender)}, ({rm}, {to_r}), Данные = {BitConverter.ToString(FormatPayloadForLog(data))}");
+            int command = (action << 8) + exCode;
+            if (cfg.Logging) LogWriter.LogWrite($"ПРИНЯТО: SA = {sender}, {CommandName.Instance.Get(command, subCode, sender)}, ({command}, {subCode}), Данные = {BitConverter.ToString(FormatPayloadForLog(data))}");
             try
             {
                 if(action == 0)
                 {
                     //если пришло подтверждение получения
-                    cdpHandlePacketCore(sender, rcv_r, to_r, data, client, true);
+                    cdpHandlePacketCore(sender, exCode, subCode, data, client, true);
 					return;
                 }
 
-                int fuel_point = data.Length >= 2 ? (data[0] - 48) * 10 + (data[1] - 48) : -1;
-                switch (rm)
+                int pointId = data.Length >= 2 ? (data[0] - 48) * 10 + (data[1] - 48) : -1;
+                switch (command)
                 {
                     case 0x0401:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = new byte[] { Dca((byte)fuel_point) };
+						header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+						reply = new byte[] { Dca((byte)pointId) };
 						break;
                     case 0x0101:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = new byte[] { Dca((byte)fuel_point) };
+						header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+						reply = new byte[] { Dca((byte)pointId) };
 						break;
                     case 0x0103:
 						if(data.Length >= 6)
 						{
-							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-							cmd = OpenWashPoint(data);
+							header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+							reply = OpenWashPoint(data);
 						}
-						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						else AnalyzeCommandReply(client, sender, action, exCode, subCode);
 						break;
                     case 0x0104:
                         if (data.Length >= 2)
                         {
-							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-							if (fuel_point != 0)
+							header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+							if (pointId != 0)
 							{
-								cmd = CloseWashPoint((byte)fuel_point);
+								reply = CloseWashPoint((byte)pointId);
 							}
 							else
 							{
@@ -114,90 +114,90 @@ namespace EmuPSS
 										CloseWashPoint(wp.Id);
 									}
 								}
-								cmd = new byte[] { Dca(0) };
+								reply = new byte[] { Dca(0) };
 							}
 						}
-						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						else AnalyzeCommandReply(client, sender, action, exCode, subCode);
 						break;
 					case 0x0105:
 						if (data.Length >= 2)
 						{
-							s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-							if (fuel_point <= 0) break;
-							switch (to_r)
+							header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+							if (pointId <= 0) break;
+							switch (subCode)
 							{
 								case 0x01:
-									cmd = CreateWpTotals((byte)fuel_point, data);
+									reply = CreateWpTotals((byte)pointId, data);
 									break;
 								case 0x00:
-									cmd = CreateWpCountTotals((byte)fuel_point);
+									reply = CreateWpCountTotals((byte)pointId);
 									break;
 							}
 						}
-						else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						else AnalyzeCommandReply(client, sender, action, exCode, subCode);
 						break;
 					case 0x0110:
-						if(fuel_point < 0)
+						if(pointId < 0)
 						{
-							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+							AnalyzeCommandReply(client, sender, action, exCode, subCode);
 							break;
 						}
-						else if(fuel_point>0)
+						else if(pointId>0)
 						{
-							s = new byte[] { sender, 0x00, 0x10, 0x81, to_r};
-							cmd = CreateWpDataComplete((byte)fuel_point);
-							if (cmd != null) break;
-                            else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+							header = new byte[] { sender, 0x00, 0x10, 0x81, subCode};
+							reply = CreateWpDataComplete((byte)pointId);
+							if (reply != null) break;
+                            else AnalyzeCommandReply(client, sender, action, exCode, subCode);
 						}
 						else
 						{
-							s = new byte[] { sender, 0x00, 0x7E, 0x80, 0x01 };
-							cmd = CreateWpDataCompleteAll(sender, 0x10, 0x81, to_r, data, client);
+							header = new byte[] { sender, 0x00, 0x7E, 0x80, 0x01 };
+							reply = CreateWpDataCompleteAll(sender, 0x10, 0x81, subCode, data, client);
 						}
 						break;
 					case 0x0111:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = AuthorizeWashPoint(data);
+						header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+						reply = AuthorizeWashPoint(data);
 						break;
 					case 0x0112:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = CancelWashPoint(data);
+						header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+						reply = CancelWashPoint(data);
 						break;
 					case 0x0113:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = StopWashPoint(data);
+						header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+						reply = StopWashPoint(data);
 						break;
 					case 0x0114:
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = ResumeWashPoint(data);
+						header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+						reply = ResumeWashPoint(data);
 						break;
 					case 0x0118:
-						if (fuel_point <= 0)
+						if (pointId <= 0)
 						{
-							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+							AnalyzeCommandReply(client, sender, action, exCode, subCode);
 							break;
 						}
-						s = new byte[] { sender, 0x00, 0x18, 0x81, to_r };
-						cmd = CreateWpError((byte)fuel_point);
-						if (cmd != null) break;
-                        else AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+						header = new byte[] { sender, 0x00, 0x18, 0x81, subCode };
+						reply = CreateWpError((byte)pointId);
+						if (reply != null) break;
+                        else AnalyzeCommandReply(client, sender, action, exCode, subCode);
 						break;
 					case 0x060B:
-						if (fuel_point <= 0)
+						if (pointId <= 0)
 						{
-							AnalyzeCommandReply(client, sender, action, rcv_r, to_r);
+							AnalyzeCommandReply(client, sender, action, exCode, subCode);
 							break;
 						}
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = new byte[] { Dca((byte)fuel_point) };
+						header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+						reply = new byte[] { Dca((byte)pointId) };
 						break;
 					case 0x0801:
 						byte point = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-						s = new byte[] { 0x01, 0x00, rcv_r, (byte)(0x80 + action), to_r };
-						cmd = new byte[] { Dca(point) };
+						header = new byte[] { 0x01, 0x00, exCode, (byte)(0x80 + action), subCode };
+						reply = new byte[] { Dca(point) };
 						break;
 					case 0x0702:
-						s = new byte[] { 0x01, 0x00, 0x02, 0x87, to_r };
+						header = new byte[] { 0x01, 0x00, 0x02, 0x87, subCode };
 						byte fp_id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
 						byte code_count = (byte)((data[2] - 48) * 10 + (data[3] - 48));
 						List<byte> list = new List<byte>();
@@ -240,15 +240,15 @@ namespace EmuPSS
 								}
 							}
 						}
-						cmd = list.ToArray();
+						reply = list.ToArray();
 						break;
 					default:
-						System.Windows.Forms.MessageBox.Show(string.Format("ОТВЕТНОЙ КОМАНДЫ НЕТ В СПИСКЕ! {0}, {1}, {2}", sender, rm, to_r));
+						System.Windows.Forms.MessageBox.Show(string.Format("ОТВЕТНОЙ КОМАНДЫ НЕТ В СПИСКЕ! {0}, {1}, {2}", sender, command, subCode));
 						break;
 				}
-                if (cmd == null) return;
-                if (cfg.Logging) LogWriter.LogWrite(CommandName.Instance.Get(rm, to_r, sender) + " запрос: данные = " + System.BitConverter.ToString(cmd) + ";");
-                client.SendData(EthServer1_GetBasicResponse(ConcatArrays(s, cmd)));
+                if (reply == null) return;
+                if (cfg.Logging) LogWriter.LogWrite(CommandName.Instance.Get(command, subCode, sender) + " запрос: данные = " + System.BitConverter.ToString(reply) + ";");
+                client.SendData(EthServer1_GetBasicResponse(ConcatArrays(header, reply)));
 			}
             catch (Exception e)
             {
@@ -256,34 +256,34 @@ namespace EmuPSS
             }
         }
 
-		byte[] CreateWpTotals(byte fuel_point, byte[] data)
+		byte[] CreateWpTotals(byte id, byte[] data)
 		{
 			WashPoint wp = null;
-			wp = cfg.GetWp(fuel_point);
+			wp = cfg.GetWp(id);
 
-			byte nzl = (byte)((data[2] - 48) * 10 + (data[3] - 48));
+			byte count = (byte)((data[2] - 48) * 10 + (data[3] - 48));
 			if (wp != null)
 			{
-				if (data.Length == 4 + nzl * 2)
+				if (data.Length == 4 + count * 2)
 				{
-					byte[] cod = new byte[nzl];
-					for (byte i = 0; i < nzl; i++)
+					byte[] codes = new byte[count];
+					for (byte i = 0; i < count; i++)
 					{
-						cod[i] = (byte)((data[4 + i * 2] - 48) * 10 + 
+						codes[i] = (byte)((data[4 + i * 2] - 48) * 10 + 
 							(data[5 + i * 2] - 48));
 					}
 					byte[] allowed = new byte[] { 1, 2, 3 };
-					cod = cod.Where(x => allowed.Contains(x)).ToArray();
-					nzl = (byte)cod.Length;
+					codes = codes.Where(x => allowed.Contains(x)).ToArray();
+					count = (byte)codes.Length;
 					List<byte> buf = new List<byte>();
 
-					buf.Add(fuel_point);
-					buf.Add(nzl);//count
-					for (int j = 0; j < nzl; j++)
+					buf.Add(id);
+					buf.Add(count);//count
+					for (int j = 0; j < count; j++)
 					{
-						buf.Add(cod[j]);
+						buf.Add(codes[j]);
 						int val = 0;
-						switch (cod[j])
+						switch (codes[j])
 						{
 							case 1:
 								val = wp.WashPrograms.Sum(x => x.TotalTypeCount);
@@ -302,7 +302,7 @@ namespace EmuPSS
 							buf.Add(program.Id);
 							buf.Add(program.Id);
 							int total = 0;
-							switch (cod[j])
+							switch (codes[j])
 							{
 								case 1:
 									total = program.TotalTypeCount;
@@ -323,14 +323,14 @@ namespace EmuPSS
 			return null;
 		}
 
-		byte[] CreateWpCountTotals(byte fuel_point)
+		byte[] CreateWpCountTotals(byte id)
 		{
 			WashPoint wp = null;
-			wp = cfg.GetWp(fuel_point);
+			wp = cfg.GetWp(id);
 			if (wp != null)
 			{
 				List<byte> buf = new List<byte>();
-				buf.Add(fuel_point);
+				buf.Add(id);
 				buf.AddRange(BytesLongToBytesArr(wp.WashPrograms.Sum(x => x.TotalTypeCount), 6));
 				buf.Add((byte)wp.WashPrograms.Length);
 				foreach (WashProgram program in wp.WashPrograms)
