@@ -233,9 +233,9 @@ namespace EmuPSS
 									{
 										list.Add(nozzle);
 										list.Add(grade.Id);
-										list.Add((byte)1);
+										list.Add(1);
 										list.Add(grade.Id);
-										list.Add((byte)1);
+										list.Add(1);
 									}
 								}
 							}
@@ -445,7 +445,7 @@ namespace EmuPSS
 				{
 					if (lock_id > 0 && wp.LockId > 0 && wp.LockId != lock_id) return null;
 					wp.MainState = MainState.Idle;
-					wp.SubStates &= ~(SubStates)1;
+					wp.SubStates &= ~SubStates.LockedByPOS;
 				}
 				wp.StateChange();
 				return new byte[] { Dca(wp.Id) };
