@@ -63,9 +63,8 @@ namespace EmuPSS
         }
         private byte[] HandleCommand87Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
-            EPT ept = null;
             byte eptId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-            ept = cfg.GetEPT(eptId);
+            EPT ept = cfg.GetEPT(eptId);
             if (ept != null)
             {
                 switch (subCode)
@@ -382,9 +381,8 @@ namespace EmuPSS
         }
         private byte[] HandleCommand66Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
-            TankGauge gauge = null;
             byte gaugeId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-            gauge = cfg.GetTankGauge(gaugeId);
+            TankGauge gauge = cfg.GetTankGauge(gaugeId);
             if (gauge != null)
             {
                 switch (subCode)
@@ -518,9 +516,8 @@ namespace EmuPSS
         }
         private byte[] HandleCommand90(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
-            EPT ept = null;
             byte eptId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-            ept = cfg.GetEPT(eptId);
+            EPT ept = cfg.GetEPT(eptId);
             if (ept == null)
             {
                 if (extended)
@@ -580,9 +577,8 @@ namespace EmuPSS
         }
         private byte[] HandleCommand59(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
-            PricePole pricePole = null;
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-            pricePole = cfg.GetPricePole(pricePoleId);
+            PricePole pricePole = cfg.GetPricePole(pricePoleId);
             if (pricePole == null)
             {
                 if (extended)
@@ -645,9 +641,8 @@ namespace EmuPSS
         }
         private byte[] HandleCommand56Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
-            PricePole pricePole = null;
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-            pricePole = cfg.GetPricePole(pricePoleId);
+            PricePole pricePole = cfg.GetPricePole(pricePoleId);
             if (pricePole != null)
             {
                 return (new byte[]

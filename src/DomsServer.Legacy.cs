@@ -16,8 +16,7 @@ namespace EmuPSS
         //Извещение о точке подключения
         byte[] SendDomsConnect(byte sender, byte rcv, byte to, byte[] data, tcpServer.TcpServerConnection client)
 		{
-            FuellingPoint fp = null;
-            fp = cfg.GetFp((byte)((data[0] - 48) * 10 + (data[1] - 48)));
+            FuellingPoint fp = cfg.GetFp((byte)((data[0] - 48) * 10 + (data[1] - 48)));
             if (fp == null)
             {
 				client.SendData(EthServer1_GetBasicResponse(new byte[] { sender, 0x80, 0x00, rcv, to, 0x02, 0x00 }));
@@ -258,8 +257,7 @@ namespace EmuPSS
 
 		byte[] CreateWpTotals(byte id, byte[] data)
 		{
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
+			WashPoint wp = cfg.GetWp(id);
 
 			byte count = (byte)((data[2] - 48) * 10 + (data[3] - 48));
 			if (wp != null)
@@ -325,8 +323,7 @@ namespace EmuPSS
 
 		byte[] CreateWpCountTotals(byte id)
 		{
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
+			WashPoint wp = cfg.GetWp(id);
 			if (wp != null)
 			{
 				List<byte> buf = new List<byte>();
@@ -347,8 +344,7 @@ namespace EmuPSS
 		//закрытие точки
 		byte[] CloseWashPoint(byte id)
 		{
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
+			WashPoint wp = cfg.GetWp(id);
 			if (wp != null)
 			{
 				switch (wp.MainState)
@@ -371,8 +367,7 @@ namespace EmuPSS
 		{
 			if (data.Length < 6) return null;
 			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
+			WashPoint wp = cfg.GetWp(id);
 			if (wp != null)
 			{
 				if (wp.MainState == MainState.Closed)
@@ -391,8 +386,7 @@ namespace EmuPSS
 			if (data.Length < 4) return null;
 			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
 			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
+			WashPoint wp = cfg.GetWp(id);
 			if (wp != null)
 			{
 				if (wp.MainState == MainState.WashingStopped)
@@ -414,8 +408,7 @@ namespace EmuPSS
 			if (data.Length < 4) return null;
 			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
 			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
+			WashPoint wp = cfg.GetWp(id);
 			if (wp != null)
 			{
 				if (wp.MainState == MainState.Washing)
@@ -437,8 +430,7 @@ namespace EmuPSS
 			if (data.Length < 4) return null;
 			byte id = (byte)((data[0] - 48) * 10 + (data[1] - 48));
 			byte lock_id = (byte)((data[2] - 48) * 10 + (data[3] - 48));
-			WashPoint wp = null;
-			wp = cfg.GetWp(id);
+			WashPoint wp = cfg.GetWp(id);
 			if (wp != null)
 			{
 				if (wp.MainState == MainState.Calling || wp.MainState == MainState.Authorized)
