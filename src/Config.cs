@@ -154,7 +154,7 @@ namespace EmuPSS
 
         #region Methods
 
-        public void SetDomsToFuelllingPoints(DomsServer doms)
+        public void SetDomsServer(DomsServer doms)
         {
             foreach (FuellingPoint item in fuellingPoints.Values)
                 item.SetDomsServer(doms);

@@ -24,7 +24,7 @@ namespace EmuPSS
 
             return (result.ToArray());
         }
-        private byte[] HandleCommand87All(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand87All(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte recordLength = 5;
             byte headerLength = (byte)(extended ? 5 : 3);
@@ -61,7 +61,7 @@ namespace EmuPSS
 
             return (reply);
         }
-        private byte[] HandleCommand87Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand87Single(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte eptId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
             EPT ept = cfg.GetEPT(eptId);
@@ -88,14 +88,14 @@ namespace EmuPSS
                             }
                         );
                     default: 
-                        LogWriter.LogWrite(string.Format("Unhandled cmd 0x{0:X2}, {1:X2}, {2:X2}, {3} bytes", cmd, exCode, subCode, data.Length));
+                        LogWriter.LogWrite(string.Format("Unhandled cmd 0x{0:X2}, {1:X2}, {2:X2}, {3} bytes", apc, exCode, subCode, data.Length));
                         if (extended)
                         {
-                            SendNak(conn, cmd, 0, exCode, subCode);
+                            SendNak(conn, apc, 0, exCode, subCode);
                         }
                         else
                         {
-                            SendNak(conn, cmd, exCode, subCode);
+                            SendNak(conn, apc, exCode, subCode);
                         }
 
                         return (null);
@@ -105,17 +105,17 @@ namespace EmuPSS
             {
                 if (extended)
                 {
-                    SendNak(conn, cmd, 0, exCode, subCode);
+                    SendNak(conn, apc, 0, exCode, subCode);
                 }
                 else
                 {
-                    SendNak(conn, cmd, exCode, subCode);
+                    SendNak(conn, apc, exCode, subCode);
                 }
 
                 return (null);
             }
         }
-        private byte[] HandleCommand65(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand65(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             var dataLengths = new Dictionary<byte, byte>()
             {
@@ -159,11 +159,11 @@ namespace EmuPSS
             {
                 if (extended)
                 {
-                    SendNak(conn, cmd, 0, exCode, subCode);
+                    SendNak(conn, apc, 0, exCode, subCode);
                 }
                 else
                 {
-                    SendNak(conn, cmd, exCode, subCode);
+                    SendNak(conn, apc, exCode, subCode);
                 }
 
                 return (null);
@@ -255,7 +255,7 @@ namespace EmuPSS
 
             return (reply.ToArray());
         }
-        private byte[] HandleCommand73(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand73(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             var dataLengths = new Dictionary<byte, byte>()
             {
@@ -298,11 +298,11 @@ namespace EmuPSS
             {
                 if (extended)
                 {
-                    SendNak(conn, cmd, 0, exCode, subCode);
+                    SendNak(conn, apc, 0, exCode, subCode);
                 }
                 else
                 {
-                    SendNak(conn, cmd, exCode, subCode);
+                    SendNak(conn, apc, exCode, subCode);
                 }
 
                 return (null);
@@ -379,7 +379,7 @@ namespace EmuPSS
 
             return (reply.ToArray());
         }
-        private byte[] HandleCommand66Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand66Single(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte gaugeId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
             TankGauge gauge = cfg.GetTankGauge(gaugeId);
@@ -408,14 +408,14 @@ namespace EmuPSS
                                 }
                         );
                     default: 
-                        LogWriter.LogWrite(string.Format("Unhandled cmd 0x{0:X2}, {1:X2}, {2:X2}, {3} bytes", cmd, exCode, subCode, data.Length));
+                        LogWriter.LogWrite(string.Format("Unhandled cmd 0x{0:X2}, {1:X2}, {2:X2}, {3} bytes", apc, exCode, subCode, data.Length));
                         if (extended)
                         {
-                            SendNak(conn, cmd, 0, exCode, subCode);
+                            SendNak(conn, apc, 0, exCode, subCode);
                         }
                         else
                         {
-                            SendNak(conn, cmd, exCode, subCode);
+                            SendNak(conn, apc, exCode, subCode);
                         }
 
                         return (null);
@@ -425,17 +425,17 @@ namespace EmuPSS
             {
                 if (extended)
                 {
-                    SendNak(conn, cmd, 0, exCode, subCode);
+                    SendNak(conn, apc, 0, exCode, subCode);
                 }
                 else
                 {
-                    SendNak(conn, cmd, exCode, subCode);
+                    SendNak(conn, apc, exCode, subCode);
                 }
 
                 return (null);
             }
         }
-        private byte[] HandleCommand66All(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand66All(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte recordLength = 6;
             byte headerLength = (byte)(extended ? 5 : 3);
@@ -473,7 +473,7 @@ namespace EmuPSS
 
             return (reply);
         }
-        private byte[] HandleCommand60(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand60(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             PricePole pricePole = null;
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
@@ -484,11 +484,11 @@ namespace EmuPSS
                 {
                     if (extended)
                     {
-                        SendNak(conn, cmd, 0, exCode, subCode);
+                        SendNak(conn, apc, 0, exCode, subCode);
                     }
                     else
                     {
-                        SendNak(conn, cmd, exCode, subCode);
+                        SendNak(conn, apc, exCode, subCode);
                     }
 
                     return (null);
@@ -514,7 +514,7 @@ namespace EmuPSS
                 return (new byte[] {0x00});
             }
         }
-        private byte[] HandleCommand90(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand90(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte eptId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
             EPT ept = cfg.GetEPT(eptId);
@@ -522,11 +522,11 @@ namespace EmuPSS
             {
                 if (extended)
                 {
-                    SendNak(conn, cmd, 0, exCode, subCode);
+                    SendNak(conn, apc, 0, exCode, subCode);
                 }
                 else
                 {
-                    SendNak(conn, cmd, exCode, subCode);
+                    SendNak(conn, apc, exCode, subCode);
                 }
 
                 return (null);
@@ -542,7 +542,7 @@ namespace EmuPSS
             Dca(ept.Id)
             });
         }
-        private byte[] HandleCommand91(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand91(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             EPT ept = null;
             byte eptId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
@@ -553,11 +553,11 @@ namespace EmuPSS
                 {
                     if (extended)
                     {
-                        SendNak(conn, cmd, 0, exCode, subCode);
+                        SendNak(conn, apc, 0, exCode, subCode);
                     }
                     else
                     {
-                        SendNak(conn, cmd, exCode, subCode);
+                        SendNak(conn, apc, exCode, subCode);
                     }
 
                     return (null);
@@ -575,7 +575,7 @@ namespace EmuPSS
                 return (new byte[] {0x00});
             }
         }
-        private byte[] HandleCommand59(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand59(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
             PricePole pricePole = cfg.GetPricePole(pricePoleId);
@@ -583,11 +583,11 @@ namespace EmuPSS
             {
                 if (extended)
                 {
-                    SendNak(conn, cmd, 0, exCode, subCode);
+                    SendNak(conn, apc, 0, exCode, subCode);
                 }
                 else
                 {
-                    SendNak(conn, cmd, exCode, subCode);
+                    SendNak(conn, apc, exCode, subCode);
                 }
 
                 return (null);
@@ -603,7 +603,7 @@ namespace EmuPSS
             Dca(pricePole.Id)
             });
         }
-        private byte[] HandleCommand56All(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand56All(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte recordLength = 4;
             byte headerLength = (byte)(extended ? 5 : 3);
@@ -639,7 +639,7 @@ namespace EmuPSS
 
             return (reply);
         }
-        private byte[] HandleCommand56Single(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand56Single(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
             PricePole pricePole = cfg.GetPricePole(pricePoleId);
@@ -656,17 +656,17 @@ namespace EmuPSS
             {
                 if (extended)
                 {
-                    SendNak(conn, cmd, 0, exCode, subCode);
+                    SendNak(conn, apc, 0, exCode, subCode);
                 }
                 else
                 {
-                    SendNak(conn, cmd, exCode, subCode);
+                    SendNak(conn, apc, exCode, subCode);
                 }
 
                 return (null);
             }
         }
-        private byte[] HandleCommand55(byte cmd, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
+        private byte[] HandleCommand55(byte apc, byte exCode, byte subCode, byte[] data, TcpServerConnection conn, bool extended)
         {
             byte pricePoleId = (byte)((data[0] - 48) * 10 + (data[1] - 48));
 

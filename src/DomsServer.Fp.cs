@@ -14,7 +14,7 @@ namespace EmuPSS
         private readonly DateTime startTime = DateTime.Now;
 
         // FcLogon: the identity of the controller
-        private byte[] HandleCommand01(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client)
+        private byte[] HandleCommand01(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client)
         {
             if (cfg.Logging) LogWriter.LogWrite($"FcLogon from {client.Socket.Client.RemoteEndPoint}");
             var reply = new List<byte>();
@@ -33,19 +33,19 @@ namespace EmuPSS
         }
 
         // FcStatus
-        private byte[] HandleCommand06(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client)
+        private byte[] HandleCommand06(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client)
         {
-            return (CreateResetCountersResponse(sender, dest, seq, payload));
+            return (CreateResetCountersResponse(apc, code, subCode, payload));
         }
 
         // FcPriceSetStatus
-        private byte[] HandleCommand08(byte sender, byte dest, byte seq, byte[] payload)
+        private byte[] HandleCommand08(byte apc, byte code, byte subCode, byte[] payload)
         {
             return (ConcatArrays(new byte[] { Dca(cfg.FcPriceSetId) }, CreateReadPriceSetResponse()));
         }
 
         // FcParameterSet, group 04: the grade texts
-        private byte[] HandleCommand11(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client)
+        private byte[] HandleCommand11(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client)
         {
             var reply = new List<byte> { 0x04, (byte)cfg.Grades.Count, 0x00 };
             foreach (Grade grade in cfg.Grades.Values.OrderBy(g => g.Id))
@@ -60,7 +60,7 @@ namespace EmuPSS
 
         // load_FcPriceSet: FcPriceSetId, NoFcPriceGroups, the price group ids, NoFcGrades, the grade ids,
         // then for each price group the price of each grade (BCD, 3 bytes)
-        private byte[] HandleCommand12(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand12(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
             try
             {
@@ -93,7 +93,7 @@ namespace EmuPSS
             }
             catch (ArgumentOutOfRangeException)
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             cfg.SignalPriceChanged();
@@ -101,7 +101,7 @@ namespace EmuPSS
         }
 
         // FcPriceSet: the prices in the layout of load_FcPriceSet; subcodes 2 and 3 add the date and time of the set
-        private byte[] HandleCommand13(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client)
+        private byte[] HandleCommand13(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client)
         {
             byte[] pgIds = cfg.PriceGroups.Keys.OrderBy(k => k).ToArray();
             byte[] grIds = cfg.Grades.Keys.OrderBy(k => k).ToArray();
@@ -116,7 +116,7 @@ namespace EmuPSS
                     reply.AddRange(ToBcd(cfg.PriceGroups[pg].TryGetValue(gr, out short price) ? price : 0, 3));
                 }
             }
-            if (seq >= 2)
+            if (subCode >= 2)
             {
                 reply.AddRange(GetPassDateTime(DateTime.Now));
             }
@@ -124,9 +124,9 @@ namespace EmuPSS
         }
 
         // FpGradeTotals: the totals of the fuelling point and of each grade option
-        private byte[] HandleCommand17(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand17(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             GradeOption[] options = fp.Options.Where(o => o != null && o.GradeId > 0).ToArray();
             var reply = new List<byte> { Dca(fp.Id) };
@@ -143,40 +143,40 @@ namespace EmuPSS
         }
 
         // FpStatus of one fuelling point; the subcode (0..2) is also used for the status messages
-        private byte[] HandleCommand21Single(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand21Single(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
-            if (seq > 2)
+            if (subCode > 2)
             {
-                Nak(client, sender, dest, seq, legacyMode);
+                Nak(client, apc, code, subCode, legacyMode);
                 return (null);
             }
-            fpStatusSubCode = seq;
-            return (CreateFpStatusData(fp, seq));
+            fpStatusSubCode = subCode;
+            return (CreateFpStatusData(fp, subCode));
         }
 
         // FpStatus of all fuelling points
-        private byte[] HandleCommand21All(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand21All(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            if (seq > 2)
+            if (subCode > 2)
             {
-                Nak(client, sender, dest, seq, legacyMode);
+                Nak(client, apc, code, subCode, legacyMode);
                 return (null);
             }
-            fpStatusSubCode = seq;
+            fpStatusSubCode = subCode;
             var reply = new List<byte>();
             if (legacyMode)
             {
-                reply.AddRange(new byte[] { 0, dest, 128, seq, cfg.FpCount });
+                reply.AddRange(new byte[] { 0, code, 128, subCode, cfg.FpCount });
             }
             else
             {
-                reply.AddRange(new byte[] { (byte)(0x80 + dest), seq, cfg.FpCount });
+                reply.AddRange(new byte[] { (byte)(0x80 + code), subCode, cfg.FpCount });
             }
             foreach (FuellingPoint fp in cfg.Fps)
             {
-                byte[] record = CreateFpStatusData(fp, seq);
+                byte[] record = CreateFpStatusData(fp, subCode);
                 reply.Add((byte)record.Length);
                 reply.AddRange(record);
             }
@@ -192,9 +192,9 @@ namespace EmuPSS
         }
 
         // FpSupTransBufStatus: the transactions stored in the fuelling point
-        private byte[] HandleCommand22(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand22(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             return (CreateSupTransBufStatus(fp));
         }
@@ -219,9 +219,9 @@ namespace EmuPSS
         }
 
         // FpInfo: operation mode, service mode, fuelling mode group, price group and the grade options
-        private byte[] HandleCommand24(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client)
+        private byte[] HandleCommand24(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, false);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, false);
             if (fp == null) return (null);
             GradeOption[] options = fp.Options.Where(o => o != null).ToArray();
             var reply = new List<byte> { Dca(fp.Id), Dca(fp.OpmId), Dca(fp.SmId), Dca(fp.FmgId), Dca(fp.PgId), (byte)options.Length };
@@ -235,22 +235,22 @@ namespace EmuPSS
         }
 
         // FpFuellingData: volume and money of the fuelling in progress; subcode 1 adds the grade
-        private byte[] HandleCommand25(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand25(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             var reply = new List<byte> { Dca(fp.Id) };
             reply.AddRange(ToBcd(fp.CurrentVolume, 4));
             reply.AddRange(ToBcd(fp.CurrentMoney, 4));
-            if (seq == 1) reply.Add(Dca(fp.GradeId));
+            if (subCode == 1) reply.Add(Dca(fp.GradeId));
             return (reply.ToArray());
         }
 
         // load_FpOperationModeSet: FpId, NoOperationModes, then each: OperationModeNo, NoServiceModes and
         // for each service mode SmId, FmgId, PgId (BCD)
-        private byte[] HandleCommand32(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand32(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             var modes = new List<byte[]>();
             try
@@ -269,7 +269,7 @@ namespace EmuPSS
             }
             catch (ArgumentOutOfRangeException)
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             foreach (byte opmId in modes.Select(m => m[0]).Distinct())
@@ -285,26 +285,26 @@ namespace EmuPSS
         }
 
         // open_Fp
-        private byte[] HandleCommand34(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand34(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             if (!fp.FpOpen())
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             return (new byte[] { Dca(fp.Id) });
         }
 
         // close_Fp
-        private byte[] HandleCommand35(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand35(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             if (!fp.FpClose())
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             return (new byte[] { Dca(fp.Id) });
@@ -312,21 +312,21 @@ namespace EmuPSS
 
         // authorize_Fp: FpId, PosId; subcodes 1 and 2 add the preset: PresetType, PresetValue (BCD 4),
         // NoValidGrades and the grade ids
-        private byte[] HandleCommand36(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand36(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             if (fp.MainState != FpMainState.Idle && fp.MainState != FpMainState.Calling
                 && fp.MainState != FpMainState.Unavailable && fp.MainState != FpMainState.UnavailableAndCalling)
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             try
             {
                 int pos = 2;
                 byte posId = payload.Length >= 4 ? (byte)PayloadBcd(payload, ref pos, 1) : (byte)0;
-                if (seq == 0)
+                if (subCode == 0)
                 {
                     fp.Authorize();
                 }
@@ -346,48 +346,48 @@ namespace EmuPSS
             }
             catch (ArgumentOutOfRangeException)
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             return (new byte[] { Dca(fp.Id) });
         }
 
         // deauthorize_Fp: FpId, PosId
-        private byte[] HandleCommand37(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand37(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             byte posId = payload.Length >= 4 ? (byte)((payload[2] - 48) * 10 + (payload[3] - 48)) : (byte)0;
             if (!fp.DeAuthorize(posId))
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             return (new byte[] { Dca(fp.Id) });
         }
 
         // stop_Fp: a starting or running fuelling is paused
-        private byte[] HandleCommand38(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand38(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             fp.SetState(Paused(fp.MainState), fp.SubState);
             return (new byte[] { Dca(fp.Id) });
         }
 
         // estop_Fp: paused as stop_Fp, and marked emergency stopped
-        private byte[] HandleCommand39(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand39(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             fp.SetState(Paused(fp.MainState), fp.SubState | FpSubState.Estopped);
             return (new byte[] { Dca(fp.Id) });
         }
 
         // cancel_estop_Fp: the emergency stop is lifted and a paused fuelling goes on
-        private byte[] HandleCommand40(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand40(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             FpMainState state = fp.MainState;
             if (state == FpMainState.StartingPaused) state = FpMainState.Starting;
@@ -404,14 +404,14 @@ namespace EmuPSS
         }
 
         // reset_Fp: a terminated fuelling or an error goes back to idle
-        private byte[] HandleCommand45(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand45(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             if (fp.MainState != FpMainState.Error && fp.MainState != FpMainState.StartingTerminated
                 && fp.MainState != FpMainState.FuellingTerminated)
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             fp.SetState(FpMainState.Idle, fp.SubState & ~FpSubState.IsInErrorState & ~FpSubState.Estopped);
@@ -420,15 +420,15 @@ namespace EmuPSS
 
         // FpSupTrans: FpId, TransSeqNo (BCD 2); the reply has FpId, TransSeqNo, SmId, TransLockId,
         // price (BCD 3), volume (BCD 4), money (BCD 4)
-        private byte[] HandleCommand46(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand46(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             short id = GetTransSeqNo(fp, payload);
             Transaction trans = id == 0 ? null : cfg.LoadTransaction(id);
             if (trans == null)
             {
-                Nak(client, sender, dest, seq, legacyMode);
+                Nak(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             var reply = new List<byte> { Dca(fp.Id) };
@@ -442,20 +442,20 @@ namespace EmuPSS
         }
 
         // lock_FpSupTrans: FpId, TransSeqNo (BCD 2), PosId; the last transaction is locked for the POS
-        private byte[] HandleCommand48(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand48(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             short id = GetTransSeqNo(fp, payload);
             if (id == 0 || id != fp.Trans1)
             {
-                Nak(client, sender, dest, seq, legacyMode);
+                Nak(client, apc, code, subCode, legacyMode);
                 return (null);
             }
-            byte posId = payload.Length >= 8 ? (byte)((payload[6] - 48) * 10 + (payload[7] - 48)) : sender;
+            byte posId = payload.Length >= 8 ? (byte)((payload[6] - 48) * 10 + (payload[7] - 48)) : apc;
             if (fp.LockId != 0 && fp.LockId != posId)
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             fp.Lock(posId);
@@ -464,20 +464,20 @@ namespace EmuPSS
         }
 
         // clr_FpSupTrans: FpId, TransSeqNo (BCD 2), PosId; the last transaction is cleared (paid)
-        private byte[] HandleCommand49(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client, bool legacyMode)
+        private byte[] HandleCommand49(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client, bool legacyMode)
         {
-            FuellingPoint fp = GetFp(payload, client, sender, dest, seq, legacyMode);
+            FuellingPoint fp = GetFp(payload, client, apc, code, subCode, legacyMode);
             if (fp == null) return (null);
             short id = GetTransSeqNo(fp, payload);
             if (id == 0 || id != fp.Trans1)
             {
-                Nak(client, sender, dest, seq, legacyMode);
+                Nak(client, apc, code, subCode, legacyMode);
                 return (null);
             }
-            byte posId = payload.Length >= 8 ? (byte)((payload[6] - 48) * 10 + (payload[7] - 48)) : sender;
+            byte posId = payload.Length >= 8 ? (byte)((payload[6] - 48) * 10 + (payload[7] - 48)) : apc;
             if (fp.LockId != 0 && fp.LockId != posId)
             {
-                Warn(client, sender, dest, seq, legacyMode);
+                Warn(client, apc, code, subCode, legacyMode);
                 return (null);
             }
             fp.ClearTransaction();
@@ -493,13 +493,13 @@ namespace EmuPSS
         }
 
         // PosConnectionStatus
-        private byte[] HandleCommand119(byte sender, byte dest, byte seq, byte[] payload, TcpServerConnection client)
+        private byte[] HandleCommand119(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client)
         {
-            return (CreateConnectionMonitorResponse(sender, dest, seq, payload, client));
+            return (CreateConnectionMonitorResponse(apc, code, subCode, payload, client));
         }
 
         // the fuelling point named by the first BCD byte of the data; a NAK if there is none
-        private FuellingPoint GetFp(byte[] payload, TcpServerConnection client, byte sender, byte dest, byte seq, bool legacyMode)
+        private FuellingPoint GetFp(byte[] payload, TcpServerConnection client, byte apc, byte code, byte subCode, bool legacyMode)
         {
             FuellingPoint fp = null;
             if (payload.Length >= 2)
@@ -508,7 +508,7 @@ namespace EmuPSS
             }
             if (fp == null)
             {
-                Nak(client, sender, dest, seq, legacyMode);
+                Nak(client, apc, code, subCode, legacyMode);
             }
             return (fp);
         }
@@ -521,27 +521,27 @@ namespace EmuPSS
             return ((short)PayloadBcd(payload, ref pos, 2));
         }
 
-        private void Nak(TcpServerConnection client, byte sender, byte dest, byte seq, bool legacyMode)
+        private void Nak(TcpServerConnection client, byte apc, byte code, byte subCode, bool legacyMode)
         {
             if (legacyMode)
             {
-                SendNak(client, sender, 0, dest, seq);
+                SendNak(client, apc, 0, code, subCode);
             }
             else
             {
-                SendNak(client, sender, dest, seq);
+                SendNak(client, apc, code, subCode);
             }
         }
 
-        private void Warn(TcpServerConnection client, byte sender, byte dest, byte seq, bool legacyMode)
+        private void Warn(TcpServerConnection client, byte apc, byte code, byte subCode, bool legacyMode)
         {
             if (legacyMode)
             {
-                SendWarningResponse(client, sender, 0, dest, seq);
+                SendWarningResponse(client, apc, 0, code, subCode);
             }
             else
             {
-                SendWarningResponse(client, sender, dest, seq);
+                SendWarningResponse(client, apc, code, subCode);
             }
         }
 

@@ -70,7 +70,7 @@ namespace EmuPSS
                     }
                 }
             }
-            cfg.SetDomsToFuelllingPoints(doms);
+            cfg.SetDomsServer(doms);
             UpdateCaption(file_to_load);
             cfg.PriceChanged += Cfg_PriceChanged;
             cmiLogging.Checked = cfg.Logging;
@@ -308,7 +308,7 @@ namespace EmuPSS
                     }
                     UpdateCaption(cfg.FileName);
                     CreateControls();
-                    cfg.SetDomsToFuelllingPoints(doms);
+                    cfg.SetDomsServer(doms);
                     SystemSounds.Exclamation.Play();
                 }
                 else
@@ -344,7 +344,7 @@ namespace EmuPSS
                             cfg.LoadFromFile(sfd.FileName);
                             UpdateCaption(sfd.FileName);
                             CreateControls();
-                            cfg.SetDomsToFuelllingPoints(doms);
+                            cfg.SetDomsServer(doms);
                             DialogResult = DialogResult.OK;
                         }
                     }

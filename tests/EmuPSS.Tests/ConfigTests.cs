@@ -169,7 +169,7 @@ namespace EmuPSS.Tests
             DomsServer doms = new DomsServer(cfg, false);
             try
             {
-                cfg.SetDomsToFuelllingPoints(doms);
+                cfg.SetDomsServer(doms);
                 FuellingPoint fp = cfg.GetFp(1);
                 Assert.True(fp.FpOpen());
                 Assert.True(fp.SetGradeOption(2));
@@ -274,7 +274,7 @@ namespace EmuPSS.Tests
             DomsServer doms = new DomsServer(cfg, false);
             try
             {
-                cfg.SetDomsToFuelllingPoints(doms);
+                cfg.SetDomsServer(doms);
                 using (TcpClient pos = new TcpClient("127.0.0.1", DomsServer.PosPort))
                 {
                     // FpStatus of fuelling point 1: SOH, 4 digits, check sum, length, STX, data, ETX (each byte as two digits)

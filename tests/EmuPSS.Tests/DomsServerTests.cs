@@ -28,7 +28,7 @@ namespace EmuPSS.Tests
             Config.CreateConfigFile(file, TemplateNew.gr2fp2t2pp1);
             doms = new DomsServer(cfg, false);
             Assert.True(cfg.LoadFromFile(file));
-            cfg.SetDomsToFuelllingPoints(doms);
+            cfg.SetDomsServer(doms);
         }
 
         public void Dispose()

@@ -30,7 +30,7 @@ namespace EmuPSS.Tests
             cfg = new Config();
             Assert.True(cfg.LoadFromFile(file));
             doms = new DomsServer(cfg, false);
-            cfg.SetDomsToFuelllingPoints(doms);
+            cfg.SetDomsServer(doms);
         }
 
         T Show<T>(T panel) where T : Control

@@ -32,7 +32,7 @@ namespace EmuPSS.Tests
             cfg = new Config();
             Assert.True(cfg.LoadFromFile(file));
             doms = new DomsServer(cfg, false);
-            cfg.SetDomsToFuelllingPoints(doms);
+            cfg.SetDomsServer(doms);
             return cfg;
         }
 
