@@ -35,7 +35,7 @@ namespace EmuPSS
         // FcStatus
         private byte[] HandleCommand06(byte apc, byte code, byte subCode, byte[] payload, TcpServerConnection client)
         {
-            return (CreateResetCountersResponse(apc, code, subCode, payload));
+            return (CreateFcStatusResponse(apc, code, subCode, payload));
         }
 
         // FcPriceSetStatus

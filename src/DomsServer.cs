@@ -280,7 +280,7 @@ namespace EmuPSS
             return r;
         }
 
-        private byte[] CreateResetCountersResponse(byte deviceId1, byte deviceId2, byte deviceType, byte[] data)
+        private byte[] CreateFcStatusResponse(byte apc, byte code, byte subCode, byte[] data)
         {
             var s = new byte[] { 0x01, 0, 0, 0, 0, 0, 0, 0 };
             Array.Copy(GetPassDateTime(DateTime.Now), 0, s, 1, 7);
@@ -296,7 +296,7 @@ namespace EmuPSS
             return s;
         }
 
-        private byte[] CreateConnectionMonitorResponse(byte deviceId1, byte deviceId2, byte deviceType, byte[] data,
+        private byte[] CreateConnectionMonitorResponse(byte apc, byte code, byte subCode, byte[] data,
             TcpServerConnection connection)
         {
             var address = new byte[4];
