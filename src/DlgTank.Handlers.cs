@@ -154,7 +154,6 @@ namespace EmuPSS
             _alarmTipIndex = clbAlarmStatus.IndexFromPoint(clbAlarmStatus.PointToClient(Control.MousePosition));
             if (_alarmTipIndex > -1)
             {
-                base.PointToClient(Control.MousePosition);
                 toolTip1.SetToolTip(clbAlarmStatus, TankGauge.AlarmStateTips[_alarmTipIndex].ToString());
             }
         }

@@ -207,7 +207,6 @@ namespace EmuPSS
             tipIndex = clbSubstates.IndexFromPoint(clbSubstates.PointToClient(Control.MousePosition));
             if (tipIndex > -1)
             {
-                this.PointToClient(Control.MousePosition);
 
                 wpToolTip.SetToolTip(this.clbSubstates, WashPoint.SubStateTips[tipIndex].ToString());
             }
