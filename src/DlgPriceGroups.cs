@@ -82,7 +82,7 @@ namespace EmuPSS
             }
         }
 
-        private void FlowLayoutPanel1_ValueChanged(object sender, EventArgs e)
+        private void Button1_Click(object sender, EventArgs e)
         {
             HasChanged = true;
 
@@ -98,7 +98,7 @@ namespace EmuPSS
             }
         }
 
-        private void ListBox1_DoubleClick(object sender, EventArgs e)
+        private void Button2_Click(object sender, EventArgs e)
         {
             var dlg = new DlgSelectByte(Localization.MsgNewPriceGroup, NewPriceGroups.Keys.ToArray(), NewPriceGroups.Count > 0 ? (byte)(NewPriceGroups.Keys.Max() + 1) : (byte)0, byte.MaxValue);
             if (dlg.ShowDialog() == DialogResult.OK)
@@ -195,7 +195,7 @@ namespace EmuPSS
             button1.TabIndex = 3;
             button1.Text = "Apply";
             button1.UseVisualStyleBackColor = true;
-            button1.Click += FlowLayoutPanel1_ValueChanged;
+            button1.Click += Button1_Click;
 
             button2.Location = new Point(12, 149);
             button2.Name = "button2";
@@ -203,7 +203,7 @@ namespace EmuPSS
             button2.TabIndex = 4;
             button2.Text = "Add";
             button2.UseVisualStyleBackColor = true;
-            button2.Click += ListBox1_DoubleClick;
+            button2.Click += Button2_Click;
 
             button3.Location = new Point(12, 178);
             button3.Name = "button3";

@@ -177,10 +177,10 @@ namespace EmuPSS.Tests
             using (DlgPriceGroups dlg = new DlgPriceGroups(cfg))
             {
                 dlg.Show();
-                Answer(() => Click(dlg, "ListBox1_DoubleClick"), Pick(2));
+                Answer(() => Click(dlg, "Button2_Click"), Pick(2));
                 Field<ListBox>(dlg, "listBox1").SelectedIndex = 0;
                 Field<FlowLayoutPanel>(dlg, "flowLayoutPanel1").Controls.OfType<NumericUpDown>().First(n => (byte)n.Tag == 1).Value = 150;
-                Click(dlg, "FlowLayoutPanel1_ValueChanged");
+                Click(dlg, "Button1_Click");
                 Click(dlg, "Button7_Click");
                 Assert.Equal(DialogResult.OK, dlg.DialogResult);
                 cfg.UpdatePriceGroups(dlg.NewPriceGroups);
