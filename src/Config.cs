@@ -88,8 +88,7 @@ namespace EmuPSS
 
         // These values are default when PSS app starts.
         // Emulator can change prices and these values are ovverden.
-        public string PriceFormat => string.Format("0.{0}{1}", new string('0', 4 - decimalPrice),
-            new string('0', decimalPrice));
+        public string PriceFormat => "0." + new string('0', decimalPrice);
         public string VolumeFormat => "0." + new string('0', decimalVolume);
         public string MoneyFormat => "0." + new string('0', decimalMoney);
 
@@ -725,6 +724,7 @@ namespace EmuPSS
             }
             catch (Exception Fail)
             {
+                sqLite?.Close();
                 MessageBox.Show(Fail.Message);
                 return false;
             }

@@ -153,7 +153,7 @@ namespace EmuPSS
         public decimal CurrentMoneyReal { get { return this.cfg.realmoney(this.currentMoney); } }
 
         public string CurrentMoneyString { get { return CurrentMoneyReal.ToString(cfg.MoneyFormat); } }
-        public string CurrentVolumeString { get { return CurrentVolumeReal.ToString(cfg.MoneyFormat); } }
+        public string CurrentVolumeString { get { return CurrentVolumeReal.ToString(cfg.VolumeFormat); } }
         public string Trans1MoneyString { get { return Transaction1 == null ? String.Empty : cfg.realmoney(Transaction1.Money).ToString(cfg.MoneyFormat); } }
         public string Trans1PriceString { get { return Transaction1 == null ? String.Empty : cfg.realprice(Transaction1.Price).ToString(cfg.PriceFormat); } }
         public string Trans1VolumeString { get { return Transaction1 == null ? String.Empty : cfg.realvolume(Transaction1.Volume).ToString(cfg.VolumeFormat); } }
@@ -311,7 +311,7 @@ namespace EmuPSS
                     break;
             }
             // if currentstate = Starting and currentVolume > 0.5 L means the vehicle has started fuelling
-            if (this.MainState == FpMainState.Starting && (decimal)this.currentVolume > ((decimal)(5) / 10))
+            if (this.MainState == FpMainState.Starting && this.CurrentVolumeReal > ((decimal)(5) / 10))
             {
                 this.SetState(FpMainState.Fuelling, this.SubState);
             }

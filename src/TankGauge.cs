@@ -204,8 +204,8 @@ namespace EmuPSS
 		public override string ToString()
 		{
 			if (grade == null)
-				return string.Format("Tank #{0}: [null] ({1:n0} L)", Id, ShellCapacityL * 0.001M);
-			return string.Format("Tank #{0}: {1} ({2:n0} L)", Id, grade.Name, ShellCapacityL * 0.001M);
+				return string.Format("Tank #{0}: [null] ({1:n0} L)", Id, ShellCapacityL);
+			return string.Format("Tank #{0}: {1} ({2:n0} L)", Id, grade.Name, ShellCapacityL);
 		}
 
 		internal void UpdateInDatabase()
@@ -508,7 +508,7 @@ namespace EmuPSS
 		{
 			get
 			{
-				return (int)(Density * (1.0M + TC * (DensityProbeTempC - 15)));
+				return (int)(Density / (1.0M + TC * (DensityProbeTempC - 15)));
 			}
 		}
 		/// <summary>

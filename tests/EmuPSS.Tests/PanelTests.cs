@@ -140,7 +140,7 @@ namespace EmuPSS.Tests
             Click(panel, "picHose1");
             Assert.Equal(FpMainState.Calling, fp.MainState);
             Assert.True(fp.Authorize());
-            Pump(() => fp.CurrentVolume >= 20, 5000);
+            Pump(() => fp.CurrentVolumeReal > 0.5m, 5000);
             Assert.Equal(FpMainState.Fuelling, fp.MainState);
 
             Click(panel, "picHoseMount0");
