@@ -572,6 +572,14 @@ namespace EmuPSS
             }
             else
             {
+                foreach (var terminal in cfg.Epts)
+                {
+                    if (terminal != null && terminal.Close())
+                    {
+                        StateChange(terminal);
+                    }
+                }
+
                 return (new byte[] {0x00});
             }
         }

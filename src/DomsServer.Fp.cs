@@ -136,7 +136,7 @@ namespace EmuPSS
             foreach (GradeOption option in options)
             {
                 reply.Add(option.Id);
-                reply.Add(option.GradeId);
+                reply.Add(Dca(option.GradeId));
                 reply.AddRange(BytesLongToBytesArr(option.Total, 6));
             }
             return (reply.ToArray());

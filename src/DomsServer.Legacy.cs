@@ -22,7 +22,8 @@ namespace EmuPSS
 				client.SendData(EthServer1_GetBasicResponse(new byte[] { sender, 0x80, 0x00, rcv, to, 0x02, 0x00 }));
 				return null;
             }
-			byte nozzleCount = fp.NozzleCount;
+			GradeOption[] options = fp.Options.Where(o => o != null && o.GradeId > 0).ToArray();//если = 0, то не создавать рукав(не учитывать)
+			byte nozzleCount = (byte)options.Length;
 			byte[] buff = new byte[14 + nozzleCount * 8];
 
 			buff[0] = Dca(fp.Id);
@@ -44,12 +45,11 @@ namespace EmuPSS
 			buff[12] = moneyTotal[5];
 
 			buff[13] = nozzleCount;
-            for (byte i = 0; i < fp.NozzleCount; i++)
+            for (byte i = 0; i < nozzleCount; i++)
             {
-                if (fp.Options[i].GradeId <= 0) break;//если = 0, то не создавать рукав(не учитывать)
-				buff[14 + i*8] = (byte)(i+1);
-				buff[14 + i*8 +1] = fp.Options[i].GradeId;
-				byte[] pump_total = BytesLongToBytesArr(fp.Options[i].PumpTotal, 6);
+				buff[14 + i*8] = options[i].Id;
+				buff[14 + i*8 +1] = options[i].GradeId;
+				byte[] pump_total = BytesLongToBytesArr(options[i].PumpTotal, 6);
 				buff[14 + i*8 +2] = pump_total[0];
 				buff[14 + i*8 +3] = pump_total[1];
 				buff[14 + i*8 +4] = pump_total[2];

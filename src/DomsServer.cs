@@ -743,7 +743,6 @@ namespace EmuPSS
                 posServer.Send(s, null);
             }
 
-            EthServer1_ReponseDataNeeded(s);
             posMessagesServer.Send(s, null);
             legacyServer.Send(s, null);
         }
