@@ -51,8 +51,14 @@ namespace EmuPSS
         private void cbTemplate_SelectedIndexChanged(object sender, EventArgs e)
         {
             TemplateNew tn = (TemplateNew)((ListItem)cbTemplate.SelectedItem).Id;
-            tbNewFile.Text = Path.Combine(Path.GetDirectoryName(tbNewFile.Text), tn.ToString() + "-emupss3.emupss3");
+            tbNewFile.Text = Path.Combine(NewFileDirectory(), tn.ToString() + "-emupss3.emupss3");
             rbNew.Checked = true;
+        }
+
+        // folder of the new file; the program's folder while the box is empty
+        private string NewFileDirectory()
+        {
+            return string.IsNullOrWhiteSpace(tbNewFile.Text) ? AppDomain.CurrentDomain.BaseDirectory : Path.GetDirectoryName(tbNewFile.Text);
         }
 
         private void cbFiles_TextChanged(object sender, EventArgs e)
@@ -78,7 +84,7 @@ namespace EmuPSS
             {
                 sfd.Filter = filter;
                 sfd.FileName = Path.GetFileName(tbNewFile.Text);
-                sfd.InitialDirectory = Path.GetDirectoryName(tbNewFile.Text);
+                sfd.InitialDirectory = NewFileDirectory();
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
                     tbNewFile.Text = sfd.FileName;

@@ -37,16 +37,18 @@ namespace EmuPSS
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            DlgSelectByte dlgSelectByte = new DlgSelectByte("Выберите ID EPT", config.Epts.Select((EPT ept) => ept.Id).ToArray(), (config.Epts.Length != 0) ? ((byte)config.Epts.Max((EPT ept) => ept.Id + 1)) : ((byte)1), 255);
-            if (dlgSelectByte.ShowDialog(Owner) == DialogResult.OK)
+            using (DlgSelectByte dlgSelectByte = new DlgSelectByte("Выберите ID EPT", config.Epts.Select((EPT ept) => ept.Id).ToArray(), (config.Epts.Length != 0) ? ((byte)config.Epts.Max((EPT ept) => ept.Id + 1)) : ((byte)1), 255))
             {
-                EPT ept = new EPT(config, dlgSelectByte.Result, EptMainState.Idle, EptSubStates.Online, (EptErrorStates)0);
-                ept.SetDomsServer(domsServer);
-                config.Save(ept);
-                config.AddEPT(ept);
-                lstEpts.DataSource = new BindingSource(config.Epts, null);
-                lstEpts.SelectedItem = ept;
-                ControlsChanged = true;
+                if (dlgSelectByte.ShowDialog(Owner) == DialogResult.OK)
+                {
+                    EPT ept = new EPT(config, dlgSelectByte.Result, EptMainState.Idle, EptSubStates.Online, (EptErrorStates)0);
+                    ept.SetDomsServer(domsServer);
+                    config.Save(ept);
+                    config.AddEPT(ept);
+                    lstEpts.DataSource = new BindingSource(config.Epts, null);
+                    lstEpts.SelectedItem = ept;
+                    ControlsChanged = true;
+                }
             }
         }
 

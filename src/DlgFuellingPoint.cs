@@ -339,6 +339,7 @@ namespace EmuPSS
                     _fp.Options[dlg.Result - 1] = newNozzle;
                     lbNozzles.DataSource = new BindingSource(_fp.Options.Where(item => item != default(GradeOption)).ToList(), null);
                     lbNozzles.SelectedItem = newNozzle;
+                    _dirty = true;
                 }
             }
         }
@@ -375,7 +376,7 @@ namespace EmuPSS
                 }
 
                 selectedNozzle.Update(
-                    (byte)(cbFuelpointGrade.SelectedItem as Grade)?.Id, 
+                    (cbFuelpointGrade.SelectedItem as Grade)?.Id ?? selectedNozzle.GradeId, 
                     (byte)selectedTg,
                     (int)txtFpTotalLv1.Value, 
                     (int)txtFpTotalLv2.Value);
@@ -503,6 +504,7 @@ namespace EmuPSS
                 {
                     _fp.Options[selectedNozzle.Id - 1] = default(GradeOption);
                     lbNozzles.DataSource = new BindingSource(_fp.Options.Where(item => item != default(GradeOption)).ToList(), null);
+                    _dirty = true;
                 }
             }
         }

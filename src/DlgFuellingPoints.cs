@@ -127,35 +127,41 @@ namespace EmuPSS
                 return;
             }
             int id = fuellingPoint.Id;
-            e.Graphics.DrawString(string.Format(StringDecoder.Decode(60955), id), new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold), new SolidBrush(Color.Black), e.Bounds);
-            e.Graphics.DrawString(StringDecoder.Decode(57490), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 50, e.Bounds.Location.Y);
-            e.Graphics.DrawString(StringDecoder.Decode(60968), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 70, e.Bounds.Location.Y);
-            e.Graphics.DrawString(StringDecoder.Decode(60977), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.DarkGray), e.Bounds.Location.X + 100, e.Bounds.Location.Y);
-            int index = 0;
-            while (index < fuellingPoint.NozzleCount)
+            using (Font bold = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold))
+            using (Font regular = new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular))
             {
-                if (fuellingPoint.Options[index] != null)
+                e.Graphics.DrawString(string.Format(StringDecoder.Decode(60955), id), bold, Brushes.Black, e.Bounds);
+                e.Graphics.DrawString(StringDecoder.Decode(57490), regular, Brushes.DarkGray, e.Bounds.Location.X + 50, e.Bounds.Location.Y);
+                e.Graphics.DrawString(StringDecoder.Decode(60968), regular, Brushes.DarkGray, e.Bounds.Location.X + 70, e.Bounds.Location.Y);
+                e.Graphics.DrawString(StringDecoder.Decode(60977), regular, Brushes.DarkGray, e.Bounds.Location.X + 100, e.Bounds.Location.Y);
+                int index = 0;
+                while (index < fuellingPoint.NozzleCount)
                 {
-                    e.Graphics.DrawString(string.Format(StringDecoder.Decode(57505), fuellingPoint.Options[index].Id), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 50, e.Bounds.Location.Y + (index + 1) * 16);
-                    e.Graphics.DrawString(string.Format(StringDecoder.Decode(57512), fuellingPoint.Options[index].TankId), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 70, e.Bounds.Location.Y + (index + 1) * 16);
-                    e.Graphics.DrawString(string.Format(StringDecoder.Decode(57525), fuellingPoint.Options[index].GradeId, config.Grades[fuellingPoint.Options[index].GradeId].Name), new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.Location.X + 100, e.Bounds.Location.Y + (index + 1) * 16);
+                    if (fuellingPoint.Options[index] != null)
+                    {
+                        e.Graphics.DrawString(string.Format(StringDecoder.Decode(57505), fuellingPoint.Options[index].Id), regular, Brushes.Black, e.Bounds.Location.X + 50, e.Bounds.Location.Y + (index + 1) * 16);
+                        e.Graphics.DrawString(string.Format(StringDecoder.Decode(57512), fuellingPoint.Options[index].TankId), regular, Brushes.Black, e.Bounds.Location.X + 70, e.Bounds.Location.Y + (index + 1) * 16);
+                        e.Graphics.DrawString(string.Format(StringDecoder.Decode(57525), fuellingPoint.Options[index].GradeId, config.Grades[fuellingPoint.Options[index].GradeId].Name), regular, Brushes.Black, e.Bounds.Location.X + 100, e.Bounds.Location.Y + (index + 1) * 16);
+                    }
+                    index++;
                 }
-                index++;
             }
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            DlgSelectByte dlgSelectByte = new DlgSelectByte(StringDecoder.Decode(60988), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255);
-            if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
+            using (DlgSelectByte dlgSelectByte = new DlgSelectByte(StringDecoder.Decode(60988), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255))
             {
-                FuellingPoint fuellingPoint = new FuellingPoint(config, dlgSelectByte.Result);
-                fuellingPoint.SetDomsServer(domsServer);
-                config.Save(fuellingPoint);
-                config.AddFuellingPoint(fuellingPoint);
-                lstFps.DataSource = new BindingSource(config.Fps, null);
-                lstFps.SelectedItem = fuellingPoint;
-                ControlsChanged = true;
+                if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
+                {
+                    FuellingPoint fuellingPoint = new FuellingPoint(config, dlgSelectByte.Result);
+                    fuellingPoint.SetDomsServer(domsServer);
+                    config.Save(fuellingPoint);
+                    config.AddFuellingPoint(fuellingPoint);
+                    lstFps.DataSource = new BindingSource(config.Fps, null);
+                    lstFps.SelectedItem = fuellingPoint;
+                    ControlsChanged = true;
+                }
             }
         }
 
@@ -166,16 +172,18 @@ namespace EmuPSS
                 FuellingPoint fuellingPoint = (FuellingPoint)lstFps.SelectedItem;
                 if (fuellingPoint != null)
                 {
-                    DlgSelectByte dlgSelectByte = new DlgSelectByte(string.Format(StringDecoder.Decode(61025), fuellingPoint.Id), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255);
-                    if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
+                    using (DlgSelectByte dlgSelectByte = new DlgSelectByte(string.Format(StringDecoder.Decode(61025), fuellingPoint.Id), config.Fps.Select((FuellingPoint fp) => fp.Id).ToArray(), (config.Fps.Length != 0) ? ((byte)config.Fps.Max((FuellingPoint fp) => fp.Id + 1)) : ((byte)1), 255))
                     {
-                        FuellingPoint copy = new FuellingPoint(dlgSelectByte.Result, config, fuellingPoint);
-                        copy.SetDomsServer(domsServer);
-                        config.Save(copy);
-                        config.AddFuellingPoint(copy);
-                        lstFps.DataSource = new BindingSource(config.Fps, null);
-                        lstFps.SelectedItem = copy;
-                        ControlsChanged = true;
+                        if (dlgSelectByte.ShowDialog(base.Owner) == DialogResult.OK)
+                        {
+                            FuellingPoint copy = new FuellingPoint(dlgSelectByte.Result, config, fuellingPoint);
+                            copy.SetDomsServer(domsServer);
+                            config.Save(copy);
+                            config.AddFuellingPoint(copy);
+                            lstFps.DataSource = new BindingSource(config.Fps, null);
+                            lstFps.SelectedItem = copy;
+                            ControlsChanged = true;
+                        }
                     }
                 }
             }

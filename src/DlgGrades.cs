@@ -43,17 +43,19 @@ namespace EmuPSS
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            DlgSelectByte dlgSelectByte = new DlgSelectByte("Выберите ID топлива", config.Grades.Keys.ToArray(), (config.Grades.Count != 0) ? ((byte)config.Grades.Keys.Max((byte id) => id + 1)) : ((byte)1), 99);
-            if (dlgSelectByte.ShowDialog(Owner) == DialogResult.OK)
+            using (DlgSelectByte dlgSelectByte = new DlgSelectByte("Выберите ID топлива", config.Grades.Keys.ToArray(), (config.Grades.Count != 0) ? ((byte)config.Grades.Keys.Max((byte id) => id + 1)) : ((byte)1), 99))
             {
-                using (DlgGrade dlgGrade = new DlgGrade(null, config))
+                if (dlgSelectByte.ShowDialog(Owner) == DialogResult.OK)
                 {
-                    if (dlgGrade.ShowDialog() == DialogResult.OK)
+                    using (DlgGrade dlgGrade = new DlgGrade(null, config))
                     {
-                        Grade grade = new Grade(config, dlgSelectByte.Result, dlgGrade.GradeName, dlgGrade.Density, dlgGrade.TC);
-                        config.SaveGrade(grade, true);
-                        config.UpdateGradePrices(grade, dlgGrade.GradePrices());
-                        FillGrades(grade.Id);
+                        if (dlgGrade.ShowDialog() == DialogResult.OK)
+                        {
+                            Grade grade = new Grade(config, dlgSelectByte.Result, dlgGrade.GradeName, dlgGrade.Density, dlgGrade.TC);
+                            config.SaveGrade(grade, true);
+                            config.UpdateGradePrices(grade, dlgGrade.GradePrices());
+                            FillGrades(grade.Id);
+                        }
                     }
                 }
             }

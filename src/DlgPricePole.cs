@@ -82,10 +82,11 @@ namespace EmuPSS {
         }
 
         private void _addPpoButton_Click(object sender, EventArgs e) {
-            DlgSelectByte dlg = new DlgSelectByte("Выберите ID топлива", pp_.PPOptions.Select((PricePole.PricePositionOption o) => o.Id).ToArray(), (pp_.PPOptions.Length != 0) ? ((byte)pp_.PPOptions.Max((PricePole.PricePositionOption o) => o.Id + 1)) : ((byte)1), byte.MaxValue);
-            if (dlg.ShowDialog(base.Owner) == DialogResult.OK) {
-                pp_.AddFuel(dlg.Result);
-                _ppOptionsListBox.DataSource = new BindingSource(pp_.PPOptions, null);
+            using (DlgSelectByte dlg = new DlgSelectByte("Выберите ID топлива", pp_.PPOptions.Select((PricePole.PricePositionOption o) => o.Id).ToArray(), (pp_.PPOptions.Length != 0) ? ((byte)pp_.PPOptions.Max((PricePole.PricePositionOption o) => o.Id + 1)) : ((byte)1), byte.MaxValue)) {
+                if (dlg.ShowDialog(base.Owner) == DialogResult.OK) {
+                    pp_.AddFuel(dlg.Result);
+                    _ppOptionsListBox.DataSource = new BindingSource(pp_.PPOptions, null);
+                }
             }
         }
 

@@ -37,16 +37,18 @@ namespace EmuPSS
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            DlgSelectByte dlgSelectByte = new DlgSelectByte("Выберите ID стелы", config.Pps.Select((PricePole pp) => pp.Id).ToArray(), (config.Pps.Length != 0) ? ((byte)config.Pps.Max((PricePole pp) => pp.Id + 1)) : ((byte)1), 255);
-            if (dlgSelectByte.ShowDialog(Owner) == DialogResult.OK)
+            using (DlgSelectByte dlgSelectByte = new DlgSelectByte("Выберите ID стелы", config.Pps.Select((PricePole pp) => pp.Id).ToArray(), (config.Pps.Length != 0) ? ((byte)config.Pps.Max((PricePole pp) => pp.Id + 1)) : ((byte)1), 255))
             {
-                PricePole pricePole = new PricePole(config, dlgSelectByte.Result, PpMainState.Idle, PpSubState.IsOnline, "[]");
-                pricePole.SetDomsServer(domsServer);
-                config.Save(pricePole);
-                config.AddPricePole(pricePole);
-                lstPps.DataSource = new BindingSource(config.Pps, null);
-                lstPps.SelectedItem = pricePole;
-                ControlsChanged = true;
+                if (dlgSelectByte.ShowDialog(Owner) == DialogResult.OK)
+                {
+                    PricePole pricePole = new PricePole(config, dlgSelectByte.Result, PpMainState.Idle, PpSubState.IsOnline, "[]");
+                    pricePole.SetDomsServer(domsServer);
+                    config.Save(pricePole);
+                    config.AddPricePole(pricePole);
+                    lstPps.DataSource = new BindingSource(config.Pps, null);
+                    lstPps.SelectedItem = pricePole;
+                    ControlsChanged = true;
+                }
             }
         }
 

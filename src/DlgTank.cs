@@ -211,7 +211,7 @@ namespace EmuPSS
 				clbAlarmStatus.SetItemChecked(i, (tg.AlarmStatus & alarms[i]) > 0);
 
 
-			tip = new ToolTip();
+			tip = new ToolTip(components);
 			tip.AutoPopDelay = 5000;
 			tip.InitialDelay = 1000;
 			tip.ReshowDelay = 500;

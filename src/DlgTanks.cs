@@ -45,17 +45,19 @@ namespace EmuPSS
             string header = Language.MsgSelectTank;
             byte[] items = cConfig.Tgs.Select(k => k.Id).ToArray();
             byte selectedItem = cConfig.Tgs.Length == 0 ? (byte)1 : (byte)cConfig.Tgs.Max(k => k.Id + 1);
-            DlgSelectByte dlg = new DlgSelectByte(header, items, selectedItem, 255);
-            if (dlg.ShowDialog(this.Owner) == DialogResult.OK)
+            using (DlgSelectByte dlg = new DlgSelectByte(header, items, selectedItem, 255))
             {
-                TankGauge tsNew = new TankGauge(cConfig, dlg.Result);
-                tsNew.SetDomsServer(cDoms);
-                cConfig.UpdateAppwriteJson(tsNew);  // 更新到 Appwrite 雲端
-                cConfig.Tgs_Add(tsNew);
-                // 立即 UI 導入
-                lbTanks.DataSource = new BindingSource(cConfig.Tgs, null);
-                lbTanks.SelectedItem = tsNew;
-                ControlsChanged = true;
+                if (dlg.ShowDialog(this.Owner) == DialogResult.OK)
+                {
+                    TankGauge tsNew = new TankGauge(cConfig, dlg.Result);
+                    tsNew.SetDomsServer(cDoms);
+                    cConfig.UpdateAppwriteJson(tsNew);  // 更新到 Appwrite 雲端
+                    cConfig.Tgs_Add(tsNew);
+                    // 立即 UI 導入
+                    lbTanks.DataSource = new BindingSource(cConfig.Tgs, null);
+                    lbTanks.SelectedItem = tsNew;
+                    ControlsChanged = true;
+                }
             }
         }
 

@@ -101,7 +101,8 @@ namespace EmuPSS
                 case 16: rbtnGi5.Checked = true; break;
                 case 32: rbtnGi6.Checked = true; break;
             }
-            wpToolTip = new ToolTip();
+            components = new Container();
+            wpToolTip = new ToolTip(components);
             wpToolTip.AutoPopDelay = 5000;
             wpToolTip.InitialDelay = 1000;
             wpToolTip.ReshowDelay = 500;
@@ -251,6 +252,11 @@ namespace EmuPSS
 
             if (program != null)
             {
+                if (wp.WashPrograms.Any(c => c != program && c.Id == (byte)nudPId.Value))
+                {
+                    System.Media.SystemSounds.Hand.Play();
+                    return;
+                }
                 program.TimeSec = (int)nudTimeSec.Value;
                 program.Id = (byte)nudPId.Value;
                 program.TotalTypeCount = (int)nudNect1.Value;
@@ -268,18 +274,19 @@ namespace EmuPSS
             byte[] idArray = wp.WashPrograms.Length == 0 ? new byte[0] : wp.WashPrograms.Select(c => c.Id)
                                                               .ToArray();
 
-            DlgSelectByte dlg = new DlgSelectByte(StringDecoder.Decode(49023), idArray, wp.WashPrograms.Length == 0 ? (byte)1 : (byte)(wp.WashPrograms.Max(c => c.Id + 1)), 99);
-
-            if (dlg.ShowDialog(this.Owner) == DialogResult.OK)
+            using (DlgSelectByte dlg = new DlgSelectByte(StringDecoder.Decode(49023), idArray, wp.WashPrograms.Length == 0 ? (byte)1 : (byte)(wp.WashPrograms.Max(c => c.Id + 1)), 99))
             {
-                WashProgram program = new WashProgram();
-                program.Id = dlg.Result;
-                program.Name = string.Format(StringDecoder.Decode(49056), dlg.Result);
-                program.TimeSec = 30;
+                if (dlg.ShowDialog(this.Owner) == DialogResult.OK)
+                {
+                    WashProgram program = new WashProgram();
+                    program.Id = dlg.Result;
+                    program.Name = string.Format(StringDecoder.Decode(49056), dlg.Result);
+                    program.TimeSec = 30;
 
-                wp.AddWashProgram(program);
-                lboxPrograms.DataSource = wp.WashPrograms;
-                lboxPrograms.SelectedItem = program;
+                    wp.AddWashProgram(program);
+                    lboxPrograms.DataSource = wp.WashPrograms;
+                    lboxPrograms.SelectedItem = program;
+                }
             }
         }
 

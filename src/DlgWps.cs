@@ -38,16 +38,18 @@ namespace EmuPSS
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            DlgSelectByte dlgSelectByte = new DlgSelectByte("Выберите ID мойки", config.Wps.Select((WashPoint wp) => wp.Id).ToArray(), (config.Wps.Length != 0) ? ((byte)config.Wps.Max((WashPoint wp) => wp.Id + 1)) : ((byte)1), 255);
-            if (dlgSelectByte.ShowDialog(Owner) == DialogResult.OK)
+            using (DlgSelectByte dlgSelectByte = new DlgSelectByte("Выберите ID мойки", config.Wps.Select((WashPoint wp) => wp.Id).ToArray(), (config.Wps.Length != 0) ? ((byte)config.Wps.Max((WashPoint wp) => wp.Id + 1)) : ((byte)1), 255))
             {
-                WashPoint washPoint = new WashPoint(config, dlgSelectByte.Result);
-                washPoint.SetDomsServer(domsServer);
-                config.Save(washPoint);
-                config.AddWashPoint(washPoint);
-                lstWps.DataSource = new BindingSource(config.Wps, null);
-                lstWps.SelectedItem = washPoint;
-                ControlsChanged = true;
+                if (dlgSelectByte.ShowDialog(Owner) == DialogResult.OK)
+                {
+                    WashPoint washPoint = new WashPoint(config, dlgSelectByte.Result);
+                    washPoint.SetDomsServer(domsServer);
+                    config.Save(washPoint);
+                    config.AddWashPoint(washPoint);
+                    lstWps.DataSource = new BindingSource(config.Wps, null);
+                    lstWps.SelectedItem = washPoint;
+                    ControlsChanged = true;
+                }
             }
         }
 

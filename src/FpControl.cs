@@ -296,7 +296,7 @@ namespace EmuPSS
 
             if(mFp.Transaction1 != null)
             {
-                this.Text = mFp.Trans1PriceString;
+                tbPrice.UpdateValue(mFp.Trans1PriceString);
                 tbMoney.UpdateValue(mFp.Trans1MoneyString);
                 tbVolume.UpdateValue(mFp.Trans1VolumeString);
             }

@@ -271,8 +271,10 @@ namespace EmuPSS
 
         private void CmiAbout_Click(object sender, EventArgs e)
         {
-            DlgAbout dlg = new DlgAbout();
-            dlg.ShowDialog();
+            using (DlgAbout dlg = new DlgAbout())
+            {
+                dlg.ShowDialog();
+            }
         }
 
         private void CmiSaveAs_Click(object sender, EventArgs e)

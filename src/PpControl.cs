@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace EmuPSS
@@ -178,6 +179,8 @@ namespace EmuPSS
 		#region - Form Components Methoden -
 		internal void SetPpPriceComponents()
 		{
+			foreach (PpPriceControl old in ppLinePrices.Controls.OfType<PpPriceControl>().ToArray())
+				old.Dispose();
 			ppLinePrices.Controls.Clear();
 			foreach (var ppo in pp.PPOptions)
 			{

@@ -284,33 +284,35 @@ namespace EmuPSS
 			}
 			else
 			{
-				DlgSelectByte dlgSelectByte = new DlgSelectByte(StringDecoder.Decode(74713), new byte[2] { 0, 1 }, _defaultDeliveryRate, 10);
-				if (dlgSelectByte.ShowDialog() == DialogResult.OK)
+				using (DlgSelectByte dlgSelectByte = new DlgSelectByte(StringDecoder.Decode(74713), new byte[2] { 0, 1 }, _defaultDeliveryRate, 10))
 				{
-					_deliveredVolume = 0m;
-					btnDelivery.BackColor = Color.Green;
-					_deliveryStep = (double)dlgSelectByte.Result * 1000.0 / 60.0;
-					_deliveryTimer.Start();
-					TgMainState mainStatus = _tankGauge.MainStatus;
-					TgSubState subStatus = (TgSubState)((int)_tankGauge.SubStatus | (int)TgSubState.DeliveryInProgress);
-					TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
-					_tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
-					if (!_domsServer.cfg.DeliveryMarked)
+					if (dlgSelectByte.ShowDialog() == DialogResult.OK)
 					{
-						_domsServer.cfg.SetDeliveryReportSeqNo(0);
+						_deliveredVolume = 0m;
+						btnDelivery.BackColor = Color.Green;
+						_deliveryStep = (double)dlgSelectByte.Result * 1000.0 / 60.0;
+						_deliveryTimer.Start();
+						TgMainState mainStatus = _tankGauge.MainStatus;
+						TgSubState subStatus = (TgSubState)((int)_tankGauge.SubStatus | (int)TgSubState.DeliveryInProgress);
+						TgAlarmStatus alarmStatus = _tankGauge.AlarmStatus;
+						_tankGauge.SetStatusData(mainStatus, subStatus, alarmStatus);
+						if (!_domsServer.cfg.DeliveryMarked)
+						{
+							_domsServer.cfg.SetDeliveryReportSeqNo(0);
+						}
+						_domsServer.cfg.DeliveryMarkedIds.Add(_tankGauge.Id);
+						if (!_domsServer.cfg.SiteDeliveryStatus.HasFlag(SiteDeliveryStatus.SiteDeliveryInProgress))
+						{
+							_domsServer.cfg.SiteDeliveryStatus |= SiteDeliveryStatus.SiteDeliveryInProgress;
+							_domsServer.SendSiteDeliveryStatus();
+						}
+						if (_tankGauge.DeliveryData == null)
+						{
+							_tankGauge.DeliveryData = new TankDeliveryData();
+						}
+						_tankGauge.DeliveryData.Start(_tankGauge, _domsServer.cfg.DeliveryReportSeqNo);
+						_domsServer.cfg.Save(_tankGauge);
 					}
-					_domsServer.cfg.DeliveryMarkedIds.Add(_tankGauge.Id);
-					if (!_domsServer.cfg.SiteDeliveryStatus.HasFlag(SiteDeliveryStatus.SiteDeliveryInProgress))
-					{
-						_domsServer.cfg.SiteDeliveryStatus |= SiteDeliveryStatus.SiteDeliveryInProgress;
-						_domsServer.SendSiteDeliveryStatus();
-					}
-					if (_tankGauge.DeliveryData == null)
-					{
-						_tankGauge.DeliveryData = new TankDeliveryData();
-					}
-					_tankGauge.DeliveryData.Start(_tankGauge, _domsServer.cfg.DeliveryReportSeqNo);
-					_domsServer.cfg.Save(_tankGauge);
 				}
 			}
 		}
