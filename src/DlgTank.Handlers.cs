@@ -204,7 +204,7 @@ namespace EmuPSS
             numAvailableRoom.Value = numMaxSafeFillCapacity.Value - numTcVolume.Value;
             numProductMassKG.Value = numProdDensity.Value * numGrossObsVol.Value * new decimal(1, 0, 0, false, 3);
             numProlLevelMm.Value = new decimal(1000) * (decimal)RootFinding.BisectionMethod(new FunctionOfOneVariable(VolumeDifferenceAtLevel), 0.0, (double)numTankHeightMm.Value * 0.001, 1E-06, 0.0);
-            numProdDensity.Value = _tg.Density * (decimal.One + _tg.TC * (numDensityProbeTemp.Value - new decimal(15)));
+            numProdDensity.Value = (int)(_tg.Density / (decimal.One + _tg.TC * (numDensityProbeTemp.Value - new decimal(15))));
             numProductMassKG.Value = numProdDensity.Value * new decimal(1, 0, 0, false, 3) * numGrossStdVol.Value;
             numAverageTemp.Value = numDensityProbeTemp.Value;
             tbGTempSensor1.Value = new decimal(105, 0, 0, false, 2) * numAverageTemp.Value;
